@@ -1,0 +1,673 @@
+using AEC_Fnc;
+using AEC_Grid;
+using Microsoft.Win32;
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using WATU_TIN.Properties;
+
+namespace WATU_TIN;
+
+public class CJKN
+{
+	public string name;
+
+	public int cals;
+
+	public string[] cal_nm;
+
+	public double[] xx;
+
+	public int cal_mv;
+
+	public int cal_cv;
+
+	public int cal_ka;
+
+	public int cal_ko;
+
+	public int cal_sa;
+
+	public int cal_zh;
+
+	public double cal_zt;
+
+	public int prn_scl;
+
+	public int dnm_sw;
+
+	public int knm_sw;
+
+	public CJKN()
+	{
+		cal_nm = new string[GlobalObjects.MAX_CALX];
+		xx = new double[GlobalObjects.MAX_CALX];
+	}
+
+	public void Initial()
+	{
+		name = "";
+		cals = 1000;
+		for (int i = 0; i < GlobalObjects.MAX_CALX; i++)
+		{
+			cal_nm[i] = "";
+		}
+		for (int i = 0; i < GlobalObjects.MAX_CALX; i++)
+		{
+			xx[i] = 0.0;
+		}
+		cal_mv = 1;
+		cal_cv = 1;
+		cal_ka = 1;
+		cal_ko = 0;
+		cal_sa = 1;
+		cal_zh = 0;
+		cal_zt = 1.0;
+		prn_scl = 0;
+		dnm_sw = 0;
+		knm_sw = 0;
+	}
+}
+public class CGamen
+{
+	private double Zx;
+
+	private double Zy;
+
+	private int Gx;
+
+	private int Gy;
+
+	private double Angle;
+
+	private double Scale;
+
+	private double cosp;
+
+	private double cosm;
+
+	private double sinp;
+
+	private double sinm;
+
+	public CGamen()
+	{
+	}
+
+	public void Initial()
+	{
+		Zx = (Zy = 0.0);
+		Gx = (Gy = (int)((double)GlobalObjects.WindArea * 0.5));
+		Angle = 0.0;
+		Scale = 5.0;
+		// Angle is assigned only here, so these cached terms stay in step with it. SetScale does
+		// not touch them.
+		cosp = global::System.Math.Cos(Angle * global::System.Math.PI / 180.0);
+		cosm = global::System.Math.Cos(0.0 - Angle * global::System.Math.PI / 180.0);
+		sinp = global::System.Math.Sin(Angle * global::System.Math.PI / 180.0);
+		sinm = global::System.Math.Sin(0.0 - Angle * global::System.Math.PI / 180.0);
+	}
+
+	public void SetZxy(double zx, double zy)
+	{
+		Zx = zx;
+		Zy = zy;
+	}
+
+	public double GetScale()
+	{
+		return Scale;
+	}
+
+	public void SetScale(double scl)
+	{
+		Scale = scl;
+	}
+
+	/// <summary>
+	/// Inverse of disp_xy: the same helper with the negated angle, the reciprocal scale and the two
+	/// origins swapped. Screen y grows downward, so it is flipped against WindArea first.
+	/// </summary>
+	public void mouse_xy(int mx, int my, out double xx, out double yy)
+	{
+		GlobalObjects.dcal_cvt(mx, GlobalObjects.WindArea - my, Gx, Gy, cosm, sinm, 1.0 / Scale, Zx, Zy, out xx, out yy);
+	}
+
+	public void Cnv_G_to_K(ref double mx, ref double my)
+	{
+		GlobalObjects.dcal_cvt(mx, GlobalObjects.WindArea - my, Gx, Gy, cosm, sinm, 1.0 / Scale, Zx, Zy, out mx, out my);
+	}
+
+	public void disp_xy(double xx, double yy, out int mx, out int my)
+	{
+		GlobalObjects.dcal_cvt(xx, yy, Zx, Zy, cosp, sinp, Scale, Gx, Gy, out var mx2, out var my2);
+		// The flip comes after the conversion here, mirroring mouse_xy. The int casts then
+		// truncate toward zero.
+		my2 = (double)GlobalObjects.WindArea - my2;
+		mx = (int)mx2;
+		my = (int)my2;
+	}
+
+	public void Cnv_K_to_G(ref double mx, ref double my)
+	{
+		GlobalObjects.dcal_cvt(mx, my, Zx, Zy, cosp, sinp, Scale, Gx, Gy, out mx, out my);
+		my = (double)GlobalObjects.WindArea - my;
+	}
+
+	/// <summary>
+	/// Fits the ground extent zmin..zmax into the window extent wmin..wmax. An axis narrower than
+	/// 0.0001 is treated as empty: if both are, the scale falls back to 5.0, and if one is, only
+	/// the other axis sets it. With sw 0 the smaller ratio is kept so everything fits, then a 10%
+	/// margin is taken off. Any other sw fills the window with the larger ratio. For a 500x400
+	/// window and a 100x200 extent the ratios are 5 and 2, so sw 0 gives 1.8 and other values give
+	/// 5.
+	/// </summary>
+	public double CalScale(CPointD zmax, CPointD zmin, CPointD wmax, CPointD wmin, int sw)
+	{
+		double num = wmax.x - wmin.x;
+		double num2 = wmax.y - wmin.y;
+		double num3 = zmax.x - zmin.x;
+		double num4 = zmax.y - zmin.y;
+		if (num3 < 0.0001 && num4 < 0.0001)
+		{
+			Scale = 5.0;
+		}
+		else if (num3 < 0.0001)
+		{
+			Scale = num2 / num4;
+		}
+		else if (num4 < 0.0001)
+		{
+			Scale = num / num3;
+		}
+		else if (sw == 0)
+		{
+			Scale = global::System.Math.Min(num / num3, num2 / num4);
+		}
+		else
+		{
+			Scale = global::System.Math.Max(num / num3, num2 / num4);
+		}
+		// The 0.9 margin also applies to the degenerate cases, so a single point gives 4.5 when sw
+		// is 0.
+		if (sw == 0)
+		{
+			Scale *= 0.9;
+		}
+		return Scale;
+	}
+}
+public class CSokutenZokusei
+{
+	private CPointD Point;
+
+	private int[] LineNo;
+
+	private int LineCnt;
+
+	public CSokutenZokusei()
+	{
+		LineNo = new int[16];
+		Initial();
+	}
+
+	/// <summary>
+	/// The clone is shallow, so it shares the LineNo array with the original.
+	/// </summary>
+	public CSokutenZokusei Clone()
+	{
+		return (CSokutenZokusei)MemberwiseClone();
+	}
+
+	public void Initial()
+	{
+		Point = new CPointD(0.0, 0.0);
+		LineCnt = 0;
+	}
+
+	public CPointD GetPoint()
+	{
+		return Point;
+	}
+
+	public void SetPoint(CPointD xy)
+	{
+		Point = xy;
+	}
+
+	public int GetLineNo(int index)
+	{
+		if (index < 0 || index >= LineCnt)
+		{
+			return -1;
+		}
+		return LineNo[index];
+	}
+
+	public void SetLineNo(int lno)
+	{
+		// A 17th line number is dropped without notice.
+		if (LineCnt >= 16)
+		{
+			return;
+		}
+		LineNo[LineCnt] = lno;
+		LineCnt++;
+	}
+
+	public int GetLineCnt()
+	{
+		return LineCnt;
+	}
+
+	public void SetLineCnt(int cnt)
+	{
+		LineCnt = cnt;
+	}
+}
+public class CSokuten
+{
+	private int my_Count;
+
+	private int my_MaxCount;
+
+	private CSokutenZokusei[] Point;
+
+	/// <summary>
+	/// The slots stay null until Initial runs.
+	/// </summary>
+	public CSokuten()
+	{
+		my_MaxCount = GlobalObjects.MAX_POINT;
+		Point = new CSokutenZokusei[my_MaxCount];
+	}
+
+	public void Initial()
+	{
+		my_Count = 0;
+		for (int i = 0; i < my_MaxCount; i++)
+		{
+			Point[i] = new CSokutenZokusei();
+		}
+	}
+
+	public int GetCount()
+	{
+		return my_Count;
+	}
+
+	public void SetCount(int cnt)
+	{
+		my_Count = cnt;
+	}
+
+	public int GetMaxCount()
+	{
+		return my_MaxCount;
+	}
+
+	public void SetMaxCount(int cnt)
+	{
+		my_MaxCount = cnt;
+	}
+
+	public CSokutenZokusei GetZokusei(int pn)
+	{
+		return Point[pn];
+	}
+
+	public CSokutenZokusei GetCopy(int pn)
+	{
+		return Point[pn].Clone();
+	}
+
+	public void SetCopy(int pn, CSokutenZokusei pz)
+	{
+		// The line count is cleared before copying, so lines are replaced rather than appended to.
+		// Only the first 16 lines are kept.
+		Point[pn].SetPoint(pz.GetPoint());
+		Point[pn].SetLineCnt(0);
+		for (int i = 0; i < pz.GetLineCnt(); i++)
+		{
+			Point[pn].SetLineNo(pz.GetLineNo(i));
+		}
+	}
+
+	/// <summary>
+	/// Each axis is first checked against pk separately, then the squared distance picks the
+	/// closest. A point inside the box but outside the circle, such as an offset of (1.5, 1.5) with
+	/// pk 2, gives -1.
+	/// </summary>
+	public int GosaSokuten(double mx, double my, double pk)
+	{
+		int result = -1;
+		double num = 999999999.999;
+		for (int i = 0; i < my_Count; i++)
+		{
+			CPointD point = GetZokusei(i).GetPoint();
+			double num2 = global::System.Math.Abs(point.x - mx);
+			if (!(num2 > pk))
+			{
+				double num3 = global::System.Math.Abs(point.y - my);
+				if (!(num3 > pk))
+				{
+					double num4 = global::System.Math.Pow(num2, 2.0) + global::System.Math.Pow(num3, 2.0);
+					if (num4 < num)
+					{
+						result = i;
+						num = num4;
+					}
+				}
+			}
+		}
+		if (global::System.Math.Sqrt(num) < pk)
+		{
+			return result;
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// No distance limit is applied. This returns -1 only when there are no points, and on a tie
+	/// the lowest index wins.
+	/// </summary>
+	public int SelSokuten(double mx, double my)
+	{
+		int result = -1;
+		double num = 999999999.999;
+		for (int i = 0; i < my_Count; i++)
+		{
+			CPointD point = GetZokusei(i).GetPoint();
+			double num2 = global::System.Math.Pow(point.x - mx, 2.0) + global::System.Math.Pow(point.y - my, 2.0);
+			if (num2 < num)
+			{
+				result = i;
+				num = num2;
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// When full, this shows a warning and returns -1. Otherwise it returns the new index.
+	/// </summary>
+	public int AddSokuten(CSokutenZokusei nz)
+	{
+		if (my_Count >= my_MaxCount)
+		{
+			global::System.Windows.Forms.MessageBox.Show($"点数が上限（{GetMaxCount()}）に達しています。", global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+			return -1;
+		}
+		SetCopy(my_Count, nz);
+		my_Count++;
+		return my_Count - 1;
+	}
+
+	/// <summary>
+	/// Later points move down one slot, so every index above pn drops by one. Line endpoint numbers
+	/// are not adjusted here. The vacated last slot keeps its old data.
+	/// </summary>
+	public void DelSokuten(int pn)
+	{
+		if (pn >= my_Count)
+		{
+			return;
+		}
+		for (int i = pn; i < my_Count - 1; i++)
+		{
+			SetCopy(i, GetCopy(i + 1));
+		}
+		my_Count--;
+	}
+}
+public class CLineZokusei
+{
+	private int PnoSt;
+
+	private int PnoEd;
+
+	public CLineZokusei()
+	{
+		Initial();
+	}
+
+	public CLineZokusei Clone()
+	{
+		return (CLineZokusei)MemberwiseClone();
+	}
+
+	public void Initial()
+	{
+		// -1 marks an endpoint that has not been set.
+		PnoSt = -1;
+		PnoEd = -1;
+	}
+
+	public int GetPnoSt()
+	{
+		return PnoSt;
+	}
+
+	public void SetPnoSt(int pn)
+	{
+		PnoSt = pn;
+	}
+
+	public int GetPnoEd()
+	{
+		return PnoEd;
+	}
+
+	public void SetPnoEd(int pn)
+	{
+		PnoEd = pn;
+	}
+}
+public class CLine
+{
+	private int my_Count;
+
+	private int my_MaxCount;
+
+	private CLineZokusei[] Line;
+
+	public CLine()
+	{
+		my_MaxCount = GlobalObjects.MAX_LINE;
+		Line = new CLineZokusei[my_MaxCount];
+	}
+
+	public void Initial()
+	{
+		my_Count = 0;
+		for (int i = 0; i < my_MaxCount; i++)
+		{
+			Line[i] = new CLineZokusei();
+		}
+	}
+
+	public int GetCount()
+	{
+		return my_Count;
+	}
+
+	public void SetCount(int cnt)
+	{
+		my_Count = cnt;
+	}
+
+	public int GetMaxCount()
+	{
+		return my_MaxCount;
+	}
+
+	public void SetMaxCount(int cnt)
+	{
+		my_MaxCount = cnt;
+	}
+
+	public CLineZokusei GetZokusei(int ln)
+	{
+		return Line[ln];
+	}
+
+	public CLineZokusei GetCopy(int ln)
+	{
+		return Line[ln].Clone();
+	}
+
+	public void SetCopy(int ln, CLineZokusei lz)
+	{
+		Line[ln].SetPnoSt(lz.GetPnoSt());
+		Line[ln].SetPnoEd(lz.GetPnoEd());
+	}
+
+	/// <summary>
+	/// Endpoint order is ignored. The result is -1 when a line joining the two points already
+	/// exists, and 0 otherwise.
+	/// </summary>
+	public int ChkLine(int sno, int eno)
+	{
+		if (sno > eno)
+		{
+			int num = sno;
+			sno = eno;
+			eno = num;
+		}
+		for (int i = 0; i < my_Count; i++)
+		{
+			CLineZokusei zokusei = GetZokusei(i);
+			int num = zokusei.GetPnoSt();
+			int pnoEd = zokusei.GetPnoEd();
+			if (global::System.Math.Max(num, pnoEd) == eno && global::System.Math.Min(num, pnoEd) == sno)
+			{
+				return -1;
+			}
+		}
+		return 0;
+	}
+
+	public int AddLine(CLineZokusei nz)
+	{
+		if (my_Count >= my_MaxCount)
+		{
+			global::System.Windows.Forms.MessageBox.Show($"線分数が上限（{GetMaxCount()}）に達しています。", global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+			return -1;
+		}
+		SetCopy(my_Count, nz);
+		my_Count++;
+		return my_Count - 1;
+	}
+
+	public void DelLine(int ln)
+	{
+		if (ln >= my_Count)
+		{
+			return;
+		}
+		for (int i = ln; i < my_Count - 1; i++)
+		{
+			SetCopy(i, GetCopy(i + 1));
+		}
+		my_Count--;
+	}
+}
+public class CBlockZokusei
+{
+	private CPointD Point;
+
+	private string Name;
+
+	private double YJ;
+
+	private int d_sw;
+
+	public int Nd;
+
+	public CPointD[] XY;
+
+	public CBlockZokusei()
+	{
+		Initial();
+	}
+
+	/// <summary>
+	/// Shallow clone: the XY array is shared.
+	/// </summary>
+	public CBlockZokusei Clone()
+	{
+		return (CBlockZokusei)MemberwiseClone();
+	}
+
+	public void Initial()
+	{
+		Point = new CPointD(0.0, 0.0);
+		Name = "";
+		YJ = 0.0;
+		d_sw = 1;
+		Nd = 0;
+		XY = null;
+	}
+
+	public CPointD GetPoint()
+	{
+		return Point;
+	}
+
+	public void SetPoint(CPointD xy)
+	{
+		Point = xy;
+	}
+
+	public string GetName()
+	{
+		return Name;
+	}
+
+	public void SetName(string name)
+	{
+		Name = name;
+	}
+
+	public double GetYJ()
+	{
+		return YJ;
+	}
+
+	public void SetYJ(double yj)
+	{
+		YJ = yj;
+	}
+
+	public int Getd_sw()
+	{
+		return d_sw;
+	}
+
+	public void Setd_sw(int sw)
+	{
+		d_sw = sw;
+	}
+
+	/// <summary>
+	/// Allocates Nd + 1 points. If Nd is not positive, XY is left as it was.
+	/// </summary>
+	public void NewMemXY()
+	{
+		if (Nd <= 0)
+		{
+			return;
+		}
+		XY = new CPointD[Nd + 1];
+		for (int i = 0; i < Nd + 1; i++)
+		{
+			XY[i] = new CPointD(0.0, 0.0);
+		}
+	}
+
+	public void DelMemXY()
+	{
+		XY = null;
+	}
+}

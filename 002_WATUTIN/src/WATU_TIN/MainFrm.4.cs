@@ -1,0 +1,1297 @@
+using System;
+using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
+namespace WATU_TIN
+{
+    public partial class MainFrm : Form
+    {
+        private void MainFrm_Resize(object sender, EventArgs e)
+        {
+            // WindowState 0 is Normal. The bounds are recorded only in that state, so maximising
+            // or minimising does not overwrite the last normal position and size.
+            this.MainFormStyle = (int)this.WindowState;
+            bool flag = this.MainFormStyle == 0;
+            if (flag)
+            {
+                this.MainFormPosition.X = this.Left;
+                this.MainFormPosition.Y = this.Top;
+                this.MainFormPosition.Width = this.Width;
+                this.MainFormPosition.Height = this.Height;
+            }
+            // The scroll ranges are set before the picture box is resized and repainted, so the
+            // repaint uses the new ranges.
+            this.ScrollBar_SizeChange();
+            this.PictureBox_SizeChange();
+        }
+
+        private void ScrollBar_SizeChange()
+        {
+            // The horizontal bar is shortened by the width of the vertical bar's panel, so the two
+            // do not overlap in the corner.
+            this.hScrollBar1.Width = this.hpanel.Width - this.vpanel.Width;
+            this.vScrollBar1.Height = this.vpanel.Height;
+            // A WinForms scroll bar can only be moved up to Maximum − LargeChange + 1. Adding
+            // LargeChange back lets the view reach the far edge of the WindArea-sized drawing. For
+            // example, WindArea 10000, panel width 800 and LargeChange 10 give Maximum 9210 and a
+            // top Value of 9201.
+            this.hScrollBar1.Maximum = GlobalObjects.WindArea - this.picpanel.Width;
+            this.vScrollBar1.Maximum = GlobalObjects.WindArea - this.picpanel.Height;
+            this.hScrollBar1.Maximum += this.hScrollBar1.LargeChange;
+            this.vScrollBar1.Maximum += this.vScrollBar1.LargeChange;
+        }
+
+        private void PictureBox_SizeChange()
+        {
+            this.pictureBox1.Width = this.picpanel.Width;
+            this.pictureBox1.Height = this.picpanel.Height;
+            this.pictureBox1.Refresh();
+        }
+
+        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        {
+            int value = this.hScrollBar1.Value;
+            int value2 = this.vScrollBar1.Value;
+            int x = value + e.X;
+            int y = value2 + e.Y;
+            this.Gamen.mouse_xy(x, y, out double xc, out double yc);
+            // In a .NET numeric format, '/' is not a special character, so it is printed
+            // literally. The first value, including the slash, is right-aligned in 12 characters.
+            // For example, xc = 1234.5 and yc = -6.25 give "   1234.500/-6.250".
+            this.s_panel2.Text = string.Format("{0,12:0.000/}{1:0.000}", xc, yc);
+            bool flag = this.Disp_Sw[0] == 16;
+            if (flag)
+            {
+                // Panning starts only after the pointer has moved more than sqrt(250), about 15.8
+                // pixels, from where the button went down. For example, a 10×10 move (200) does
+                // nothing, and a 12×12 move (288) pans. movePoint and x/y both include the scroll
+                // offsets.
+                bool flag2 = Math.Pow((double)(this.movePoint.X - x), 2.0) + Math.Pow((double)(this.movePoint.Y - y), 2.0) > 250.0;
+                if (flag2)
+                {
+                    this.gmn_idou(this.movePoint.X - e.X, this.movePoint.Y - e.Y);
+                }
+            }
+            else
+            {
+                bool flag3 = this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21;
+                if (flag3)
+                {
+                    Graphics graphics2 = this.pictureBox1.CreateGraphics();
+                    // If the pointer leaves the panel, M_Move is left unchanged. The frame stays
+                    // at its last in-bounds position, and MouseUp uses that size.
+                    bool flag4 = e.X < 0 || e.X > this.picpanel.Width || e.Y < 0 || e.Y > this.picpanel.Height;
+                    if (flag4)
+                    {
+                        graphics2.Dispose();
+                        return;
+                    }
+                    IntPtr hdc = graphics2.GetHdc();
+                    // A black background makes the gaps of the dotted pen XOR with zero, so those
+                    // pixels stay unchanged and only the dots show.
+                    int bkColor = GDI.SetBkColor(hdc, GDI.RGB(0, 0, 0));
+                    int nDrawMode = GDI.SetROP2(hdc, drawingMode.R2_XORPEN);
+                    IntPtr hgdiobj = GDI.CreatePen(PenStyles.PS_DOT, 1, GDI.RGB(255, 255, 255));
+                    IntPtr ptr = GDI.SelectObject(hdc, hgdiobj);
+                    // The null brush stops Rectangle from filling, and so from XOR-inverting, the
+                    // inside of the frame. Only the outline is drawn.
+                    IntPtr ptr2 = GDI.SelectObject(hdc, GDI.GetStockObject(BrushStyles.NULL_BRUSH));
+                    // This XOR pass redraws the previous rubber-band frame, which erases it. Only
+                    // after that is M_Move replaced and the new frame drawn at line 83. If M_Move
+                    // were updated first, the old frame would stay on screen. Min/Max normalise
+                    // the corners, because Width and Height turn negative when the drag goes up or
+                    // to the left.
+                    GDI.Rectangle(hdc, Math.Min(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Min(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height), Math.Max(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Max(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height));
+                    Point point = new Point(e.X, e.Y);
+                    this.M_Move = new Rectangle(this.startPoint.X, this.startPoint.Y, point.X - this.startPoint.X, point.Y - this.startPoint.Y);
+                    GDI.Rectangle(hdc, Math.Min(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Min(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height), Math.Max(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Max(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height));
+                    // The old brush and pen are selected back in, in reverse order, before the pen
+                    // is deleted. GDI does not free a pen while it is still selected into a device
+                    // context.
+                    GDI.SelectObject(hdc, ptr2);
+                    GDI.SelectObject(hdc, ptr);
+                    GDI.DeleteObject(hgdiobj);
+                    GDI.SetROP2(hdc, (drawingMode)nDrawMode);
+                    GDI.SetBkColor(hdc, bkColor);
+                    graphics2.ReleaseHdc(hdc);
+                    graphics2.Dispose();
+                }
+            }
+            // This test is separate from the chain above. In line-entry modes 51 and 53, the
+            // rubber line from the selected point follows the mouse on every move.
+            bool flag5 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53;
+            if (flag5)
+            {
+                Graphics graphics3 = this.pictureBox1.CreateGraphics();
+                // The anchor point and oldPnt are in drawing coordinates. They are converted with
+                // the current view, and the scroll offsets are taken off to get picture-box
+                // pixels, the same space as e.X/e.Y.
+                CPointD point2 = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
+                this.Gamen.disp_xy(point2.x, point2.y, out int num, out int num2);
+                this.Gamen.disp_xy(this.oldPnt.x, this.oldPnt.y, out int num3, out int num4);
+                IntPtr hdc2 = graphics3.GetHdc();
+                int nDrawMode2 = GDI.SetROP2(hdc2, drawingMode.R2_XORPEN);
+                IntPtr hgdiobj2 = GDI.CreatePen(PenStyles.PS_SOLID, 1, GDI.RGB(255, 255, 0));
+                IntPtr ptr3 = GDI.SelectObject(hdc2, hgdiobj2);
+                // The first pair erases the line drawn on the previous move (XOR twice restores
+                // the pixels). The second pair draws the line to the current pointer.
+                GDI.MoveToEx(hdc2, num - value, num2 - value2, 0);
+                GDI.LineTo(hdc2, num3 - value, num4 - value2);
+                GDI.MoveToEx(hdc2, num - value, num2 - value2, 0);
+                GDI.LineTo(hdc2, e.X, e.Y);
+                GDI.SelectObject(hdc2, ptr3);
+                GDI.DeleteObject(hgdiobj2);
+                GDI.SetROP2(hdc2, (drawingMode)nDrawMode2);
+                graphics3.ReleaseHdc(hdc2);
+                // oldPnt keeps the pointer position in drawing coordinates, so the next move can
+                // erase exactly the line just drawn.
+                this.oldPnt = new CPointD(xc, yc);
+                graphics3.Dispose();
+            }
+        }
+
+        private void pictureBox1_MouseClick(object sender, MouseEventArgs e)
+        {
+            int value = this.hScrollBar1.Value;
+            int value2 = this.vScrollBar1.Value;
+            int num = value + e.X;
+            int num2 = value2 + e.Y;
+            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            bool flag = e.Button == MouseButtons.Left;
+            if (flag)
+            {
+                bool flag2 = this.Disp_Sw[0] == 0;
+                if (flag2)
+                {
+                    bool flag3 = this.Sel_Pno >= 0;
+                    if (flag3)
+                    {
+                        // The flag of the previously selected point is cleared before a new pick.
+                        // Otherwise a click on empty space would leave the old point highlighted.
+                        this.Sels_Pno[this.Sel_Pno] = 0;
+                        this.Sel_Pno = -1;
+                    }
+                    this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
+                    bool flag4 = this.Sel_Pno >= 0;
+                    if (flag4)
+                    {
+                        this.Sels_Pno[this.Sel_Pno] = 1;
+                    }
+                    this.StatusMessage();
+                    this.pictureBox1.Refresh();
+                }
+                else
+                {
+                    bool flag5 = this.Disp_Sw[0] == 600;
+                    if (flag5)
+                    {
+                        // 600 picks the first line of an intersection and moves to 601.
+                        this.Sel_Lno = this.Sel_Line_Sw(x, y, 0);
+                        bool flag6 = this.Sel_Lno < 0;
+                        if (!flag6)
+                        {
+                            this.Sels_dLno[this.Sel_Lno] = 1;
+                            this.Disp_Sw[0] += 1;
+                            this.StatusMessage();
+                            this.pictureBox1.Refresh();
+                        }
+                    }
+                    else
+                    {
+                        bool flag7 = this.Disp_Sw[0] == 601;
+                        if (flag7)
+                        {
+                            int num3 = this.Sel_Line_Sw(x, y, 0);
+                            bool flag8 = num3 < 0;
+                            if (!flag8)
+                            {
+                                // Clicking the first line again, or clicking empty space, changes
+                                // nothing.
+                                bool flag9 = num3 == this.Sel_Lno;
+                                if (!flag9)
+                                {
+                                    CLineZokusei zokusei = this.d_Line.GetZokusei(this.Sel_Lno);
+                                    CLineZokusei zokusei2 = this.d_Line.GetZokusei(num3);
+                                    int pnoSt = zokusei.GetPnoSt();
+                                    int pnoEd = zokusei.GetPnoEd();
+                                    int pnoSt2 = zokusei2.GetPnoSt();
+                                    int pnoEd2 = zokusei2.GetPnoEd();
+                                    // Two lines that share an endpoint are skipped. That shared
+                                    // point already exists, so no new intersection point is
+                                    // offered.
+                                    bool flag10 = pnoSt == pnoSt2 || pnoSt == pnoEd2 || pnoEd == pnoSt2 || pnoEd == pnoEd2;
+                                    if (!flag10)
+                                    {
+                                        CPointD point = this.Sokuten.GetZokusei(pnoSt).GetPoint();
+                                        CPointD point2 = this.Sokuten.GetZokusei(pnoEd).GetPoint();
+                                        CPointD point3 = this.Sokuten.GetZokusei(pnoSt2).GetPoint();
+                                        CPointD point4 = this.Sokuten.GetZokusei(pnoEd2).GetPoint();
+                                        CPointD cpointD = default(CPointD);
+                                        // A negative result from dcal_ktn means no intersection
+                                        // point is produced, and nothing more is done for this
+                                        // click.
+                                        int num4 = GlobalObjects.dcal_ktn(point.x, point.y, point2.x, point2.y, point3.x, point3.y, point4.x, point4.y, out cpointD.x, out cpointD.y);
+                                        bool flag11 = 0 > num4;
+                                        if (!flag11)
+                                        {
+                                            // The coordinates are rounded to 3 decimals before the
+                                            // GosaSokuten check, so the check and the stored point
+                                            // use the same values. For example, 1.23456 becomes
+                                            // 1.235.
+                                            cpointD.x = Math.Round(cpointD.x, 3, MidpointRounding.AwayFromZero);
+                                            cpointD.y = Math.Round(cpointD.y, 3, MidpointRounding.AwayFromZero);
+                                            bool flag12 = 0 <= this.Sokuten.GosaSokuten(cpointD.x, cpointD.y, 0.0001);
+                                            if (!flag12)
+                                            {
+                                                // The second line is highlighted only while the
+                                                // dialog is open. Its flag is cleared again whatever
+                                                // the answer is. The mode stays 601, so more second
+                                                // lines can be picked against the same first line.
+                                                this.Sels_dLno[num3] = 1;
+                                                this.pictureBox1.Refresh();
+                                                DialogResult dialogResult = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
+                                                this.Sels_dLno[num3] = 0;
+                                                bool flag13 = dialogResult == DialogResult.Yes;
+                                                if (flag13)
+                                                {
+                                                    CSokutenZokusei csokutenZokusei = new CSokutenZokusei();
+                                                    csokutenZokusei.SetPoint(new CPointD(cpointD.x, cpointD.y));
+                                                    bool flag14 = this.Sokuten.AddSokuten(csokutenZokusei) < 0;
+                                                    if (flag14)
+                                                    {
+                                                        // If AddSokuten fails, the handler returns without a
+                                                        // repaint.
+                                                        return;
+                                                    }
+                                                }
+                                                this.pictureBox1.Refresh();
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            // In 602, 604 and 606 the point is picked first. The next step
+                            // (603/605/607) picks the line it is projected onto.
+                            bool flag15 = this.Disp_Sw[0] == 602 || this.Disp_Sw[0] == 604 || this.Disp_Sw[0] == 606;
+                            if (flag15)
+                            {
+                                this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
+                                bool flag16 = this.Sel_Pno < 0;
+                                if (!flag16)
+                                {
+                                    this.Sels_Pno[this.Sel_Pno] = 1;
+                                    this.Disp_Sw[0] += 1;
+                                    this.StatusMessage();
+                                    this.pictureBox1.Refresh();
+                                }
+                            }
+                            else
+                            {
+                                bool flag17 = this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607;
+                                if (flag17)
+                                {
+                                    int num5 = this.Sel_Line_Sw(x, y, 0);
+                                    bool flag18 = num5 < 0;
+                                    if (!flag18)
+                                    {
+                                        CLineZokusei zokusei3 = this.d_Line.GetZokusei(num5);
+                                        int pnoSt3 = zokusei3.GetPnoSt();
+                                        int pnoEd3 = zokusei3.GetPnoEd();
+                                        CPointD point5 = this.Sokuten.GetZokusei(pnoSt3).GetPoint();
+                                        CPointD point6 = this.Sokuten.GetZokusei(pnoEd3).GetPoint();
+                                        CPointD point7 = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
+                                        CPointD cpointD2 = default(CPointD);
+                                        int num6;
+                                        bool flag19 = this.Disp_Sw[0] == 603;
+                                        if (flag19)
+                                        {
+                                            // The endpoints ±9,999,999.999 make a very long line
+                                            // through the selected point along one axis. 603 uses
+                                            // a vertical line through its x, and 605 a horizontal
+                                            // line through its y. 607 takes the perpendicular foot
+                                            // with dcal_asi instead.
+                                            num6 = GlobalObjects.dcal_ktn(point7.x, -9.999999999E+06, point7.x, 9.999999999E+06, point5.x, point5.y, point6.x, point6.y, out cpointD2.x, out cpointD2.y);
+                                        }
+                                        else
+                                        {
+                                            bool flag20 = this.Disp_Sw[0] == 605;
+                                            if (flag20)
+                                            {
+                                                num6 = GlobalObjects.dcal_ktn(-9.999999999E+06, point7.y, 9.999999999E+06, point7.y, point5.x, point5.y, point6.x, point6.y, out cpointD2.x, out cpointD2.y);
+                                            }
+                                            else
+                                            {
+                                                num6 = GlobalObjects.dcal_asi(point5.x, point5.y, point6.x, point6.y, point7.x, point7.y, out cpointD2.x, out cpointD2.y);
+                                            }
+                                        }
+                                        bool flag21 = 0 > num6;
+                                        if (!flag21)
+                                        {
+                                            cpointD2.x = Math.Round(cpointD2.x, 3, MidpointRounding.AwayFromZero);
+                                            cpointD2.y = Math.Round(cpointD2.y, 3, MidpointRounding.AwayFromZero);
+                                            bool flag22 = 0 <= this.Sokuten.GosaSokuten(cpointD2.x, cpointD2.y, 0.0001);
+                                            if (!flag22)
+                                            {
+                                                this.Sels_dLno[num5] = 1;
+                                                // In 607, Sel_Lno points at the picked line only
+                                                // while the dialog is shown, and it is set back to
+                                                // −1 afterwards.
+                                                bool flag23 = this.Disp_Sw[0] == 607;
+                                                if (flag23)
+                                                {
+                                                    this.Sel_Lno = num5;
+                                                }
+                                                this.pictureBox1.Refresh();
+                                                DialogResult dialogResult2 = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
+                                                this.Sels_dLno[num5] = 0;
+                                                bool flag24 = this.Disp_Sw[0] == 607;
+                                                if (flag24)
+                                                {
+                                                    this.Sel_Lno = -1;
+                                                }
+                                                bool flag25 = dialogResult2 == DialogResult.Yes;
+                                                if (flag25)
+                                                {
+                                                    CSokutenZokusei csokutenZokusei2 = new CSokutenZokusei();
+                                                    csokutenZokusei2.SetPoint(new CPointD(cpointD2.x, cpointD2.y));
+                                                    bool flag26 = this.Sokuten.AddSokuten(csokutenZokusei2) < 0;
+                                                    if (flag26)
+                                                    {
+                                                        return;
+                                                    }
+                                                }
+                                                this.pictureBox1.Refresh();
+                                            }
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    bool flag27 = this.Disp_Sw[0] == 70;
+                                    if (flag27)
+                                    {
+                                        this.Sel_Lno = this.Sel_Line_Sw(x, y, 0);
+                                        bool flag28 = this.Sel_Lno < 0;
+                                        if (!flag28)
+                                        {
+                                            // In 70 each click toggles a d_Line line in or out of
+                                            // the delete set. In 71 the same happens for O_Line.
+                                            // The deletion itself happens on a right click.
+                                            bool flag29 = this.Sels_dLno[this.Sel_Lno] == 0;
+                                            if (flag29)
+                                            {
+                                                this.Sels_dLno[this.Sel_Lno] = 1;
+                                            }
+                                            else
+                                            {
+                                                this.Sels_dLno[this.Sel_Lno] = 0;
+                                            }
+                                            this.pictureBox1.Refresh();
+                                        }
+                                    }
+                                    else
+                                    {
+                                        bool flag30 = this.Disp_Sw[0] == 71;
+                                        if (flag30)
+                                        {
+                                            this.Sel_Lno = this.Sel_Line_Sw(x, y, 1);
+                                            bool flag31 = this.Sel_Lno < 0;
+                                            if (!flag31)
+                                            {
+                                                bool flag32 = this.Sels_OLno[this.Sel_Lno] == 0;
+                                                if (flag32)
+                                                {
+                                                    this.Sels_OLno[this.Sel_Lno] = 1;
+                                                }
+                                                else
+                                                {
+                                                    this.Sels_OLno[this.Sel_Lno] = 0;
+                                                }
+                                                this.pictureBox1.Refresh();
+                                            }
+                                        }
+                                        else
+                                        {
+                                            bool flag33 = this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35 || this.Disp_Sw[0] == 40;
+                                            if (flag33)
+                                            {
+                                                int num7;
+                                                int num8;
+                                                bool flag34 = this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35;
+                                                if (flag34)
+                                                {
+                                                    num7 = 0;
+                                                    num8 = this.d_Line.GetCount();
+                                                }
+                                                else
+                                                {
+                                                    num7 = 1;
+                                                    num8 = this.O_Line.GetCount();
+                                                }
+                                                int num9 = this.Sokuten.GetCount() + 1;
+                                                int[] array = new int[num9];
+                                                int[] array2 = new int[num8];
+                                                // ChkLPInfo runs before get_BlkArea each time. The
+                                                // first array holds one entry per point plus one,
+                                                // and the second holds one entry per line of the
+                                                // chosen set: d_Line when the flag is 0, O_Line when
+                                                // it is 1.
+                                                this.ChkLPInfo(num7);
+                                                // A return of 0 means the click is not inside a
+                                                // closed area, and no block is added. Otherwise the
+                                                // click position becomes the block's stored point.
+                                                // 30 adds to modBlock, 35 to souBlock and 40 to
+                                                // kidBlock.
+                                                num9 = this.get_BlkArea(array, array2, x, y, num7);
+                                                bool flag35 = num9 == 0;
+                                                if (flag35)
+                                                {
+                                                    array2 = null;
+                                                    array = null;
+                                                }
+                                                else
+                                                {
+                                                    CBlockZokusei cblockZokusei = new CBlockZokusei();
+                                                    cblockZokusei.SetPoint(new CPointD(x, y));
+                                                    bool flag36 = this.Disp_Sw[0] == 30;
+                                                    if (flag36)
+                                                    {
+                                                        num9 = this.modBlock.AddBlock(cblockZokusei);
+                                                    }
+                                                    else
+                                                    {
+                                                        bool flag37 = this.Disp_Sw[0] == 35;
+                                                        if (flag37)
+                                                        {
+                                                            num9 = this.souBlock.AddBlock(cblockZokusei);
+                                                        }
+                                                        else
+                                                        {
+                                                            num9 = this.kidBlock.AddBlock(cblockZokusei);
+                                                        }
+                                                    }
+                                                    bool flag38 = num9 < 0;
+                                                    if (!flag38)
+                                                    {
+                                                        array2 = null;
+                                                        array = null;
+                                                        this.pictureBox1.Refresh();
+                                                    }
+                                                }
+                                            }
+                                            else
+                                            {
+                                                bool flag39 = this.Disp_Sw[0] == 31 || this.Disp_Sw[0] == 41;
+                                                if (flag39)
+                                                {
+                                                    int i;
+                                                    int num11;
+                                                    int num12;
+                                                    bool flag40 = this.Disp_Sw[0] == 31;
+                                                    if (flag40)
+                                                    {
+                                                        // Sel_Bsw records which list the block came from (0
+                                                        // modBlock, 1 souBlock, 2 kidBlock). Later steps use
+                                                        // it to choose the list. Picking with 41 always
+                                                        // searches kidBlock and O_Line.
+                                                        this.Sel_Bno = this.Sel_Block_Sw(x, y, out this.Sel_Bsw);
+                                                        num11 = 0;
+                                                        num12 = this.d_Line.GetCount();
+                                                    }
+                                                    else
+                                                    {
+                                                        this.Sel_Bno = this.kidBlock.SelBlock(x, y, out double num13);
+                                                        this.Sel_Bsw = 2;
+                                                        num11 = 1;
+                                                        num12 = this.O_Line.GetCount();
+                                                    }
+                                                    bool flag41 = this.Sel_Bno < 0;
+                                                    if (!flag41)
+                                                    {
+                                                        CBlockZokusei cblockZokusei2;
+                                                        bool flag42 = this.Sel_Bsw == 0;
+                                                        if (flag42)
+                                                        {
+                                                            cblockZokusei2 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                        }
+                                                        else
+                                                        {
+                                                            bool flag43 = this.Sel_Bsw == 1;
+                                                            if (flag43)
+                                                            {
+                                                                cblockZokusei2 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                            }
+                                                            else
+                                                            {
+                                                                cblockZokusei2 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                            }
+                                                        }
+                                                        int num9 = this.Sokuten.GetCount() + 1;
+                                                        int[] array5 = new int[num9];
+                                                        int[] array6 = new int[num12];
+                                                        this.ChkLPInfo(num11);
+                                                        // The block's area is found again from its stored
+                                                        // point. The return value is the number of line
+                                                        // indices written to the second array, and those
+                                                        // lines are highlighted as the block's boundary.
+                                                        num9 = this.get_BlkArea(array5, array6, cblockZokusei2.GetPoint().x, cblockZokusei2.GetPoint().y, num11);
+                                                        bool flag44 = num11 == 0;
+                                                        if (flag44)
+                                                        {
+                                                            for (i = 0; i < num9; i++)
+                                                            {
+                                                                this.Sels_dLno[array6[i]] = 1;
+                                                            }
+                                                        }
+                                                        else
+                                                        {
+                                                            for (i = 0; i < num9; i++)
+                                                            {
+                                                                this.Sels_OLno[array6[i]] = 1;
+                                                            }
+                                                        }
+                                                        array6 = null;
+                                                        array5 = null;
+                                                        // 31 goes to 32 and 41 goes to 42, the step where
+                                                        // the new position is clicked.
+                                                        this.Disp_Sw[0] += 1;
+                                                        this.StatusMessage();
+                                                        this.pictureBox1.Refresh();
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    bool flag45 = this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42;
+                                                    if (flag45)
+                                                    {
+                                                        int num14;
+                                                        int i;
+                                                        int num15;
+                                                        int num16;
+                                                        bool flag46 = this.Disp_Sw[0] == 32;
+                                                        if (flag46)
+                                                        {
+                                                            num15 = 0;
+                                                            num16 = this.d_Line.GetCount();
+                                                        }
+                                                        else
+                                                        {
+                                                            num15 = 1;
+                                                            num16 = this.O_Line.GetCount();
+                                                        }
+                                                        int num17 = this.Sokuten.GetCount() + 1;
+                                                        int[] array7 = new int[num17];
+                                                        int[] array8 = new int[num16];
+                                                        this.ChkLPInfo(num15);
+                                                        num14 = this.get_BlkArea(array7, array8, x, y, num15);
+                                                        // If the new click is outside any closed area, the
+                                                        // block is not moved and the mode stays the same.
+                                                        bool flag47 = num14 == 0;
+                                                        if (flag47)
+                                                        {
+                                                            array8 = null;
+                                                            array7 = null;
+                                                        }
+                                                        else
+                                                        {
+                                                            bool flag48 = num15 == 0;
+                                                            if (flag48)
+                                                            {
+                                                                // Old highlights are cleared over the whole capacity
+                                                                // before the new boundary is highlighted. The
+                                                                // block's stored point is then moved to the click.
+                                                                // The mode stays 32/42, so the block can be moved
+                                                                // again.
+                                                                for (i = 0; i < this.d_Line.GetMaxCount(); i++)
+                                                                {
+                                                                    this.Sels_dLno[i] = 0;
+                                                                }
+                                                                for (i = 0; i < num14; i++)
+                                                                {
+                                                                    this.Sels_dLno[array8[i]] = 1;
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                for (i = 0; i < this.O_Line.GetMaxCount(); i++)
+                                                                {
+                                                                    this.Sels_OLno[i] = 0;
+                                                                }
+                                                                for (i = 0; i < num14; i++)
+                                                                {
+                                                                    this.Sels_OLno[array8[i]] = 1;
+                                                                }
+                                                            }
+                                                            CBlockZokusei cblockZokusei3;
+                                                            bool flag49 = this.Sel_Bsw == 0;
+                                                            if (flag49)
+                                                            {
+                                                                cblockZokusei3 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                            }
+                                                            else
+                                                            {
+                                                                bool flag50 = this.Sel_Bsw == 1;
+                                                                if (flag50)
+                                                                {
+                                                                    cblockZokusei3 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                                }
+                                                                else
+                                                                {
+                                                                    cblockZokusei3 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                                }
+                                                            }
+                                                            cblockZokusei3.SetPoint(new CPointD(x, y));
+                                                            array8 = null;
+                                                            array7 = null;
+                                                            this.pictureBox1.Refresh();
+                                                        }
+                                                    }
+                                                    else
+                                                    {
+                                                        bool flag51 = this.Disp_Sw[0] == 33 || this.Disp_Sw[0] == 43;
+                                                        if (flag51)
+                                                        {
+                                                            int num18;
+                                                            int num19;
+                                                            int i;
+                                                            int num20;
+                                                            bool flag52 = this.Disp_Sw[0] == 33;
+                                                            if (flag52)
+                                                            {
+                                                                this.Sel_Bno = this.Sel_Block_Sw(x, y, out this.Sel_Bsw);
+                                                                num19 = 0;
+                                                                num20 = this.d_Line.GetCount();
+                                                            }
+                                                            else
+                                                            {
+                                                                this.Sel_Bno = this.kidBlock.SelBlock(x, y, out double num21);
+                                                                this.Sel_Bsw = 2;
+                                                                num19 = 1;
+                                                                num20 = this.O_Line.GetCount();
+                                                            }
+                                                            bool flag53 = this.Sel_Bno < 0;
+                                                            if (!flag53)
+                                                            {
+                                                                CBlockZokusei cblockZokusei4;
+                                                                bool flag54 = this.Sel_Bsw == 0;
+                                                                if (flag54)
+                                                                {
+                                                                    cblockZokusei4 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                                }
+                                                                else
+                                                                {
+                                                                    bool flag55 = this.Sel_Bsw == 1;
+                                                                    if (flag55)
+                                                                    {
+                                                                        cblockZokusei4 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        cblockZokusei4 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                                    }
+                                                                }
+                                                                // The boundary is highlighted during the delete
+                                                                // dialog. Afterwards exactly those lines are
+                                                                // unmarked, whatever the answer. The mode stays
+                                                                // 33/43 for the next block.
+                                                                int[] array9 = new int[this.Sokuten.GetCount() + 1];
+                                                                int[] array10 = new int[num20];
+                                                                this.ChkLPInfo(num19);
+                                                                num18 = this.get_BlkArea(array9, array10, cblockZokusei4.GetPoint().x, cblockZokusei4.GetPoint().y, num19);
+                                                                bool flag56 = num19 == 0;
+                                                                if (flag56)
+                                                                {
+                                                                    for (i = 0; i < num18; i++)
+                                                                    {
+                                                                        this.Sels_dLno[array10[i]] = 1;
+                                                                    }
+                                                                }
+                                                                else
+                                                                {
+                                                                    for (i = 0; i < num18; i++)
+                                                                    {
+                                                                        this.Sels_OLno[array10[i]] = 1;
+                                                                    }
+                                                                }
+                                                                this.pictureBox1.Refresh();
+                                                                bool flag57 = DialogResult.Yes == MessageBox.Show("ブロックを削除します。", "確認", MessageBoxButtons.YesNo);
+                                                                if (flag57)
+                                                                {
+                                                                    this.DelBlock(this.Sel_Bno, this.Sel_Bsw);
+                                                                }
+                                                                bool flag58 = num19 == 0;
+                                                                if (flag58)
+                                                                {
+                                                                    for (i = 0; i < num18; i++)
+                                                                    {
+                                                                        this.Sels_dLno[array10[i]] = 0;
+                                                                    }
+                                                                }
+                                                                else
+                                                                {
+                                                                    for (i = 0; i < num18; i++)
+                                                                    {
+                                                                        this.Sels_OLno[array10[i]] = 0;
+                                                                    }
+                                                                }
+                                                                // Sel_Bsw gets −1, and Sel_Bno gets the same value.
+                                                                this.Sel_Bno = (this.Sel_Bsw = -1);
+                                                                array10 = null;
+                                                                array9 = null;
+                                                                this.pictureBox1.Refresh();
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                bool flag59 = e.Button == MouseButtons.Right;
+                if (flag59)
+                {
+                    bool flag60 = this.Disp_Sw[0] == 0;
+                    if (flag60)
+                    {
+                        // In mode 0, a right click with a valid point selected does nothing.
+                        // Without a selection it falls through to the full reset below.
+                        bool flag61 = this.Sel_Pno >= 0 && this.Sel_Pno < this.Sokuten.GetCount() && this.Sels_Pno[this.Sel_Pno] == 1;
+                        if (flag61)
+                        {
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        // 10, 15 and 20 return to the mode saved in Disp_Sw[1]. 11, 16 and 21 (a
+                        // drag in progress) are not listed here, so they fall through to the full
+                        // reset.
+                        bool flag62 = this.Disp_Sw[0] == 10 || this.Disp_Sw[0] == 20 || this.Disp_Sw[0] == 15;
+                        if (flag62)
+                        {
+                            this.Disp_Sw[0] = this.Disp_Sw[1];
+                            this.Disp_Sw[1] = 0;
+                            this.StatusMessage();
+                            return;
+                        }
+                        // These modes step back one state and drop the picked point, so the first
+                        // pick can be made again.
+                        bool flag63 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53 || this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607;
+                        if (flag63)
+                        {
+                            this.Sels_Pno[this.Sel_Pno] = 0;
+                            this.Sel_Pno = -1;
+                            this.Disp_Sw[0]--;
+                            this.StatusMessage();
+                            this.pictureBox1.Refresh();
+                            return;
+                        }
+                        bool flag64 = this.Disp_Sw[0] == 601;
+                        if (flag64)
+                        {
+                            this.Sels_dLno[this.Sel_Lno] = 0;
+                            this.Sel_Lno = -1;
+                            this.Disp_Sw[0]--;
+                            this.StatusMessage();
+                            this.pictureBox1.Refresh();
+                            return;
+                        }
+                        bool flag65 = this.Disp_Sw[0] == 70;
+                        if (flag65)
+                        {
+                            int num22;
+                            // This finds the first selected line. If none is selected, the code
+                            // falls through to the full reset instead of asking.
+                            for (num22 = 0; num22 < this.d_Line.GetCount(); num22++)
+                            {
+                                bool flag66 = this.Sels_dLno[num22] != 0;
+                                if (flag66)
+                                {
+                                    break;
+                                }
+                            }
+                            bool flag67 = num22 < this.d_Line.GetCount();
+                            if (flag67)
+                            {
+                                bool flag68 = MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes;
+                                if (flag68)
+                                {
+                                    for (int i = num22; i < this.d_Line.GetCount(); i++)
+                                    {
+                                        bool flag69 = this.Sels_dLno[i] != 0;
+                                        if (flag69)
+                                        {
+                                            CLineZokusei zokusei4 = this.d_Line.GetZokusei(i);
+                                            // Lines to delete are marked by giving them −1
+                                            // endpoints. The loop below then compacts the list in
+                                            // place and keeps the order, starting at the first
+                                            // selected index. Any line already holding a negative
+                                            // endpoint is dropped as well. For example, with five
+                                            // lines and 1 and 3 selected, 2 moves to 1, 4 moves to
+                                            // 2, and the count becomes 3.
+                                            zokusei4.SetPnoSt(-1);
+                                            zokusei4.SetPnoEd(-1);
+                                        }
+                                    }
+                                    int num23 = num22;
+                                    for (int i = num22; i < this.d_Line.GetCount(); i++)
+                                    {
+                                        CLineZokusei zokusei5 = this.d_Line.GetZokusei(i);
+                                        bool flag70 = zokusei5.GetPnoSt() >= 0 && zokusei5.GetPnoEd() >= 0;
+                                        if (flag70)
+                                        {
+                                            this.d_Line.SetCopy(num23, this.d_Line.GetCopy(i));
+                                            num23++;
+                                        }
+                                    }
+                                    this.d_Line.SetCount(num23);
+                                }
+                                // Compaction renumbers the lines after the first deleted one, so
+                                // every selection flag is cleared, whether or not the deletion was
+                                // confirmed.
+                                for (int i = 0; i < this.d_Line.GetMaxCount(); i++)
+                                {
+                                    this.Sels_dLno[i] = 0;
+                                }
+                                this.pictureBox1.Refresh();
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            bool flag71 = this.Disp_Sw[0] == 71;
+                            if (flag71)
+                            {
+                                int num24;
+                                for (num24 = 0; num24 < this.O_Line.GetCount(); num24++)
+                                {
+                                    bool flag72 = this.Sels_OLno[num24] != 0;
+                                    if (flag72)
+                                    {
+                                        break;
+                                    }
+                                }
+                                bool flag73 = num24 < this.O_Line.GetCount();
+                                if (flag73)
+                                {
+                                    bool flag74 = MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes;
+                                    if (flag74)
+                                    {
+                                        for (int i = num24; i < this.O_Line.GetCount(); i++)
+                                        {
+                                            bool flag75 = this.Sels_OLno[i] != 0;
+                                            if (flag75)
+                                            {
+                                                CLineZokusei zokusei6 = this.O_Line.GetZokusei(i);
+                                                zokusei6.SetPnoSt(-1);
+                                                zokusei6.SetPnoEd(-1);
+                                            }
+                                        }
+                                        int num25 = num24;
+                                        for (int i = num24; i < this.O_Line.GetCount(); i++)
+                                        {
+                                            CLineZokusei zokusei7 = this.O_Line.GetZokusei(i);
+                                            bool flag76 = zokusei7.GetPnoSt() >= 0 && zokusei7.GetPnoEd() >= 0;
+                                            if (flag76)
+                                            {
+                                                this.O_Line.SetCopy(num25, this.O_Line.GetCopy(i));
+                                                num25++;
+                                            }
+                                        }
+                                        this.O_Line.SetCount(num25);
+                                    }
+                                    for (int i = 0; i < this.O_Line.GetMaxCount(); i++)
+                                    {
+                                        this.Sels_OLno[i] = 0;
+                                    }
+                                    this.pictureBox1.Refresh();
+                                    return;
+                                }
+                            }
+                            else
+                            {
+                                // Cancelling a move clears the boundary highlight and forgets the
+                                // block. 32 returns to 31 and 42 to 41.
+                                bool flag77 = this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42;
+                                if (flag77)
+                                {
+                                    bool flag78 = this.Disp_Sw[0] == 32;
+                                    if (flag78)
+                                    {
+                                        for (int i = 0; i < this.d_Line.GetMaxCount(); i++)
+                                        {
+                                            this.Sels_dLno[i] = 0;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        for (int i = 0; i < this.O_Line.GetMaxCount(); i++)
+                                        {
+                                            this.Sels_OLno[i] = 0;
+                                        }
+                                    }
+                                    this.Sel_Bno = (this.Sel_Bsw = -1);
+                                    this.Disp_Sw[0]--;
+                                    this.StatusMessage();
+                                    this.pictureBox1.Refresh();
+                                    return;
+                                }
+                            }
+                        }
+                    }
+                    // Full reset: keyboard focus leaves any control, every mode and selection goes
+                    // back to 0 or −1, and the flags are cleared over each list's whole capacity.
+                    this.ActiveControl = null;
+                    this.Disp_Sw[0] = (this.Disp_Sw[1] = 0);
+                    for (int i = 0; i < this.Sokuten.GetMaxCount(); i++)
+                    {
+                        this.Sels_Pno[i] = 0;
+                    }
+                    for (int i = 0; i < this.d_Line.GetMaxCount(); i++)
+                    {
+                        this.Sels_dLno[i] = 0;
+                    }
+                    for (int i = 0; i < this.O_Line.GetMaxCount(); i++)
+                    {
+                        this.Sels_OLno[i] = 0;
+                    }
+                    this.Sel_Pno = (this.Sel_Lno = (this.Sel_Bno = (this.Sel_Bsw = -1)));
+                    this.StatusMessage();
+                    this.pictureBox1.Refresh();
+                }
+            }
+        }
+
+        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        {
+            int value = this.hScrollBar1.Value;
+            int value2 = this.vScrollBar1.Value;
+            int num = value + e.X;
+            int num2 = value2 + e.Y;
+            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            bool flag = e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0;
+            if (flag)
+            {
+                bool flag2 = this.Disp_Sw[0] == 10;
+                if (flag2)
+                {
+                    // startPoint is kept in picture-box pixels, the same space the XOR frame is
+                    // drawn in. M_Move is reset to empty, so if there is no mouse move, MouseUp
+                    // sees a size under 10 pixels and treats the action as a click.
+                    this.startPoint = new Point(e.X, e.Y);
+                    this.M_Move = new Rectangle(0, 0, 0, 0);
+                    this.Disp_Sw[0] = 11;
+                    this.StatusMessage();
+                }
+                else
+                {
+                    bool flag3 = this.Disp_Sw[0] == 20;
+                    if (flag3)
+                    {
+                        this.startPoint = new Point(e.X, e.Y);
+                        this.M_Move = new Rectangle(0, 0, 0, 0);
+                        this.Disp_Sw[0] = 21;
+                        this.StatusMessage();
+                    }
+                    else
+                    {
+                        bool flag4 = this.Disp_Sw[0] == 15;
+                        if (flag4)
+                        {
+                            // Unlike startPoint, movePoint includes the scroll offsets (content
+                            // pixels).
+                            this.movePoint = new Point(num, num2);
+                            this.Disp_Sw[0] = 16;
+                            this.StatusMessage();
+                        }
+                        else
+                        {
+                            // 50/52 picks the start point, then moves to 51/53, where each press
+                            // adds a line.
+                            bool flag5 = this.Disp_Sw[0] == 50 || this.Disp_Sw[0] == 52;
+                            if (flag5)
+                            {
+                                this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
+                                bool flag6 = this.Sel_Pno < 0;
+                                if (!flag6)
+                                {
+                                    this.Sels_Pno[this.Sel_Pno] = 1;
+                                    this.Disp_Sw[0]++;
+                                    this.StatusMessage();
+                                    this.pictureBox1.Refresh();
+                                }
+                            }
+                            else
+                            {
+                                bool flag7 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53;
+                                if (flag7)
+                                {
+                                    int num3 = this.Sokuten.SelSokuten(x, y);
+                                    // Clicking empty space or the current point again adds
+                                    // nothing.
+                                    bool flag8 = num3 < 0 || num3 == this.Sel_Pno;
+                                    if (!flag8)
+                                    {
+                                        bool flag9 = this.Disp_Sw[0] == 51;
+                                        if (flag9)
+                                        {
+                                            // A line is added only when ChkLine reports 0. Either
+                                            // way the clicked point becomes the start of the next
+                                            // line, so lines chain from point to point. 51 adds to
+                                            // d_Line and 53 to O_Line.
+                                            bool flag10 = this.d_Line.ChkLine(this.Sel_Pno, num3) == 0;
+                                            if (flag10)
+                                            {
+                                                CLineZokusei csokutenZokusei = new CLineZokusei();
+                                                csokutenZokusei.SetPnoSt(this.Sel_Pno);
+                                                csokutenZokusei.SetPnoEd(num3);
+                                                bool flag11 = this.d_Line.AddLine(csokutenZokusei) < 0;
+                                                // If AddLine fails, the handler returns and the
+                                                // selection stays on the old point.
+                                                if (flag11)
+                                                {
+                                                    return;
+                                                }
+                                            }
+                                        }
+                                        else
+                                        {
+                                            bool flag12 = this.Disp_Sw[0] == 53;
+                                            if (flag12)
+                                            {
+                                                bool flag13 = this.O_Line.ChkLine(this.Sel_Pno, num3) == 0;
+                                                if (flag13)
+                                                {
+                                                    CLineZokusei csokutenZokusei = new CLineZokusei();
+                                                    csokutenZokusei.SetPnoSt(this.Sel_Pno);
+                                                    csokutenZokusei.SetPnoEd(num3);
+                                                    bool flag14 = this.O_Line.AddLine(csokutenZokusei) < 0;
+                                                    if (flag14)
+                                                    {
+                                                        return;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                        this.Sels_Pno[this.Sel_Pno] = 0;
+                                        this.Sel_Pno = num3;
+                                        this.Sels_Pno[this.Sel_Pno] = 1;
+                                        this.pictureBox1.Refresh();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+        {
+            int value = this.hScrollBar1.Value;
+            int value2 = this.vScrollBar1.Value;
+            int num = value + e.X;
+            int num2 = value2 + e.Y;
+            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            bool flag = e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0;
+            if (flag)
+            {
+                bool flag2 = this.Disp_Sw[0] == 16;
+                if (flag2)
+                {
+                    // The pan is applied with the whole offset from the press point. The mode goes
+                    // back to 15, so the next press starts a new pan.
+                    this.gmn_idou(this.movePoint.X - e.X, this.movePoint.Y - e.Y);
+                    this.Disp_Sw[0] = 15;
+                    this.StatusMessage();
+                }
+                else
+                {
+                    bool flag3 = this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21;
+                    if (flag3)
+                    {
+                        Rectangle move_ = this.M_Move;
+                        // A drag under 10 pixels in either direction counts as a click. The view
+                        // is centred on the click, and the scale is multiplied by 1.2 (zoom in) or
+                        // 0.8 (zoom out). For example, a scale of 2.0 becomes 2.4 or 1.6. One step
+                        // in and one step out leaves 0.96 of the start scale, not the start scale.
+                        bool flag4 = Math.Abs(move_.Width) < 10 || Math.Abs(move_.Height) < 10;
+                        if (flag4)
+                        {
+                            this.Gamen.SetZxy(x, y);
+                            bool flag5 = this.Disp_Sw[0] == 11;
+                            if (flag5)
+                            {
+                                this.Gamen.SetScale(this.Gamen.GetScale() * 1.2);
+                            }
+                            else
+                            {
+                                this.Gamen.SetScale(this.Gamen.GetScale() * 0.8);
+                            }
+                        }
+                        else
+                        {
+                            CPointD dif = new CPointD(0.0, 0.0);
+                            double scale = this.Gamen.GetScale();
+                            bool flag6 = this.Disp_Sw[0] == 11;
+                            if (flag6)
+                            {
+                                CPointD dif2;
+                                dif2.x = (double)(value + Math.Max(move_.Left, move_.Right));
+                                dif2.y = (double)(value2 + Math.Max(move_.Top, move_.Bottom));
+                                CPointD dif3;
+                                dif3.x = (double)(value + Math.Min(move_.Left, move_.Right));
+                                dif3.y = (double)(value2 + Math.Min(move_.Top, move_.Bottom));
+                                CPointD dif4;
+                                dif4.x = (dif2.x + dif3.x) * 0.5;
+                                dif4.y = (dif2.y + dif3.y) * 0.5;
+                                this.Gamen.Cnv_G_to_K(ref dif4.x, ref dif4.y);
+                                dif2.x = (dif2.x - dif3.x) / scale;
+                                dif2.y = (dif2.y - dif3.y) / scale;
+                                CPointD cpointD = new CPointD(0.0, 0.0);
+                                CPointD dif5;
+                                dif5.x = this.picpanel.Width;
+                                dif5.y = this.picpanel.Height;
+                                // Mode 0 fits the drawing extent covered by the box into the
+                                // panel. The box corners are in content pixels, so dividing their
+                                // span by the scale gives drawing units. For example, a
+                                // 200×100-pixel box at scale 2 covers 100×50 units.
+                                this.Gamen.CalScale(dif2, cpointD, dif5, dif, 0);
+                                this.Gamen.SetZxy(dif4.x, dif4.y);
+                            }
+                            else
+                            {
+                                CPointD dif2;
+                                dif2.x = Math.Abs((double)move_.Width);
+                                dif2.y = Math.Abs((double)move_.Height);
+                                CPointD dif3;
+                                dif3.x = (double)(value + this.picpanel.Width);
+                                CPointD cpointD;
+                                cpointD.x = (double)value;
+                                dif3.y = (double)(value2 + this.picpanel.Height);
+                                cpointD.y = (double)value2;
+                                CPointD dif4;
+                                dif4.x = (dif3.x + cpointD.x) * 0.5;
+                                dif4.y = (dif3.y + cpointD.y) * 0.5;
+                                this.Gamen.Cnv_G_to_K(ref dif4.x, ref dif4.y);
+                                dif3.x = (dif3.x - cpointD.x) / scale;
+                                dif3.y = (dif3.y - cpointD.y) / scale;
+                                CPointD cpointD2 = new CPointD(0.0, 0.0);
+                                // Mode 1 fits the whole current view extent into the size of the
+                                // dragged box. The current view shrinks to the box size, which
+                                // zooms out.
+                                this.Gamen.CalScale(dif3, cpointD2, dif2, dif, 1);
+                                dif2.x = (double)(value + Math.Max(move_.Left, move_.Right));
+                                dif2.y = (double)(value2 + Math.Max(move_.Top, move_.Bottom));
+                                dif.x = (double)(value + Math.Min(move_.Left, move_.Right));
+                                dif.y = (double)(value2 + Math.Min(move_.Top, move_.Bottom));
+                                CPointD dif5;
+                                dif5.x = (dif2.x + dif.x) * 0.5;
+                                dif5.y = (dif2.y + dif.y) * 0.5;
+                                this.Gamen.Cnv_G_to_K(ref dif5.x, ref dif5.y);
+                                // For a zoom-out box, the view centre is moved to the mirror image
+                                // of the box centre about the old view centre. For example, a view
+                                // centre of (500,300) and a box centre of (520,310) give a new
+                                // centre of (480,290).
+                                this.Gamen.SetZxy(dif4.x + dif4.x - dif5.x, dif4.y + dif4.y - dif5.y);
+                            }
+                        }
+                        // SetZxy has re-centred the view on the drawing, so the scroll bars go
+                        // back to the middle of WindArea. For example, WindArea 10000 and a panel
+                        // width of 800 give 10000/2 − 800/2 = 4600.
+                        this.hScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - (double)this.picpanel.Width * 0.5);
+                        this.vScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - (double)this.picpanel.Height * 0.5);
+                        // 21 returns to 20 and 11 returns to 10. The zoom mode stays armed for
+                        // another box or click.
+                        bool flag7 = this.Disp_Sw[0] >= 20;
+                        if (flag7)
+                        {
+                            this.Disp_Sw[0] = 20;
+                        }
+                        else
+                        {
+                            this.Disp_Sw[0] = 10;
+                        }
+                        this.StatusMessage();
+                        this.pictureBox1.Refresh();
+                    }
+                }
+            }
+        }
+
+        private void MainFrm_MouseWheel(object sender, MouseEventArgs e)
+        {
+            // The wheel event comes in form coordinates. Subtracting picpanel's Location gives the
+            // pointer position relative to the panel.
+            int x = e.X - this.picpanel.Location.X;
+            int y = e.Y - this.picpanel.Location.Y;
+            double num = (double)this.hScrollBar1.Value + (double)x;
+            double num2 = (double)this.vScrollBar1.Value + (double)y;
+            // This zooms about the pointer. The pointer position is converted to drawing
+            // coordinates, the scale is changed, and the same drawing point is converted back. The
+            // new scroll value keeps that drawing point under the pointer.
+            this.Gamen.Cnv_G_to_K(ref num, ref num2);
+            double scale = this.Gamen.GetScale();
+            // One detent is 120 units, and integer division drops any remainder. A Delta below 120
+            // gives an exponent of 0, so the scale does not change. For example, Delta −240 gives
+            // 0.8² = 0.64.
+            int num3 = Math.Abs(e.Delta);
+            bool flag = e.Delta < 0;
+            if (flag)
+            {
+                this.Gamen.SetScale(scale * Math.Pow(0.8, (double)(num3 / 120)));
+            }
+            else
+            {
+                this.Gamen.SetScale(scale * Math.Pow(1.2, (double)(num3 / 120)));
+            }
+            this.Gamen.Cnv_K_to_G(ref num, ref num2);
+            int num4 = (int)num - x;
+            int num5 = (int)num2 - y;
+            // If the scroll position needed to keep the pointer point in place falls outside
+            // 0..WindArea − panel size, the old scale is put back. The wheel step is ignored.
+            bool flag2 = num4 < 0 || num5 < 0 || num4 > GlobalObjects.WindArea - this.picpanel.Width || num5 > GlobalObjects.WindArea - this.picpanel.Height;
+            if (flag2)
+            {
+                this.Gamen.SetScale(scale);
+            }
+            else
+            {
+                // dWheelFlag is set before the Values are assigned, so it is already in place when
+                // the assignments raise the scroll bars' change events. A vertical change takes
+                // priority over a horizontal one.
+                bool flag3 = Math.Abs(this.vScrollBar1.Value - num5) > 0;
+                if (flag3)
+                {
+                    this.dWheelFlag = 2;
+                }
+                else
+                {
+                    bool flag4 = Math.Abs(this.hScrollBar1.Value - num4) > 0;
+                    if (flag4)
+                    {
+                        this.dWheelFlag = 1;
+                    }
+                }
+                this.hScrollBar1.Value = num4;
+                this.vScrollBar1.Value = num5;
+                // Refresh is called here only while dWheelFlag is still 0.
+                bool flag5 = this.dWheelFlag == 0;
+                if (flag5)
+                {
+                    this.pictureBox1.Refresh();
+                }
+            }
+        }
+    }
+}

@@ -267,7 +267,7 @@ class CalTool
         //----------------------------
         // 初期化
         //----------------------------
-        double lb = OpenTK.Vector3d.Distance(pa, pb);       //線分ABの長さ
+        double lb = (pa - pb).Length;       //線分ABの長さ
 
         //----------------------------
         // 事前チェック

@@ -1,4 +1,5 @@
 using System;
+using WATU_TIN;
 
 /// <summary>
 /// ブロック構造体

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
+using WATU_TIN;
 
 public struct CPointD
 {

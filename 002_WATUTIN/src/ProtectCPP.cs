@@ -1,4 +1,7 @@
 using System.Windows.Forms;
+using WATU_TIN;
+using HaspCheck = Wsks_xxx.HaspCheck;
+using NetCheck = Wsks_xxx.NetCheck;
 
 #pragma warning disable CS0168
 

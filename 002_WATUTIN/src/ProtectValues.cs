@@ -1,6 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using System;
+using WATU_TIN;
 #pragma warning disable CS0168
 
 /// <summary>
@@ -21,6 +22,15 @@ public static class ProtectValues
 
     public static string SerialNum;
     public static int ProtectType;
+
+    /// <summary>
+    /// ProtectType の値（0:SuperPro／1:HASP／2:オンラインライセンス／99:ネットワーク）
+    /// </summary>
+    public static class ProtectTypes
+    {
+        public const int HASP = 1;
+        public const int AecLicense = 2;
+    }
 
     public static Superpro oSuperPro;
     public static AECLicense2.Class1 g_WebLicense;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WATU_TIN;
 #pragma warning disable CS0168
 
 /// <summary>

@@ -1,11 +1,8 @@
-using AEC_Fnc;
-using AEC_Grid;
 using Microsoft.Win32;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using WATU_TIN.Properties;
 
 namespace WATU_TIN;
 
@@ -669,5 +666,120 @@ public class CBlockZokusei
 	public void DelMemXY()
 	{
 		XY = null;
+	}
+}
+
+/// <summary>
+/// 共通の定数と計算関数
+/// システムのパス・最近使ったファイル・バージョンは Wsks_xxx.GlobalObjects と共有する
+/// </summary>
+internal class GlobalObjects : Wsks_xxx.GlobalObjects
+{
+	public const int MAX_BLOCK = 50;		// ブロック数
+	public const int MAX_CALX = 50;			// 計算位置数
+	public const int MAX_JSK = 20;			// 上載荷重数
+	public const int MAX_TINKA = 1000;		// 沈下後の地表面の点数
+	public const int MAX_KJY = 10;			// 載荷段階数
+	public const int MAX_LINE = 1000;		// 線分数
+	public const int MAX_POINT = 1000;		// 点数
+	public const int MAX_SOKUTEN = 1000;	// 選択点数
+	public const int MAX_GRFXY = 30;		// 試験曲線の点数
+	public const int WindArea = 10000;		// 描画領域（ピクセル）
+
+	/// <summary>
+	/// グリッドのセル値を実数に変換する（変換できないときは 0）
+	/// </summary>
+	public static double conv_stod(object value)
+	{
+		return Wsks_xxx.GlobalObjects.conv_stod(global::System.Convert.ToString(value));
+	}
+
+	/// <summary>
+	/// 文字列を整数に変換する（変換できないときは 0）
+	/// </summary>
+	public static int conv_stoi(string value)
+	{
+		int ret = 0;
+		try
+		{
+			ret = global::System.Convert.ToInt32(value);
+		}
+		catch
+		{
+			ret = 0;
+		}
+		return ret;
+	}
+
+	/// <summary>
+	/// 座標変換：原点(ox,oy)からの相対座標を回転(cs,sn)・倍率(scl)で変換し、(gx,gy)だけ移動する
+	/// </summary>
+	public static void dcal_cvt(double x, double y, double ox, double oy, double cs, double sn, double scl, double gx, double gy, out double xx, out double yy)
+	{
+		xx = ((x - ox) * cs - (y - oy) * sn) * scl + gx;
+		yy = ((x - ox) * sn + (y - oy) * cs) * scl + gy;
+	}
+
+	/// <summary>
+	/// 横線位置の計算処理（CalTool.Cal_hrz）
+	/// </summary>
+	public static int jcal_hrz(double xa, double ya, double xb, double yb, double rl, out double xk, out double yk)
+	{
+		return CalTool.Cal_hrz(xa, ya, xb, yb, rl, out xk, out yk);
+	}
+
+	/// <summary>
+	/// 線分ABと垂線の交点の計算処理（CalTool.Cal_asi）
+	/// </summary>
+	public static int dcal_asi(double xa, double ya, double xb, double yb, double xc, double yc, out double xk, out double yk)
+	{
+		return CalTool.Cal_asi(xa, ya, xb, yb, xc, yc, out xk, out yk);
+	}
+
+	/// <summary>
+	/// 線分ABと線分CDの交点の計算処理（CalTool.Cal_ktn）
+	/// </summary>
+	public static int dcal_ktn(double xa, double ya, double xb, double yb, double xc, double yc, double xd, double yd, out double xk, out double yk)
+	{
+		return CalTool.Cal_ktn(xa, ya, xb, yb, xc, yc, xd, yd, out xk, out yk);
+	}
+
+	/// <summary>
+	/// 点Oから見た角度：OAの向きからOBの向きまで左回りに測った角度（0～2π）
+	/// </summary>
+	public static double jcal_rad(double xo, double yo, double xa, double ya, double xb, double yb)
+	{
+		double rad = global::System.Math.Atan2(yb - yo, xb - xo) - global::System.Math.Atan2(ya - yo, xa - xo);
+		if (rad < 0.0)
+		{
+			rad += global::System.Math.PI * 2.0;
+		}
+		return rad;
+	}
+
+	/// <summary>
+	/// 内外判定：点(x,y)が閉じた多角形 pt[0]～pt[n]（pt[n]==pt[0]）の外にあれば true
+	/// sw=0 のとき辺上の点は内、それ以外のとき辺上の点は外とする
+	/// </summary>
+	public static bool kchk_naigai(double x, double y, CPointD[] pt, int n, int sw)
+	{
+		bool inside = false;
+		for (int i = 0; i < n; i++)
+		{
+			CPointD a = pt[i];
+			CPointD b = pt[i + 1];
+			// 辺上の点
+			if (global::System.Math.Abs(CalTool.Cal_vec3(a.x, a.y, b.x, b.y, x, y)) < 0.0000000001
+				&& x >= global::System.Math.Min(a.x, b.x) && x <= global::System.Math.Max(a.x, b.x)
+				&& y >= global::System.Math.Min(a.y, b.y) && y <= global::System.Math.Max(a.y, b.y))
+			{
+				return sw != 0;
+			}
+			if ((a.y > y) != (b.y > y) && x < a.x + (y - a.y) * (b.x - a.x) / (b.y - a.y))
+			{
+				inside = !inside;
+			}
+		}
+		return !inside;
 	}
 }

@@ -7,29 +7,6 @@ namespace WATU_TIN
 {
     public partial class MainFrm : Form
     {
-        public CJKN d_jkn;				/* 条件 */
-        public CSokuten Sokuten;			/* 境界点 */
-        public CLine d_Line;				/* 土層線 */
-        public CLine O_Line;				/* 線名の表示列 */
-        public CBlock modBlock;			/* 盛土ブロック */
-        public CBlock souBlock;			/* 土層ブロック */
-        public CBlock kidBlock;			/* 切土ブロック */
-        public CCNT d_cnt;				/* 数,カウント */
-
-        public CGRF[] d_ep;				/* 圧密試験データ */
-        public CGRF[] d_mvp;			/* 圧密試験データ */
-        public CGRF[] d_cvp;			/* 圧密試験データ */
-        public CGRF[] d_eps;			/* B-K HOUGH曲線 */
-
-        public CTNK[] d_tnk;			/* 土層沈下計算 */
-        public CKJY d_kjy;			/* 段階荷重,開始日,日数 */
-
-        public CJSK[] d_obi;			/* 帯状荷重 */
-        public CJSK[] d_syu;			/* 集中荷重 */
-        public CJSK[] d_sen;			/* 線荷重 */
-
-        public CSKH[] d_skh;			/* 側方移動計算・促進工法    */
-
         /// <summary>
         /// Reads a .ATU project file written by SaveDocument1 back into the form's fields. The
         /// sections must be read in the same order they are written, because the file has no

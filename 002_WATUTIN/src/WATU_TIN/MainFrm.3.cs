@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.Reflection;				// 2013.11.27 追加 Assembly.GetExecutingAssembly()
 
-using GardeniaBase;
 
 namespace WATU_TIN {
 	/// <summary>

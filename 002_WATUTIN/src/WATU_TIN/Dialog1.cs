@@ -32,6 +32,7 @@ namespace WATU_TIN
             AeC_GRID1.Columns[0].HeaderText = "盛土名称";
             AeC_GRID1.Columns[1].HeaderText = "有効重量(kN/m3)";
             AeC_GRID1.Columns[2].HeaderText = "段階載荷番号";
+            AeC_GRID1.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             AeC_GRID1.Columns[0].Width = 240;
             AeC_GRID1.Columns[1].Width = 150;
             AeC_GRID1.Columns[2].Width = 120;

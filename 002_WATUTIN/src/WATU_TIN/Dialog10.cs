@@ -26,6 +26,7 @@ namespace WATU_TIN
             AeC_GRID1.Set_GridofRowCount_TxtAll(2);
             AeC_GRID1.Columns[0].HeaderText = "切土名称";
             AeC_GRID1.Columns[1].HeaderText = "有効重量(kN/m3)";
+            AeC_GRID1.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             AeC_GRID1.Columns[0].Width = 240;
             AeC_GRID1.Columns[1].Width = 150;
 

@@ -34,6 +34,8 @@ namespace WATU_TIN
             AeC_GRID1.Columns[6].HeaderText = "圧縮指数\nPc";
             AeC_GRID1.Columns[7].HeaderText = "沈下計算\n方法";
             AeC_GRID1.Columns[8].HeaderText = "排水\n条件";
+            AeC_GRID1.ColumnHeadersHeight = 48;
+            AeC_GRID1.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             AeC_GRID1.Columns[0].Width = 200;
             AeC_GRID1.Columns[1].Width = 100;
             AeC_GRID1.Columns[2].Width = 60;

@@ -75,7 +75,7 @@ namespace Wsks_xxx
         {
             // venvtype is 0 after a failed login and 1 after a successful get_key or network
             // bypass.
-            if (ProtectValues.venvtype == 0)
+            if (global::ProtectValues.venvtype == 0)
                 return HaspLogOut(HaspCheck.SeedCode,
                                     HaspCheck.ProgramNum,
                                     HaspCheck.pass1,

@@ -40,7 +40,7 @@ namespace Wsks_xxx
                     }
                     // The file line is stored protected; an empty result means it could not be
                     // unprotected.
-                    l_data = ProtectValues.g_WebLicense.UnProtectedString(l_data);
+                    l_data = global::ProtectValues.g_WebLicense.UnProtectedString(l_data);
                     if (l_data == "")
                         return -2;
 	                // Fields are separated by the full-width asterisk: programme number, MAC list,
@@ -97,7 +97,7 @@ namespace Wsks_xxx
 		                ck_ret = -2;
 	                String l_mname = "", l_macbuf = "";
 	                int l_io;
-	                l_io = ProtectValues.g_WebLicense.Get_Nic(ref l_mname, ref l_macbuf);
+	                l_io = global::ProtectValues.g_WebLicense.Get_Nic(ref l_mname, ref l_macbuf);
 	                // Get_Nic returns this machine's MAC addresses joined by colons. Each one is
 	                // looked for as a case-insensitive substring of the stored MAC list.
 	                string[] a_mac = l_macbuf.Split (':');
@@ -157,7 +157,7 @@ namespace Wsks_xxx
 		                    // The record is written back with the fixed deadline and the current
 		                    // time as last use, so later checks measure the 30 days from this run.
 		                    l_data = string.Format("{0}＊{1}＊{2}＊{3}＊ON＊{4}", HaspCheck.ProgramNum, l_nic, l_len, CurDate, l_buf[5]);
-                            sw.WriteLine(ProtectValues.g_WebLicense.ProtectedString(l_data));
+                            sw.WriteLine(global::ProtectValues.g_WebLicense.ProtectedString(l_data));
 	                    }
 	                }
 	                catch//エラー処理
@@ -169,7 +169,7 @@ namespace Wsks_xxx
 	                YMSChk.LMDate = l_smonth;
 	                MessageBox.Show("認証サーバーに障害があるとして認証を回避しました。", "認証回避", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 	                // Marks the session as authorised; Logout and key_logout read this.
-	                ProtectValues.venvtype = 1;  //しかたない。1回だけ
+	                global::ProtectValues.venvtype = 1;  //しかたない。1回だけ
 	                return 1;
         }
         /// <summary>
@@ -198,7 +198,7 @@ namespace Wsks_xxx
                 MessageBox.Show("認証を回避する情報がありません。", "ステータス", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return ck_ret;			//エラー終了
             }
-            l_data = ProtectValues.g_WebLicense.UnProtectedString(l_data);
+            l_data = global::ProtectValues.g_WebLicense.UnProtectedString(l_data);
             if (l_data == "")
             {
                 try
@@ -267,7 +267,7 @@ namespace Wsks_xxx
                     // Fields 0, 1, 2 and 5 are copied unchanged; only the last-use time is updated
                     // and the flag is forced to ON.
                     l_data = string.Format("{0}＊{1}＊{2}＊{3}＊ON＊{4}", l_buf[0], l_buf[1], l_buf[2], CurDate, l_buf[5]);
-                    sw.WriteLine(ProtectValues.g_WebLicense.ProtectedString(l_data));
+                    sw.WriteLine(global::ProtectValues.g_WebLicense.ProtectedString(l_data));
                 }
 
             }
@@ -301,7 +301,7 @@ namespace Wsks_xxx
             {
                 return blret;
             }
-            l_data = ProtectValues.g_WebLicense.UnProtectedString(l_data);
+            l_data = global::ProtectValues.g_WebLicense.UnProtectedString(l_data);
             if (l_data == "")
                 return blret;
             string[] l_buf = l_data.Split('＊');
@@ -333,7 +333,7 @@ namespace Wsks_xxx
             {
                 return;
             }
-            l_data = ProtectValues.g_WebLicense.UnProtectedString(l_data);
+            l_data = global::ProtectValues.g_WebLicense.UnProtectedString(l_data);
             if (l_data == "")
             {
                 try
@@ -352,7 +352,7 @@ namespace Wsks_xxx
                 using (StreamWriter sw = new StreamWriter(sys_path + "NetKey.DAT", false,Encoding.GetEncoding("Shift_JIS")))
                 {
                     l_data = string.Format("{0}＊{1}＊{2}＊{3}＊ON＊{4}", l_buf[0], l_buf[1], l_buf[2], l_buf[3], l_buf[5]);
-                    sw.WriteLine(ProtectValues.g_WebLicense.ProtectedString(l_data));
+                    sw.WriteLine(global::ProtectValues.g_WebLicense.ProtectedString(l_data));
                 }
             }
             catch//（エラー処理）
@@ -382,7 +382,7 @@ namespace Wsks_xxx
             {
                 return retstr;
             }
-            l_data = ProtectValues.g_WebLicense.UnProtectedString(l_data);
+            l_data = global::ProtectValues.g_WebLicense.UnProtectedString(l_data);
             if (l_data == "")
             {
                 try
@@ -410,7 +410,7 @@ namespace Wsks_xxx
             string sys_path = GlobalObjects.gSysPath;
             if (!sys_path.EndsWith(@"\")) { sys_path = sys_path + @"\"; }
             String l_names = "";
-            ProtectValues.g_WebLicense.Get_Nic (ref l_names,ref a_mac);
+            global::ProtectValues.g_WebLicense.Get_Nic (ref l_names,ref a_mac);
             DateTime _baseTime = new DateTime(1970, 01, 01, 0, 0, 0);
             long CurDate = (long)((DateTime.Now - _baseTime).TotalSeconds + 0.5);
             try
@@ -421,7 +421,7 @@ namespace Wsks_xxx
                     // YMSChk.LMDate must already hold the y/m/d limit date, or NetKey_Check will
                     // fail to parse it later.
                     string ls = string.Format("{0}＊{1}＊{2}＊{3}＊OFF＊{4}", HaspCheck.ProgramNum, a_mac, LMT, CurDate, YMSChk.LMDate);
-                    sw.WriteLine(ProtectValues.g_WebLicense.ProtectedString(ls));
+                    sw.WriteLine(global::ProtectValues.g_WebLicense.ProtectedString(ls));
                 }
             }
             catch

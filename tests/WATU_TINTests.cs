@@ -89,6 +89,23 @@ namespace WATU.Tests
             return new MouseEventArgs(b, 1, x, y, 0);
         }
 
+        // A mouse event on the picture at the drawing's point (x, y).
+        private static MouseEventArgs At(MainFrm f, double x, double y, MouseButtons b = MouseButtons.Left)
+        {
+            f.Gamen.disp_xy(x, y, out int sx, out int sy);
+            return Mouse(sx - f.hScrollBar1.Value, sy - f.vScrollBar1.Value, b);
+        }
+
+        private static void Click(MainFrm f, double x, double y, MouseButtons b = MouseButtons.Left)
+        {
+            Call(f, "pictureBox1_MouseClick", f.pictureBox1, At(f, x, y, b));
+        }
+
+        private static void Down(MainFrm f, double x, double y)
+        {
+            Call(f, "pictureBox1_MouseDown", f.pictureBox1, At(f, x, y));
+        }
+
         [Fact]
         public void Start_WithoutLicence_OpensReadOnly()
         {
@@ -152,9 +169,12 @@ namespace WATU.Tests
             Assert.EndsWith("a.atu", f.Text);
             Assert.Equal(path, GlobalObjects.recentfile[0]);
 
+            // 上書き保存 (the menu item is behind the licence check)
+            AddPoint(f, 9, 9);
+            Assert.True((bool)Call(f, "AtuSave"));
             Call(f, "新規作成NToolStripMenuItem_Click", f, EventArgs.Empty);
             Get<ToolStripMenuItem>(f, "最近使ったファイル1ToolStripMenuItem").PerformClick();
-            Assert.Equal(2, f.Sokuten.GetCount());
+            Assert.Equal(3, f.Sokuten.GetCount());
 
             File.Delete(path);
             using (ModalCloser closer = new ModalCloser())
@@ -520,6 +540,97 @@ namespace WATU.Tests
             Call(f, "ChkLPInfo", 0);
             Assert.Equal(4, (int)Call(f, "get_BlkArea", pno, lno, 5.0, 1.0, 0));
             Assert.Equal(pno[0], pno[4]);
+            f.Dispose();
+        }
+
+        [Fact]
+        public void Points_TheFourIntersectionTools_AddTheirPoints()
+        {
+            MainFrm f = NewMain();
+            foreach ((double x, double y) in new[] { (0.0, 0.0), (10.0, 0.0), (5.0, -5.0), (5.0, 5.0), (3.0, 2.0), (7.0, 3.0) }) AddPoint(f, x, y);
+            AddLine(f.d_Line, 0, 1);
+            AddLine(f.d_Line, 2, 3);
+            f.Tsb_02.PerformClick();
+            using (ModalCloser closer = new ModalCloser(DialogResult.Yes))
+            {
+                f.Btn_02.PerformClick();      // ２線分交点
+                Click(f, 2, 0);
+                Click(f, 5, -3);
+                f.Btn_03.PerformClick();      // 垂直線交点
+                Click(f, 3, 2);
+                Click(f, 8, 0);
+                f.Btn_04.PerformClick();      // 水平線交点
+                Click(f, 3, 2);
+                Click(f, 5, -3);
+                f.Btn_05.PerformClick();      // 垂線足交点
+                Click(f, 7, 3);
+                Click(f, 2, 0);
+                Assert.Equal(4, closer.Texts.Count(t => t == "交点を追加しますか？"));
+            }
+            Assert.Equal(new[] { (5.0, 0.0), (3.0, 0.0), (5.0, 2.0), (7.0, 0.0) },
+                Enumerable.Range(6, 4).Select(i => (f.Sokuten.GetZokusei(i).GetPoint().x, f.Sokuten.GetZokusei(i).GetPoint().y)));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void Lines_AddWithTheRubberLine_Delete_AndTerrainLinesAdd()
+        {
+            MainFrm f = NewMain();
+            AddPoint(f, 0, 0);
+            AddPoint(f, 10, 0);
+            AddPoint(f, 10, 10);
+            f.Tsb_03.PerformClick();
+            f.Btn_01.PerformClick();          // 追加
+            Down(f, 0, 0);
+            Call(f, "pictureBox1_MouseMove", f.pictureBox1, At(f, 5, 5));
+            Down(f, 10, 0);
+            Down(f, 10, 10);
+            Assert.Equal((2, 1, 2), (f.d_Line.GetCount(), f.d_Line.GetZokusei(1).GetPnoSt(), f.d_Line.GetZokusei(1).GetPnoEd()));
+
+            f.Btn_02.PerformClick();          // 削除
+            Click(f, 5, 0);
+            using (new ModalCloser(DialogResult.Yes))
+                Click(f, 5, 0, MouseButtons.Right);
+            Assert.Equal((1, 1), (f.d_Line.GetCount(), f.d_Line.GetZokusei(0).GetPnoSt()));
+
+            f.Tsb_07.PerformClick();
+            f.Btn_01.PerformClick();          // 地形線追加
+            Down(f, 10, 10);
+            Call(f, "pictureBox1_MouseMove", f.pictureBox1, At(f, 5, 5));
+            Down(f, 0, 0);
+            Assert.Equal((1, 2, 0), (f.O_Line.GetCount(), f.O_Line.GetZokusei(0).GetPnoSt(), f.O_Line.GetZokusei(0).GetPnoEd()));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void Blocks_NewFill_MoveToTheNextOutline_Delete_AndANewCutInATerrainOutline()
+        {
+            MainFrm f = NewMain();
+            foreach ((double x, double y) in new[] { (0.0, 0.0), (10.0, 0.0), (10.0, 10.0), (0.0, 10.0), (20.0, 0.0), (20.0, 10.0) }) AddPoint(f, x, y);
+            foreach ((int st, int ed) in new[] { (0, 1), (1, 2), (2, 3), (3, 0), (1, 4), (4, 5), (5, 2) })
+            {
+                AddLine(f.d_Line, st, ed);
+                AddLine(f.O_Line, st, ed);
+            }
+            f.Tsb_04.PerformClick();
+            f.Btn_01.PerformClick();          // 新規盛土
+            Click(f, 4, 4);
+            Assert.Equal(1, f.modBlock.GetCount());
+
+            f.Btn_03.PerformClick();          // 移動
+            Click(f, 4, 4);
+            Click(f, 15, 5);
+            Assert.InRange(f.modBlock.GetZokusei(0).GetPoint().x, 14.0, 16.0);
+
+            f.Btn_04.PerformClick();          // 削除
+            using (new ModalCloser(DialogResult.Yes))
+                Click(f, 15, 5);
+            Assert.Equal(0, f.modBlock.GetCount());
+
+            f.Tsb_07.PerformClick();
+            f.Btn_03.PerformClick();          // 新規切土
+            Click(f, 6, 6);
+            Assert.Equal(1, f.kidBlock.GetCount());
             f.Dispose();
         }
     }

@@ -264,7 +264,8 @@ static class CalEnt
                 for (int j = 0; j < xcnt; j++)
                 {
                     double x = xmin + j * pitch, g, dp;
-                    List<Layer> ls = Settle(x, blocks, obi, out g, out dp);
+                    // 右端の列は区間の右端を含まないので、わずかに内側で求める
+                    List<Layer> ls = Settle(Math.Min(x, xmax - 1e-6), blocks, obi, out g, out dp);
                     bool soil = ls.Any(l => l.Bot <= y && y <= l.Top);
                     sw.WriteLine(string.Format(IC, "{0:F3},{1:F3},{2:F3}", x, y, soil ? dp : NODATA));
                 }

@@ -573,7 +573,7 @@ namespace WATU.Tests
         }
 
         [Fact]
-        public void Lines_AddWithTheRubberLine_Delete_AndTerrainLinesAdd()
+        public void Lines_AndTerrainLines_AddWithTheRubberLine_AndDelete()
         {
             MainFrm f = NewMain();
             AddPoint(f, 0, 0);
@@ -599,11 +599,17 @@ namespace WATU.Tests
             Call(f, "pictureBox1_MouseMove", f.pictureBox1, At(f, 5, 5));
             Down(f, 0, 0);
             Assert.Equal((1, 2, 0), (f.O_Line.GetCount(), f.O_Line.GetZokusei(0).GetPnoSt(), f.O_Line.GetZokusei(0).GetPnoEd()));
+
+            f.Btn_02.PerformClick();          // 地形線削除
+            Click(f, 5, 5);
+            using (new ModalCloser(DialogResult.Yes))
+                Click(f, 5, 5, MouseButtons.Right);
+            Assert.Equal(0, f.O_Line.GetCount());
             f.Dispose();
         }
 
         [Fact]
-        public void Blocks_NewFill_MoveToTheNextOutline_Delete_AndANewCutInATerrainOutline()
+        public void Blocks_FillNewMoveDelete_SoilNew_CutNewMoveDelete()
         {
             MainFrm f = NewMain();
             foreach ((double x, double y) in new[] { (0.0, 0.0), (10.0, 0.0), (10.0, 10.0), (0.0, 10.0), (20.0, 0.0), (20.0, 10.0) }) AddPoint(f, x, y);
@@ -627,10 +633,22 @@ namespace WATU.Tests
                 Click(f, 15, 5);
             Assert.Equal(0, f.modBlock.GetCount());
 
+            f.Btn_02.PerformClick();          // 新規土層
+            Click(f, 6, 6);
+            Assert.Equal(1, f.souBlock.GetCount());
+
             f.Tsb_07.PerformClick();
             f.Btn_03.PerformClick();          // 新規切土
             Click(f, 6, 6);
+            f.Btn_04.PerformClick();          // 切土移動
+            Click(f, 6, 6);
+            Click(f, 15, 5);
             Assert.Equal(1, f.kidBlock.GetCount());
+            Assert.InRange(f.kidBlock.GetZokusei(0).GetPoint().x, 14.0, 16.0);
+            f.Btn_05.PerformClick();          // 切土削除
+            using (new ModalCloser(DialogResult.Yes))
+                Click(f, 15, 5);
+            Assert.Equal(0, f.kidBlock.GetCount());
             f.Dispose();
         }
     }

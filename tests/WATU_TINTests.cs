@@ -126,7 +126,9 @@ namespace WATU.Tests
                 f.Close();
             };
             timer.Start();
-            typeof(MainFrm).GetMethod("Main", Any).Invoke(null, null);
+            // (a test host folder that cannot be written only gives message boxes)
+            using (new ModalCloser())
+                typeof(MainFrm).GetMethod("Main", Any).Invoke(null, null);
             timer.Dispose();
 
             foreach (string file in Directory.GetFiles(exeDir).Where(x => File.GetLastWriteTimeUtc(x) > t0)) File.Delete(file);
@@ -390,7 +392,7 @@ namespace WATU.Tests
         public void GroundAfterSettlement_IsDrawnOnlyWhenChecked()
         {
             MainFrm f = NewMain();
-            f.tnk[0] = new CPoint3D(0, 0, 0);
+            f.tnk[0] = new CPoint3D(20, 15, 5);
             System.Drawing.Bitmap Draw()
             {
                 System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(f.pictureBox1.Width, f.pictureBox1.Height);

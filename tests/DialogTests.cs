@@ -23,23 +23,6 @@ namespace WATU.Tests
             return f;
         }
 
-        // Calls open, which shows dialog T modally; once T is up, fill edits it and it is closed
-        // with result, as its OK or キャンセル button does.
-        static void WithDialog<T>(Action open, Action<T> fill, DialogResult result) where T : Form
-        {
-            Timer timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
-                if (dlg == null) return;
-                timer.Stop();
-                fill(dlg);
-                dlg.DialogResult = result;
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-        }
 
         static void Click(Form dlg, string button)
         {
@@ -61,13 +44,13 @@ namespace WATU.Tests
             f.modBlock.AddBlock(Block("盛土A", 18));
             f.Tsb_04.PerformClick();
 
-            WithDialog<Dialog1>(f.Btn_05.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog1>(f.Btn_05.PerformClick, d =>
             {
                 d.AeC_GRID1[0, 0].Value = "盛土B";
                 d.AeC_GRID1[1, 0].Value = "19.500";
                 d.AeC_GRID1[2, 0].Value = "3";
             }, DialogResult.OK);
-            WithDialog<Dialog1>(f.Btn_05.PerformClick, d => d.AeC_GRID1[1, 0].Value = "1.000", DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog1>(f.Btn_05.PerformClick, d => d.AeC_GRID1[1, 0].Value = "1.000", DialogResult.Cancel);
 
             CBlockZokusei z = f.modBlock.GetZokusei(0);
             Assert.Equal(("盛土B", 19.5, 3), (z.GetName(), z.GetYJ(), z.Getd_sw()));
@@ -81,12 +64,12 @@ namespace WATU.Tests
             f.souBlock.AddBlock(Block("粘土", 16));
             f.Tsb_04.PerformClick();
 
-            WithDialog<Dialog4>(f.Btn_06.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog4>(f.Btn_06.PerformClick, d =>
             {
                 string[] row = { "粘土1", "15.000", "1", "4.0", "0.500", "0.300", "80.000", "2", "1" };
                 for (int j = 0; j < row.Length; j++) d.AeC_GRID1[j, 0].Value = row[j];
             }, DialogResult.OK);
-            WithDialog<Dialog4>(f.Btn_06.PerformClick, d => d.AeC_GRID1[2, 0].Value = "0", DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog4>(f.Btn_06.PerformClick, d => d.AeC_GRID1[2, 0].Value = "0", DialogResult.Cancel);
 
             CTNK t = f.d_tnk[0];
             Assert.Equal(("粘土1", 15.0), (f.souBlock.GetZokusei(0).GetName(), f.souBlock.GetZokusei(0).GetYJ()));
@@ -101,12 +84,12 @@ namespace WATU.Tests
             f.kidBlock.AddBlock(Block("切土A", 17));
             f.Tsb_07.PerformClick();
 
-            WithDialog<Dialog10>(f.Btn_06.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog10>(f.Btn_06.PerformClick, d =>
             {
                 d.AeC_GRID1[0, 0].Value = "切土B";
                 d.AeC_GRID1[1, 0].Value = "18.250";
             }, DialogResult.OK);
-            WithDialog<Dialog10>(f.Btn_06.PerformClick, d => d.AeC_GRID1[0, 0].Value = "X", DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog10>(f.Btn_06.PerformClick, d => d.AeC_GRID1[0, 0].Value = "X", DialogResult.Cancel);
 
             Assert.Equal(("切土B", 18.25), (f.kidBlock.GetZokusei(0).GetName(), f.kidBlock.GetZokusei(0).GetYJ()));
             f.Dispose();
@@ -124,7 +107,7 @@ namespace WATU.Tests
 
             // Switching layers writes the shown layer into MainFrm; キャンセル puts back the
             // copies MainFrm took.
-            WithDialog<Dialog5>(f.Btn_07.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog5>(f.Btn_07.PerformClick, d =>
             {
                 d.AeC_GRID1[0, 0].Value = "20.000";
                 d.cmbBlock.SelectedIndex = 1;
@@ -135,7 +118,7 @@ namespace WATU.Tests
             Assert.Equal((1, 10.0, 0), (f.d_ep[0].Nd, f.d_ep[0].xy[0].x, f.d_mvp[1].Nd));
 
             // OK keeps the edits of both layers; rows left empty are skipped.
-            WithDialog<Dialog5>(f.Btn_07.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog5>(f.Btn_07.PerformClick, d =>
             {
                 d.AeC_GRID1[0, 2].Value = "40.000";
                 d.AeC_GRID1[1, 2].Value = "2.0000";
@@ -159,7 +142,7 @@ namespace WATU.Tests
             f.d_obi[1].kj = 20;
             f.d_obi[0].d_sw = f.d_obi[1].d_sw = 2;
 
-            WithDialog<Dialog12>(f.Tsb_05.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog12>(f.Tsb_05.PerformClick, d =>
             {
                 Click(d, "btnAdd1");
                 d.AeC_GRID1[0, 0].Value = "5.000";
@@ -168,7 +151,7 @@ namespace WATU.Tests
                 d.AeC_GRID3.CurrentCell = d.AeC_GRID3[0, 0];
                 Click(d, "btnDel3");
             }, DialogResult.OK);
-            WithDialog<Dialog12>(f.Tsb_05.PerformClick, d => Click(d, "btnAdd2"), DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog12>(f.Tsb_05.PerformClick, d => Click(d, "btnAdd2"), DialogResult.Cancel);
 
             Assert.Equal((1, 0, 1), (f.d_cnt.syu, f.d_cnt.sen, f.d_cnt.obi));
             Assert.Equal((5.0, 6.0, 50.0, 1), (f.d_syu[0].sp.x, f.d_syu[0].sp.y, f.d_syu[0].kj, f.d_syu[0].d_sw));
@@ -190,12 +173,12 @@ namespace WATU.Tests
                 new[] { "ドレーン工法(四角形)", "1.000", "0.050", "1.000", "0.000000", "3.000", "0.600" },
                 new[] { "ドレーン工法(三角形)", "1.000", "0.050", "1.000", "0.000000", "3.000", "1.000" },
             };
-            WithDialog<Dialog11>(f.Btn_08.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog11>(f.Btn_08.PerformClick, d =>
             {
                 for (int i = 0; i < 3; i++)
                     for (int j = 0; j < 7; j++) d.AeC_GRID1[j, i].Value = rows[i][j];
             }, DialogResult.OK);
-            WithDialog<Dialog11>(f.Btn_08.PerformClick, d => d.AeC_GRID1[0, 0].Value = "無処理", DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog11>(f.Btn_08.PerformClick, d => d.AeC_GRID1[0, 0].Value = "無処理", DialogResult.Cancel);
 
             Assert.Equal(new[] { 1, 2, 1 }, f.d_skh.Take(3).Select(s => s.ks));
             Assert.Equal(new[] { 0.714, 0.4, 1 }, f.d_skh.Take(3).Select(s => s.b));

@@ -28,6 +28,26 @@ namespace WATU.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Calls open, which shows dialog T modally; once T is up, fill edits it and it is closed
+        /// with result, as its OK or キャンセル button does.
+        /// </summary>
+        public static void WithDialog<T>(Action open, Action<T> fill, DialogResult result) where T : Form
+        {
+            Timer dialogTimer = new Timer { Interval = 20 };
+            dialogTimer.Tick += (s, e) =>
+            {
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+                if (dlg == null) return;
+                dialogTimer.Stop();
+                fill(dlg);
+                dlg.DialogResult = result;
+            };
+            dialogTimer.Start();
+            open();
+            dialogTimer.Dispose();
+        }
+
         public void Dispose()
         {
             timer.Dispose();

@@ -66,23 +66,6 @@ namespace WATU.Tests
             line.AddLine(z);
         }
 
-        // Calls open, which shows dialog T modally; once T is up, fill edits it and it is closed
-        // with result, as its OK or キャンセル button does.
-        private static void WithDialog<T>(Action open, Action<T> fill, DialogResult result) where T : Form
-        {
-            Timer timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
-                if (dlg == null) return;
-                timer.Stop();
-                fill(dlg);
-                dlg.DialogResult = result;
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-        }
 
         private static MouseEventArgs Mouse(int x, int y, MouseButtons b = MouseButtons.Left)
         {
@@ -112,7 +95,6 @@ namespace WATU.Tests
             // Main takes the running program's folder (here the test host's) as gSysPath; what it
             // writes there is removed afterwards.
             string exeDir = Path.GetDirectoryName(Application.ExecutablePath);
-            DateTime t0 = DateTime.UtcNow.AddSeconds(-2);
             bool saveEnabled = true;
             string title = null;
             Timer timer = new Timer { Interval = 50 };
@@ -131,7 +113,7 @@ namespace WATU.Tests
                 typeof(MainFrm).GetMethod("Main", Any).Invoke(null, null);
             timer.Dispose();
 
-            foreach (string file in Directory.GetFiles(exeDir).Where(x => File.GetLastWriteTimeUtc(x) > t0)) File.Delete(file);
+            foreach (string file in new[] { "WATU_JKN.ORG", "WATU_JKN.EDT", "PARAINI.DAT", "RECENT.TXT" }) File.Delete(Path.Combine(exeDir, file));
 
             Assert.Equal(exeDir, GlobalObjects.gSysPath);
             Assert.Equal(0, ProtectValues.venvtype);
@@ -200,7 +182,7 @@ namespace WATU.Tests
             MainFrm f = NewMain();
             string[] shown = null;
             bool read = false;
-            WithDialog<DxfSet>(() => read = (bool)Call(f, "DxfRead", path), d =>
+            ModalCloser.WithDialog<DxfSet>(() => read = (bool)Call(f, "DxfRead", path), d =>
             {
                 d.txtOrgX.Text = "100";
                 d.txtScale.Text = "2";
@@ -213,7 +195,7 @@ namespace WATU.Tests
             Assert.Equal((4, 4), (f.Sokuten.GetCount(), f.d_Line.GetCount()));
             Assert.Equal((120.0, 10.0), (f.Sokuten.GetZokusei(2).GetPoint().x, f.Sokuten.GetZokusei(2).GetPoint().y));
 
-            WithDialog<DxfSet>(() => read = (bool)Call(f, "DxfRead", path), d => { }, DialogResult.Cancel);
+            ModalCloser.WithDialog<DxfSet>(() => read = (bool)Call(f, "DxfRead", path), d => { }, DialogResult.Cancel);
             Assert.False(read);
             Assert.Equal(4, f.Sokuten.GetCount());
             f.Dispose();
@@ -276,7 +258,7 @@ namespace WATU.Tests
         public void Dialog7_OkSetsThePositions_CancelRestoresThem()
         {
             MainFrm f = NewMain();
-            WithDialog<Dialog7>(f.Tsb_01.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog7>(f.Tsb_01.PerformClick, d =>
             {
                 d.txtAns.Text = "2";
                 Call(d, "txtAns_Validating", d.txtAns, new System.ComponentModel.CancelEventArgs());
@@ -285,7 +267,7 @@ namespace WATU.Tests
             }, DialogResult.OK);
             Assert.Equal((2, "No.2", 12.5), (f.d_cnt.ans, f.d_jkn.cal_nm[1], f.d_jkn.xx[1]));
 
-            WithDialog<Dialog7>(f.Tsb_01.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog7>(f.Tsb_01.PerformClick, d =>
             {
                 d.AeC_GRID1[1, 1].Value = "99";
                 d.DialogResult = DialogResult.OK;
@@ -305,7 +287,7 @@ namespace WATU.Tests
             AddLine(f.O_Line, 1, 0);
             f.Tsb_02.PerformClick();
 
-            WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
+            ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
             {
                 d.grdPnt[1, 1].Value = "3.000";
                 d.grdKat[0, 0].Value = "1";
@@ -316,7 +298,7 @@ namespace WATU.Tests
 
             f.Sokuten.GetZokusei(0).SetPoint(new CPointD(-5, 0));
             string[] shown = null;
-            WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
+            ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
             {
                 shown = new[] { (string)d.grdPnt[0, 0].Value, (string)d.grdLin[1, 0].Value };
                 d.grdLin[1, 0].Value = "1";
@@ -339,7 +321,7 @@ namespace WATU.Tests
             using (ModalCloser closer = new ModalCloser())
             {
                 // OK is refused with a message and the dialog stays open; then キャンセル.
-                WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
+                ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
                 {
                     d.grdLin[1, 0].Value = "3";
                     Timer cancel = new Timer { Interval = 20 };
@@ -365,7 +347,7 @@ namespace WATU.Tests
             f.d_cnt.sen = 1;
             f.d_sen[0].d_sw = 2;
             int rows = 0;
-            WithDialog<Dialog6>(f.Tsb_06.PerformClick, d =>
+            ModalCloser.WithDialog<Dialog6>(f.Tsb_06.PerformClick, d =>
             {
                 rows = d.AeC_GRID1.Rows.Count;
                 d.AeC_GRID1[0, 1].Value = "30";
@@ -373,7 +355,7 @@ namespace WATU.Tests
             }, DialogResult.OK);
             Assert.Equal((2, 30, 15), (rows, f.d_kjy.k_ns[1], f.d_kjy.s_ns[1]));
 
-            WithDialog<Dialog6>(f.Tsb_06.PerformClick, d => d.AeC_GRID1[0, 1].Value = "1", DialogResult.Cancel);
+            ModalCloser.WithDialog<Dialog6>(f.Tsb_06.PerformClick, d => d.AeC_GRID1[0, 1].Value = "1", DialogResult.Cancel);
             Assert.Equal(30, f.d_kjy.k_ns[1]);
             f.Dispose();
         }
@@ -383,7 +365,7 @@ namespace WATU.Tests
         {
             MainFrm f = NewMain();
             string ver = null;
-            WithDialog<AboutDlg>(() => Call(f, "バージョン情報AToolStripMenuItem_Click", f, EventArgs.Empty), d => ver = d.lblVer.Text, DialogResult.OK);
+            ModalCloser.WithDialog<AboutDlg>(() => Call(f, "バージョン情報AToolStripMenuItem_Click", f, EventArgs.Empty), d => ver = d.lblVer.Text, DialogResult.OK);
             Assert.Equal("Ver1.0", ver);
             f.Dispose();
         }

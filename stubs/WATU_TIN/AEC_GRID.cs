@@ -102,6 +102,16 @@ namespace Aec_Grid
                 Rows[r].Cells[i].Value = vals[r];
         }
 
+        // Mono draws no text in a cell whose row is shorter than its font's height plus about 5
+        // pixels, so a row is kept at least that tall.
+        protected override void OnRowHeightChanged(DataGridViewRowEventArgs e)
+        {
+            int min = (DefaultCellStyle.Font ?? Font).Height + 5;
+            if (e.Row.Height < min)
+                e.Row.Height = min;
+            base.OnRowHeightChanged(e);
+        }
+
         protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
         {
             string fmt;

@@ -311,7 +311,48 @@ namespace WATU.Tests
         }
 
         [Fact]
-        public void XYTBL_RefusesAPointNumberOutsideThePoints()
+        public void XYTBL_NewDrawing_CountsAddRows_OkWritesThem_CancelUndoes()
+        {
+            MainFrm f = NewMain();
+            f.Tsb_02.PerformClick();
+            string[][] pnt = { new[] { "0", "0" }, new[] { "20", "0" }, new[] { "20", "-10" }, new[] { "0", "-10" } };
+            string[][] lin = { new[] { "1", "2" }, new[] { "2", "3" }, new[] { "3", "4" }, new[] { "4", "1" } };
+            ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
+            {
+                d.txtPnt.Text = d.txtLin.Text = "4";
+                Call(d, "txtCnt_Validating", d.txtPnt, new System.ComponentModel.CancelEventArgs());
+                Call(d, "txtCnt_Validating", d.txtLin, new System.ComponentModel.CancelEventArgs());
+                for (int i = 0; i < 4; i++)
+                    for (int j = 0; j < 2; j++)
+                    {
+                        d.grdPnt[j, i].Value = pnt[i][j];
+                        d.grdLin[j, i].Value = lin[i][j];
+                    }
+            }, DialogResult.OK);
+            Assert.Equal((4, 4, 0), (f.Sokuten.GetCount(), f.d_Line.GetCount(), f.O_Line.GetCount()));
+            Assert.Equal(-10.0, f.Sokuten.GetZokusei(2).GetPoint().y);
+            Assert.Equal((3, 0), (f.d_Line.GetZokusei(3).GetPnoSt(), f.d_Line.GetZokusei(3).GetPnoEd()));
+
+            // the lines close: 新規土層 inside makes a block
+            f.Tsb_04.PerformClick();
+            f.Btn_02.PerformClick();
+            Click(f, 10, -5);
+            Assert.Equal(1, f.souBlock.GetCount());
+
+            f.Tsb_02.PerformClick();
+            ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
+            {
+                d.txtPnt.Text = "5";
+                Call(d, "txtCnt_Validating", d.txtPnt, new System.ComponentModel.CancelEventArgs());
+                d.grdPnt[0, 4].Value = d.grdPnt[1, 4].Value = "40";
+                d.grdPnt[0, 0].Value = "-1";
+            }, DialogResult.Cancel);
+            Assert.Equal((4, 0.0), (f.Sokuten.GetCount(), f.Sokuten.GetZokusei(0).GetPoint().x));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void XYTBL_RefusesAPointNumberOutsideThePointsLeftAfterOk()
         {
             MainFrm f = NewMain();
             AddPoint(f, 0, 0);
@@ -323,7 +364,7 @@ namespace WATU.Tests
                 // OK is refused with a message and the dialog stays open; then キャンセル.
                 ModalCloser.WithDialog<XYTBL>(f.Btn_01.PerformClick, d =>
                 {
-                    d.grdLin[1, 0].Value = "3";
+                    d.txtPnt.Text = "0";
                     Timer cancel = new Timer { Interval = 20 };
                     cancel.Tick += (s, e) =>
                     {
@@ -334,9 +375,9 @@ namespace WATU.Tests
                     };
                     cancel.Start();
                 }, DialogResult.OK);
-                Assert.Equal("点番号は 1～2 で入力してください。", closer.Texts.Single());
+                Assert.Equal("点番号は 1～0 で入力してください。", closer.Texts.Single());
             }
-            Assert.Equal(1, f.d_Line.GetZokusei(0).GetPnoEd());
+            Assert.Equal(2, f.Sokuten.GetCount());
             f.Dispose();
         }
 

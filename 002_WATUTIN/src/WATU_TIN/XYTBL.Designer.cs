@@ -26,10 +26,16 @@ namespace WATU_TIN
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle9 = new System.Windows.Forms.DataGridViewCellStyle();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPnt = new System.Windows.Forms.TabPage();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtPnt = new System.Windows.Forms.TextBox();
             this.grdPnt = new Aec_Grid.AEC_GRID();
             this.tabLin = new System.Windows.Forms.TabPage();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtLin = new System.Windows.Forms.TextBox();
             this.grdLin = new Aec_Grid.AEC_GRID();
             this.tabKat = new System.Windows.Forms.TabPage();
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtKat = new System.Windows.Forms.TextBox();
             this.grdKat = new Aec_Grid.AEC_GRID();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
@@ -55,6 +61,8 @@ namespace WATU_TIN
             // 
             // tabPnt
             // 
+            this.tabPnt.Controls.Add(this.label1);
+            this.tabPnt.Controls.Add(this.txtPnt);
             this.tabPnt.Controls.Add(this.grdPnt);
             this.tabPnt.Location = new System.Drawing.Point(4, 25);
             this.tabPnt.Name = "tabPnt";
@@ -63,6 +71,25 @@ namespace WATU_TIN
             this.tabPnt.TabIndex = 0;
             this.tabPnt.Text = "境界点";
             this.tabPnt.UseVisualStyleBackColor = true;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(6, 10);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(71, 15);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "境界点数";
+            // 
+            // txtPnt
+            // 
+            this.txtPnt.Location = new System.Drawing.Point(100, 7);
+            this.txtPnt.Name = "txtPnt";
+            this.txtPnt.Size = new System.Drawing.Size(60, 22);
+            this.txtPnt.TabIndex = 0;
+            this.txtPnt.Text = "0";
+            this.txtPnt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtPnt.Validating += new System.ComponentModel.CancelEventHandler(this.txtCnt_Validating);
             // 
             // grdPnt
             // 
@@ -88,7 +115,7 @@ namespace WATU_TIN
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.Navy;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.White;
             this.grdPnt.DefaultCellStyle = dataGridViewCellStyle2;
-            this.grdPnt.Location = new System.Drawing.Point(3, 3);
+            this.grdPnt.Location = new System.Drawing.Point(3, 36);
             this.grdPnt.Name = "grdPnt";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
@@ -98,11 +125,13 @@ namespace WATU_TIN
             this.grdPnt.RowHeadersWidth = 70;
             this.grdPnt.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.grdPnt.RowTemplate.Height = 24;
-            this.grdPnt.Size = new System.Drawing.Size(386, 305);
-            this.grdPnt.TabIndex = 0;
+            this.grdPnt.Size = new System.Drawing.Size(386, 272);
+            this.grdPnt.TabIndex = 1;
             // 
             // tabLin
             // 
+            this.tabLin.Controls.Add(this.label2);
+            this.tabLin.Controls.Add(this.txtLin);
             this.tabLin.Controls.Add(this.grdLin);
             this.tabLin.Location = new System.Drawing.Point(4, 25);
             this.tabLin.Name = "tabLin";
@@ -111,6 +140,25 @@ namespace WATU_TIN
             this.tabLin.TabIndex = 1;
             this.tabLin.Text = "境界線";
             this.tabLin.UseVisualStyleBackColor = true;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(6, 10);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(71, 15);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "境界線数";
+            // 
+            // txtLin
+            // 
+            this.txtLin.Location = new System.Drawing.Point(100, 7);
+            this.txtLin.Name = "txtLin";
+            this.txtLin.Size = new System.Drawing.Size(60, 22);
+            this.txtLin.TabIndex = 0;
+            this.txtLin.Text = "0";
+            this.txtLin.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtLin.Validating += new System.ComponentModel.CancelEventHandler(this.txtCnt_Validating);
             // 
             // grdLin
             // 
@@ -136,7 +184,7 @@ namespace WATU_TIN
             dataGridViewCellStyle5.SelectionBackColor = System.Drawing.Color.Navy;
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.Color.White;
             this.grdLin.DefaultCellStyle = dataGridViewCellStyle5;
-            this.grdLin.Location = new System.Drawing.Point(3, 3);
+            this.grdLin.Location = new System.Drawing.Point(3, 36);
             this.grdLin.Name = "grdLin";
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Control;
@@ -146,11 +194,13 @@ namespace WATU_TIN
             this.grdLin.RowHeadersWidth = 70;
             this.grdLin.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.grdLin.RowTemplate.Height = 24;
-            this.grdLin.Size = new System.Drawing.Size(386, 305);
-            this.grdLin.TabIndex = 0;
+            this.grdLin.Size = new System.Drawing.Size(386, 272);
+            this.grdLin.TabIndex = 1;
             // 
             // tabKat
             // 
+            this.tabKat.Controls.Add(this.label3);
+            this.tabKat.Controls.Add(this.txtKat);
             this.tabKat.Controls.Add(this.grdKat);
             this.tabKat.Location = new System.Drawing.Point(4, 25);
             this.tabKat.Name = "tabKat";
@@ -159,6 +209,25 @@ namespace WATU_TIN
             this.tabKat.TabIndex = 2;
             this.tabKat.Text = "地形線";
             this.tabKat.UseVisualStyleBackColor = true;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(6, 10);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(71, 15);
+            this.label3.TabIndex = 2;
+            this.label3.Text = "地形線数";
+            // 
+            // txtKat
+            // 
+            this.txtKat.Location = new System.Drawing.Point(100, 7);
+            this.txtKat.Name = "txtKat";
+            this.txtKat.Size = new System.Drawing.Size(60, 22);
+            this.txtKat.TabIndex = 0;
+            this.txtKat.Text = "0";
+            this.txtKat.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtKat.Validating += new System.ComponentModel.CancelEventHandler(this.txtCnt_Validating);
             // 
             // grdKat
             // 
@@ -184,7 +253,7 @@ namespace WATU_TIN
             dataGridViewCellStyle8.SelectionBackColor = System.Drawing.Color.Navy;
             dataGridViewCellStyle8.SelectionForeColor = System.Drawing.Color.White;
             this.grdKat.DefaultCellStyle = dataGridViewCellStyle8;
-            this.grdKat.Location = new System.Drawing.Point(3, 3);
+            this.grdKat.Location = new System.Drawing.Point(3, 36);
             this.grdKat.Name = "grdKat";
             dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle9.BackColor = System.Drawing.SystemColors.Control;
@@ -194,8 +263,8 @@ namespace WATU_TIN
             this.grdKat.RowHeadersWidth = 70;
             this.grdKat.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.grdKat.RowTemplate.Height = 24;
-            this.grdKat.Size = new System.Drawing.Size(386, 305);
-            this.grdKat.TabIndex = 0;
+            this.grdKat.Size = new System.Drawing.Size(386, 272);
+            this.grdKat.TabIndex = 1;
             // 
             // btnCancel
             // 
@@ -242,8 +311,11 @@ namespace WATU_TIN
             ((System.ComponentModel.ISupportInitialize)(this.grdLin)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdKat)).EndInit();
             this.tabPnt.ResumeLayout(false);
+            this.tabPnt.PerformLayout();
             this.tabLin.ResumeLayout(false);
+            this.tabLin.PerformLayout();
             this.tabKat.ResumeLayout(false);
+            this.tabKat.PerformLayout();
             this.tabControl1.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -253,6 +325,12 @@ namespace WATU_TIN
         private System.Windows.Forms.TabPage tabPnt;
         private System.Windows.Forms.TabPage tabLin;
         private System.Windows.Forms.TabPage tabKat;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+        public System.Windows.Forms.TextBox txtPnt;
+        public System.Windows.Forms.TextBox txtLin;
+        public System.Windows.Forms.TextBox txtKat;
         public Aec_Grid.AEC_GRID grdPnt;
         public Aec_Grid.AEC_GRID grdLin;
         public Aec_Grid.AEC_GRID grdKat;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace WATU_TIN
@@ -53,6 +54,9 @@ namespace WATU_TIN
             int i;
             if (!Visible) return;
 
+            txtPnt.Text = ((MainFrm)Owner).Sokuten.GetCount().ToString();
+            txtLin.Text = ((MainFrm)Owner).d_Line.GetCount().ToString();
+            txtKat.Text = ((MainFrm)Owner).O_Line.GetCount().ToString();
             grdPnt.RowCount = grdPnt.AEC_RowCount = ((MainFrm)Owner).Sokuten.GetCount();
             for (i = 0; i < grdPnt.Rows.Count; i++)
             {
@@ -82,18 +86,48 @@ namespace WATU_TIN
             }
         }
 
+        // 点数・線数だけの行にする。増えた行は空欄
+        private void SetRows(Aec_Grid.AEC_GRID grid, int n)
+        {
+            int old = grid.Rows.Count;
+            grid.RowCount = grid.AEC_RowCount = n;
+            for (int i = old; i < n; i++)
+            {
+                grid.Rows[i].HeaderCell.Value = (i + 1).ToString();
+            }
+            grid.Enabled = n > 0;
+        }
+
+        //コントロール入力制御（点数・線数は 0～上限）
+        private void txtCnt_Validating(object sender, CancelEventArgs e)
+        {
+            TextBox txt = (TextBox)sender;
+            Aec_Grid.AEC_GRID grid = txt == txtPnt ? grdPnt : txt == txtLin ? grdLin : grdKat;
+            int max = txt == txtPnt ? ((MainFrm)Owner).Sokuten.GetMaxCount() : ((MainFrm)Owner).d_Line.GetMaxCount();
+            int n = Math.Max(0, Math.Min(max, GlobalObjects.conv_stoi(txt.Text)));
+            txt.Text = n.ToString();
+            if (n != grid.Rows.Count) SetRows(grid, n);
+        }
+
         //「OK」選択時
         private void XYTBL_FormClosing(object sender, FormClosingEventArgs e)
         {
             int i;
-            // OKのときだけ書き戻す。キャンセルでは MainFrm が控えで元に戻す
+            // OKのときだけ点数・線数とともに書き戻す。キャンセルでは MainFrm が控えで元に戻す
             if (DialogResult != DialogResult.OK) return;
 
-            if (!ChkGrid(tabPnt, grdPnt, 0) || !ChkGrid(tabLin, grdLin, grdPnt.Rows.Count) || !ChkGrid(tabKat, grdKat, grdPnt.Rows.Count))
+            txtCnt_Validating(txtPnt, new CancelEventArgs());
+            txtCnt_Validating(txtLin, new CancelEventArgs());
+            txtCnt_Validating(txtKat, new CancelEventArgs());
+            if (!ChkGrid(tabPnt, grdPnt, -1) || !ChkGrid(tabLin, grdLin, grdPnt.Rows.Count) || !ChkGrid(tabKat, grdKat, grdPnt.Rows.Count))
             {
                 e.Cancel = true;
                 return;
             }
+
+            ((MainFrm)Owner).Sokuten.SetCount(grdPnt.Rows.Count);
+            ((MainFrm)Owner).d_Line.SetCount(grdLin.Rows.Count);
+            ((MainFrm)Owner).O_Line.SetCount(grdKat.Rows.Count);
 
             for (i = 0; i < grdPnt.Rows.Count; i++)
             {
@@ -111,7 +145,7 @@ namespace WATU_TIN
             }
         }
 
-        // 空欄と、pnt_cnt > 0 のときは 1～pnt_cnt 以外の点番号を探し、あればそのセルへ移る
+        // 空欄と、pnt_cnt >= 0 のときは 1～pnt_cnt 以外の点番号を探し、あればそのセルへ移る
         private bool ChkGrid(TabPage page, Aec_Grid.AEC_GRID grid, int pnt_cnt)
         {
             for (int i = 0; i < grid.Rows.Count; i++)
@@ -120,7 +154,7 @@ namespace WATU_TIN
                 {
                     string s = Convert.ToString(grid.Rows[i].Cells[j].Value).Trim();
                     int pno = GlobalObjects.conv_stoi(s);
-                    if (s.Length == 0 || (pnt_cnt > 0 && (pno < 1 || pno > pnt_cnt)))
+                    if (s.Length == 0 || (pnt_cnt >= 0 && (pno < 1 || pno > pnt_cnt)))
                     {
                         if (s.Length == 0)
                             MessageBox.Show("入力されていない項目があります。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

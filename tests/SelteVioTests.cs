@@ -168,9 +168,9 @@ namespace WATU.Tests
             {
                 CydevoResult result = (CydevoResult)Get(view, "_cydevoResult");
                 // Cell 0 is whole (two triangles), cell 1 lacks corner 2 (one), cell 2 lacks two. Z 8 to 37
-                // gives colour bounds rounded up to tens.
+                // gives colour bounds rounded out to tens, so they hold every Z.
                 Assert.Equal(new[] { 0, 4, 5, 0, 5, 1, 1, 5, 6 }, (int[])Get(result, "IndicesCydevo"));
-                Assert.Equal(new[] { 40.0, 10.0 }, new[] { result.SigmaMax, result.SigmaMin });
+                Assert.Equal(new[] { 40.0, 0.0 }, new[] { result.SigmaMax, result.SigmaMin });
                 Assert.Equal(new Vector3d(0, 0, 0), result.ModelMin);
                 Assert.Equal(new Vector3d(5, 2, 0), result.ModelMax);
                 Assert.Equal(Math.Sqrt(29), result.ModelLength, 9);

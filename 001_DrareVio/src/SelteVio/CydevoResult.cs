@@ -71,76 +71,77 @@ namespace SelteVio
         /// </summary>
         public int ReadFile(string openfilename, char sepaChr)
         {
-            System.IO.StreamReader sr = new System.IO.StreamReader(openfilename, Encoding.GetEncoding("Shift_JIS"));
-
-            string[] stCSV = sr.ReadLine().Split(sepaChr);
-            // Tag matching ignores case. Numbers are parsed with the current culture.
-            if (stCSV[0].ToUpper() == "ORYKRESULT")
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(openfilename, Encoding.GetEncoding("Shift_JIS")))
             {
-                DataVersion = Convert.ToInt32(stCSV[1]);
-            }
-            else
-            {
-                sr.Close();
-                return 1;
-            }
-            // Blocks from a previous read are dropped. cydevo keeps its previous grid if the file
-            // has no CYDEVO section.
-            blk.Clear();
-            while (!sr.EndOfStream)
-            {
-                stCSV = sr.ReadLine().Split(sepaChr);
-                if (stCSV[0].ToUpper() == "BLOCK")
+                string[] stCSV = sr.ReadLine().Split(sepaChr);
+                // Tag matching ignores case. Numbers are parsed with the current culture.
+                if (stCSV[0].ToUpper() == "ORYKRESULT")
                 {
-                    int n = Convert.ToInt32(stCSV[1]);
-                    for (int i = 0; i < n; i++)
+                    DataVersion = Convert.ToInt32(stCSV[1]);
+                }
+                else
+                {
+                    sr.Close();
+                    return 1;
+                }
+                // Blocks from a previous read are dropped. cydevo keeps its previous grid if the file
+                // has no CYDEVO section.
+                blk.Clear();
+                while (!sr.EndOfStream)
+                {
+                    stCSV = sr.ReadLine().Split(sepaChr);
+                    if (stCSV[0].ToUpper() == "BLOCK")
                     {
-                        CydevoBlock temp = new CydevoBlock();
-                        stCSV = sr.ReadLine().Split(sepaChr);
-                        temp.type = Convert.ToInt32(stCSV[0]);
-                        int n2 = Convert.ToInt32(stCSV[1]);
-                        temp.cR = Convert.ToInt32(stCSV[2]);
-                        temp.cG = Convert.ToInt32(stCSV[3]);
-                        temp.cB = Convert.ToInt32(stCSV[4]);
-                        temp.cA = Convert.ToSingle(stCSV[5]);
-                        temp.name = stCSV[6];
-                        temp.mx = Convert.ToDouble(stCSV[7]);
-                        temp.my = Convert.ToDouble(stCSV[8]);
-                        for (int j = 0; j < n2; j++)
+                        int n = Convert.ToInt32(stCSV[1]);
+                        for (int i = 0; i < n; i++)
+                        {
+                            CydevoBlock temp = new CydevoBlock();
+                            stCSV = sr.ReadLine().Split(sepaChr);
+                            temp.type = Convert.ToInt32(stCSV[0]);
+                            int n2 = Convert.ToInt32(stCSV[1]);
+                            temp.cR = Convert.ToInt32(stCSV[2]);
+                            temp.cG = Convert.ToInt32(stCSV[3]);
+                            temp.cB = Convert.ToInt32(stCSV[4]);
+                            temp.cA = Convert.ToSingle(stCSV[5]);
+                            temp.name = stCSV[6];
+                            temp.mx = Convert.ToDouble(stCSV[7]);
+                            temp.my = Convert.ToDouble(stCSV[8]);
+                            for (int j = 0; j < n2; j++)
+                            {
+                                stCSV = sr.ReadLine().Split(sepaChr);
+                                double tempX = Convert.ToDouble(stCSV[0]);
+                                double tempY = Convert.ToDouble(stCSV[1]);
+                                temp.p.Add(new Vector2d(tempX, tempY));
+                            }
+                            blk.Add(temp);
+                        }
+
+                    }
+                    else if (stCSV[0].ToUpper() == "CYDEVO")
+                    {
+                        cydevo.xcnt = Convert.ToInt32(stCSV[1]);
+                        cydevo.ycnt = Convert.ToInt32(stCSV[2]);
+                        cydevo.pitch = Convert.ToDouble(stCSV[3]);
+                        cydevo.xmin = Convert.ToDouble(stCSV[4]);
+                        cydevo.ymin = Convert.ToDouble(stCSV[5]);
+                        cydevo.pnt = new OpenTK.Vector3d[cydevo.xcnt * cydevo.ycnt];
+                        // Points are stored in file order, so the file must list them row by row, xcnt
+                        // per row, to match the cell indexing in SetVBO.
+                        for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
                         {
                             stCSV = sr.ReadLine().Split(sepaChr);
                             double tempX = Convert.ToDouble(stCSV[0]);
                             double tempY = Convert.ToDouble(stCSV[1]);
-                            temp.p.Add(new Vector2d(tempX, tempY));
+                            double tempZ = Convert.ToDouble(stCSV[2]);
+                            cydevo.pnt[i].X = tempX;
+                            cydevo.pnt[i].Y = tempY;
+                            cydevo.pnt[i].Z = tempZ;
                         }
-                        blk.Add(temp);
-                    }
-
-                }
-                else if (stCSV[0].ToUpper() == "CYDEVO")
-                {
-                    cydevo.xcnt = Convert.ToInt32(stCSV[1]);
-                    cydevo.ycnt = Convert.ToInt32(stCSV[2]);
-                    cydevo.pitch = Convert.ToDouble(stCSV[3]);
-                    cydevo.xmin = Convert.ToDouble(stCSV[4]);
-                    cydevo.ymin = Convert.ToDouble(stCSV[5]);
-                    cydevo.pnt = new OpenTK.Vector3d[cydevo.xcnt * cydevo.ycnt];
-                    // Points are stored in file order, so the file must list them row by row, xcnt
-                    // per row, to match the cell indexing in SetVBO.
-                    for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
-                    {
-                        stCSV = sr.ReadLine().Split(sepaChr);
-                        double tempX = Convert.ToDouble(stCSV[0]);
-                        double tempY = Convert.ToDouble(stCSV[1]);
-                        double tempZ = Convert.ToDouble(stCSV[2]);
-                        cydevo.pnt[i].X = tempX;
-                        cydevo.pnt[i].Y = tempY;
-                        cydevo.pnt[i].Z = tempZ;
                     }
                 }
+                sr.Close();
+                sr.Dispose();
             }
-            sr.Close();
-            sr.Dispose();
             return 0;
         }
 
@@ -217,114 +218,115 @@ namespace SelteVio
         /// </summary>
         public int ReadFile_OLD(string openfilename, char sepaChr)
         {
-            System.IO.StreamReader sr = new System.IO.StreamReader(openfilename, Encoding.GetEncoding("Shift_JIS"));
-
-            string[] stCSV = sr.ReadLine().Split(sepaChr);
-            if (stCSV[0].ToUpper() == "ORYKRESULT")
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(openfilename, Encoding.GetEncoding("Shift_JIS")))
             {
-                DataVersion = Convert.ToInt32(stCSV[1]);
-            }
-            else
-            {
-                sr.Close();
-                return 1;
-            }
-            while (!sr.EndOfStream)
-            {
-                stCSV = sr.ReadLine().Split(sepaChr);
-                if (stCSV[0].ToUpper() == "BLOCK")
+                string[] stCSV = sr.ReadLine().Split(sepaChr);
+                if (stCSV[0].ToUpper() == "ORYKRESULT")
                 {
-                    int n = Convert.ToInt32(stCSV[1]);
-                    for (int i = 0; i < n; i++)
+                    DataVersion = Convert.ToInt32(stCSV[1]);
+                }
+                else
+                {
+                    sr.Close();
+                    return 1;
+                }
+                while (!sr.EndOfStream)
+                {
+                    stCSV = sr.ReadLine().Split(sepaChr);
+                    if (stCSV[0].ToUpper() == "BLOCK")
                     {
-                        CydevoBlock temp = new CydevoBlock();
-                        stCSV = sr.ReadLine().Split(sepaChr);
-                        int np = Convert.ToInt32(stCSV[1]);
-                        temp.cR = Convert.ToInt32(stCSV[2]);
-                        temp.cG = Convert.ToInt32(stCSV[3]);
-                        temp.cB = Convert.ToInt32(stCSV[4]);
-                        temp.cA = Convert.ToSingle(stCSV[5]);
-                        temp.name = stCSV[6];
-                        for (int j = 0; j < np; j++)
+                        int n = Convert.ToInt32(stCSV[1]);
+                        for (int i = 0; i < n; i++)
+                        {
+                            CydevoBlock temp = new CydevoBlock();
+                            stCSV = sr.ReadLine().Split(sepaChr);
+                            int np = Convert.ToInt32(stCSV[1]);
+                            temp.cR = Convert.ToInt32(stCSV[2]);
+                            temp.cG = Convert.ToInt32(stCSV[3]);
+                            temp.cB = Convert.ToInt32(stCSV[4]);
+                            temp.cA = Convert.ToSingle(stCSV[5]);
+                            temp.name = stCSV[6];
+                            for (int j = 0; j < np; j++)
+                            {
+                                stCSV = sr.ReadLine().Split(sepaChr);
+                                double tempX = Convert.ToDouble(stCSV[0]);
+                                double tempY = Convert.ToDouble(stCSV[1]);
+                                temp.p.Add(new Vector2d(tempX, tempY));
+                            }
+                            blk.Add(temp);
+                        }
+
+                    }
+                    else if (stCSV[0].ToUpper() == "CYDEVO")
+                    {
+                        cydevo.xcnt = Convert.ToInt32(stCSV[1]);
+                        cydevo.ycnt = Convert.ToInt32(stCSV[2]);
+                        cydevo.pitch = Convert.ToDouble(stCSV[3]);
+                        cydevo.xmin = Convert.ToDouble(stCSV[4]);
+                        cydevo.ymin = Convert.ToDouble(stCSV[5]);
+                        cydevo.pnt = new OpenTK.Vector3d[cydevo.xcnt * cydevo.ycnt];
+                        cydevo.pntsw = new int[cydevo.xcnt * cydevo.ycnt];
+                        for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
+                        {
+                            cydevo.pntsw[i] = -1;
+                        }
+                        int xnum, ynum;
+                        double Zmin = double.MaxValue;
+                        double Zmax = double.MinValue;
+                        for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
                         {
                             stCSV = sr.ReadLine().Split(sepaChr);
                             double tempX = Convert.ToDouble(stCSV[0]);
                             double tempY = Convert.ToDouble(stCSV[1]);
-                            temp.p.Add(new Vector2d(tempX, tempY));
+                            double tempZ = Convert.ToDouble(stCSV[2]);
+                            xnum = (int)Math.Round((tempX - cydevo.xmin) / cydevo.pitch);
+                            // Rows are counted from the top: the row from the bottom is flipped, so a
+                            // larger Y gets a smaller index. With xcnt 4, ycnt 3, pitch 0.5 and xmin,
+                            // ymin 0, the point (1.0, 0.5) gives column 2, bottom row 1, top row 1 and
+                            // index 6.
+                            ynum = (cydevo.ycnt - (int)Math.Round((tempY - cydevo.ymin) / cydevo.pitch) - 1) * cydevo.xcnt + xnum;
+
+                            cydevo.pnt[ynum].X = tempX;
+                            cydevo.pnt[ynum].Y = tempY;
+                            // This Z marks a point without data. Its Z becomes 0 and it is kept out of
+                            // the Z range.
+                            if (Math.Abs(tempZ - -999.999) < 0.0001)
+                            {
+                                cydevo.pnt[ynum].Z = 0;
+                                cydevo.pntsw[ynum] = -1;
+                            }
+                            else
+                            {
+                                cydevo.pnt[ynum].Z = tempZ;
+                                cydevo.pntsw[ynum] = i;
+                                if (tempZ < Zmin)
+                                    Zmin = tempZ;
+                                if (tempZ > Zmax)
+                                    Zmax = tempZ;
+                            }
                         }
-                        blk.Add(temp);
-                    }
-
-                }
-                else if (stCSV[0].ToUpper() == "CYDEVO")
-                {
-                    cydevo.xcnt = Convert.ToInt32(stCSV[1]);
-                    cydevo.ycnt = Convert.ToInt32(stCSV[2]);
-                    cydevo.pitch = Convert.ToDouble(stCSV[3]);
-                    cydevo.xmin = Convert.ToDouble(stCSV[4]);
-                    cydevo.ymin = Convert.ToDouble(stCSV[5]);
-                    cydevo.pnt = new OpenTK.Vector3d[cydevo.xcnt * cydevo.ycnt];
-                    cydevo.pntsw = new int[cydevo.xcnt * cydevo.ycnt];
-                    for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
-                    {
-                        cydevo.pntsw[i] = -1;
-                    }
-                    int xnum, ynum;
-                    double Zmin = double.MaxValue;
-                    double Zmax = double.MinValue;
-                    for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
-                    {
-                        stCSV = sr.ReadLine().Split(sepaChr);
-                        double tempX = Convert.ToDouble(stCSV[0]);
-                        double tempY = Convert.ToDouble(stCSV[1]);
-                        double tempZ = Convert.ToDouble(stCSV[2]);
-                        xnum = (int)Math.Round((tempX - cydevo.xmin) / cydevo.pitch);
-                        // Rows are counted from the top: the row from the bottom is flipped, so a
-                        // larger Y gets a smaller index. With xcnt 4, ycnt 3, pitch 0.5 and xmin,
-                        // ymin 0, the point (1.0, 0.5) gives column 2, bottom row 1, top row 1 and
-                        // index 6.
-                        ynum = (cydevo.ycnt - (int)Math.Round((tempY - cydevo.ymin) / cydevo.pitch) - 1) * cydevo.xcnt + xnum;
-
-                        cydevo.pnt[ynum].X = tempX;
-                        cydevo.pnt[ynum].Y = tempY;
-                        // This Z marks a point without data. Its Z becomes 0 and it is kept out of
-                        // the Z range.
-                        if (Math.Abs(tempZ - -999.999) < 0.0001)
+                        float R, G, B;
+                        R = 0f;
+                        G = 0f;
+                        B = 0f;
+                        VerticesCydevo = new stPointColor[cydevo.xcnt * cydevo.ycnt];
+                        for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
                         {
-                            cydevo.pnt[ynum].Z = 0;
-                            cydevo.pntsw[ynum] = -1;
+                            VerticesCydevo[i].pX = cydevo.pnt[i].X;
+                            VerticesCydevo[i].pY = cydevo.pnt[i].Y;
+                            // Colours here span the raw Z range, not the bounds rounded to tens as in
+                            // SetVBO.
+                            CalTool.SetGradationColor(cydevo.pnt[i].Z, Zmax, Zmin, ref R, ref G, ref B);
+                            VerticesCydevo[i].R = R;
+                            VerticesCydevo[i].G = G;
+                            VerticesCydevo[i].B = B;
                         }
-                        else
-                        {
-                            cydevo.pnt[ynum].Z = tempZ;
-                            cydevo.pntsw[ynum] = i;
-                            if (tempZ < Zmin)
-                                Zmin = tempZ;
-                            if (tempZ > Zmax)
-                                Zmax = tempZ;
-                        }
-                    }
-                    float R, G, B;
-                    R = 0f;
-                    G = 0f;
-                    B = 0f;
-                    VerticesCydevo = new stPointColor[cydevo.xcnt * cydevo.ycnt];
-                    for (int i = 0; i < (cydevo.xcnt * cydevo.ycnt); i++)
-                    {
-                        VerticesCydevo[i].pX = cydevo.pnt[i].X;
-                        VerticesCydevo[i].pY = cydevo.pnt[i].Y;
-                        // Colours here span the raw Z range, not the bounds rounded to tens as in
-                        // SetVBO.
-                        CalTool.SetGradationColor(cydevo.pnt[i].Z, Zmax, Zmin, ref R, ref G, ref B);
-                        VerticesCydevo[i].R = R;
-                        VerticesCydevo[i].G = G;
-                        VerticesCydevo[i].B = B;
-                    }
 
+                    }
                 }
+                sr.Close();
+                sr.Dispose();
             }
-            sr.Close();
-            sr.Dispose();
 
             List<int> I = new List<int>();
             I.Clear();
@@ -490,10 +492,10 @@ namespace SelteVio
                 }
             }
 
-            // Both colour bounds round up to a multiple of 10: Zmax 123.4 gives 130 and Zmin -17.5
-            // gives -10.
+            // The colour bounds round out to multiples of 10, so they hold every Z: Zmax 123.4 gives
+            // 130 and Zmin -17.5 gives -20.
             SigmaMax = Math.Ceiling(Zmax / 10.0) * 10.0;
-            SigmaMin = Math.Ceiling(Zmin / 10.0) * 10.0;
+            SigmaMin = Math.Floor(Zmin / 10.0) * 10.0;
             Console.WriteLine("σmax\t" + Zmax.ToString() + "\t" + SigmaMax.ToString());
 
 
@@ -561,7 +563,10 @@ namespace SelteVio
             CheckMinMax();
 
             // Needs a current OpenGL context. This uploads the arrays built above, so they must be
-            // complete by here.
+            // complete by here. Buffers from an earlier call are freed first (0 is ignored).
+            GL.DeleteBuffer(VboIdCydevo);
+            GL.DeleteBuffer(IboIdCydevo);
+            GL.DeleteBuffer(VboIdBlk);
             VboIdCydevo = GL.GenBuffer();
             GL.BindBuffer(BufferTarget.ArrayBuffer, VboIdCydevo);
             GL.BufferData(target: BufferTarget.ArrayBuffer, size: (IntPtr)(VerticesCydevo.Length * System.Runtime.InteropServices.Marshal.SizeOf(typeof(stPointColor))), data: VerticesCydevo, usage: BufferUsageHint.StaticDraw);

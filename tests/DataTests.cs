@@ -81,6 +81,11 @@ namespace WATU.Tests
                 Assert.Contains("ブロック数が上限（1）に達しています。", closer.Texts);
             }
             Assert.Equal(1, block.GetCount());
+
+            // A maximum above the default holds that many blocks.
+            block.SetMaxCount(GlobalObjects.MAX_BLOCK + 1);
+            block.Initial();
+            for (int i = 0; i <= GlobalObjects.MAX_BLOCK; i++) Assert.Equal(i, block.AddBlock(z));
         }
     }
 }

@@ -458,7 +458,7 @@ namespace WATU.Tests
             MainFrm f = NewMain();
             f.d_jkn.name = "盛土 A";
             f.d_cnt.ans = 1;
-            f.d_jkn.cal_nm[0] = "中央";
+            f.d_jkn.cal_nm[0] = "中央,左";
             f.d_jkn.xx[0] = 2.5;
             f.d_jkn.cal_ko = f.d_jkn.dnm_sw = f.d_jkn.knm_sw = 1;
             AddPoint(f, 0, 0);
@@ -471,8 +471,8 @@ namespace WATU.Tests
             f.Dispose();
 
             f = NewMain();
-            Assert.True((bool)Call(f, "OpenDocument1", a));
-            Assert.Equal(("盛土 A", "中央", 2.5, 30), (f.d_jkn.name, f.d_jkn.cal_nm[0], f.d_jkn.xx[0], f.d_kjy.k_ns[0]));
+            using (new ModalCloser()) Assert.True((bool)Call(f, "OpenDocument1", a));
+            Assert.Equal(("盛土 A", "中央,左", 2.5, 30), (f.d_jkn.name, f.d_jkn.cal_nm[0], f.d_jkn.xx[0], f.d_kjy.k_ns[0]));
             Call(f, "SaveDocument1", b, 0);
             Assert.Equal(File.ReadAllText(a), File.ReadAllText(b));
 
@@ -536,13 +536,15 @@ namespace WATU.Tests
         }
 
         [Fact]
-        public void ChkData_IgnoresCase_ButSeesAnExtraLineOrAMissingFile()
+        public void ChkData_SeesACaseChange_AnExtraLineOrAMissingFile()
         {
             MainFrm f = NewMain();
             File.WriteAllLines("WATU_JKN.ORG", new[] { "000006", "\"Abc\"" });
-            File.WriteAllLines("WATU_JKN.EDT", new[] { "000006", "\"ABC\"" });
+            File.WriteAllLines("WATU_JKN.EDT", new[] { "000006", "\"Abc\"" });
             Assert.False((bool)Call(f, "Chk_Data", "EDT", "ORG"));
-            File.AppendAllText("WATU_JKN.EDT", "1\n");
+            File.WriteAllLines("WATU_JKN.EDT", new[] { "000006", "\"ABC\"" });
+            Assert.True((bool)Call(f, "Chk_Data", "EDT", "ORG"));
+            File.WriteAllLines("WATU_JKN.EDT", new[] { "000006", "\"Abc\"", "1" });
             Assert.True((bool)Call(f, "Chk_Data", "EDT", "ORG"));
             Assert.True((bool)Call(f, "Chk_Data", "EDT", "CAL"));
             f.Dispose();

@@ -79,6 +79,13 @@ public class CBlock
     public void SetMaxCount(int cnt)
     {
         my_MaxCount = cnt;
+        if (cnt > Block.Length)
+        {
+            // 配列を広げ、増えた分にもインスタンスを置く
+            int old = Block.Length;
+            Array.Resize(ref Block, cnt);
+            for (int i = old; i < cnt; i++) Block[i] = new CBlockZokusei();
+        }
     }
 
     /// <summary>

@@ -307,6 +307,13 @@ public class CSokuten
 	public void SetMaxCount(int cnt)
 	{
 		my_MaxCount = cnt;
+		if (cnt > Point.Length)
+		{
+			// 配列を広げ、増えた分にもインスタンスを置く
+			int old = Point.Length;
+			Array.Resize(ref Point, cnt);
+			for (int i = old; i < cnt; i++) Point[i] = new CSokutenZokusei();
+		}
 	}
 
 	public CSokutenZokusei GetZokusei(int pn)
@@ -502,6 +509,13 @@ public class CLine
 	public void SetMaxCount(int cnt)
 	{
 		my_MaxCount = cnt;
+		if (cnt > Line.Length)
+		{
+			// 配列を広げ、増えた分にもインスタンスを置く
+			int old = Line.Length;
+			Array.Resize(ref Line, cnt);
+			for (int i = old; i < cnt; i++) Line[i] = new CLineZokusei();
+		}
 	}
 
 	public CLineZokusei GetZokusei(int ln)

@@ -71,10 +71,10 @@ namespace WATU_TIN
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
-                            // The position name is the text before the first comma, and the x
-                            // value follows it. It is unquoted and trimmed the same way as
-                            // d_jkn.name.
-                            d_jkn.cal_nm[i] = sta[0];
+                            // The position name is the text before the last comma (it may hold
+                            // commas itself), and the x value follows it. It is unquoted and
+                            // trimmed the same way as d_jkn.name.
+                            d_jkn.cal_nm[i] = String.Join(",", sta, 0, sta.Length - 1);
                             if ((2 <= d_jkn.cal_nm[i].Length) && (d_jkn.cal_nm[i].StartsWith("\"") && d_jkn.cal_nm[i].EndsWith("\"")))
                             {
                                 if (2 == d_jkn.cal_nm[i].Length)
@@ -87,7 +87,7 @@ namespace WATU_TIN
                                 }
                             }
                             d_jkn.cal_nm[i] = d_jkn.cal_nm[i].Trim();
-                            d_jkn.xx[i] = (double)Convert.ToDouble(sta[1]);
+                            d_jkn.xx[i] = (double)Convert.ToDouble(sta[sta.Length - 1]);
                         }
                         str0 = sr.ReadLine();
                         d_jkn.cal_mv = (int)Convert.ToInt32(str0);
@@ -431,8 +431,8 @@ namespace WATU_TIN
                     sw.WriteLine(d_cnt.ans);
                     for (i = 0; i < d_cnt.ans; i++)
                     {
-                        // The position name is quoted and the x value follows the comma.
-                        // OpenDocument1 splits on the first comma.
+                        // The position name is quoted and the x value follows the last comma,
+                        // where OpenDocument1 splits.
                         sw.WriteLine("\"" + d_jkn.cal_nm[i].Trim() + "\",{0}", d_jkn.xx[i]);
                     }
                     sw.WriteLine(d_jkn.cal_mv);

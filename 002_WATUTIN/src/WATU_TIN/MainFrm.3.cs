@@ -678,8 +678,8 @@ namespace WATU_TIN {
 				}
 				p_pen.Dispose();
 			}
-			// Only Disp_Sw[0] is tested here, unlike the checks above.
-			if(Disp_Sw[0] == 607 && Sel_Lno >= 0) {
+			// Both slots are tested, as in the checks above, so the guide stays while zooming or panning.
+			if((Disp_Sw[0] == 607 || Disp_Sw[1] == 607) && Sel_Lno >= 0) {
 				// Ｘ値変更の場合 延伸線を描く
 				p_pen2 = new Pen(Color.Yellow);
 				p_pen2.DashPattern = new float[]{3f, 3f};

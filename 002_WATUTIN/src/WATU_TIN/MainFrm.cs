@@ -167,9 +167,10 @@ namespace WATU_TIN
 
             try
             {
-                // Relative name, resolved against the current directory. IniWrite writes under
-                // gSysPath.
-                using (StreamReader sr = new StreamReader("PARAINI.DAT", Encoding.GetEncoding("Shift_JIS")))
+                // Read from gSysPath, where IniWrite writes it.
+                string iniPath = GlobalObjects.gSysPath;
+                if (iniPath.EndsWith("\\") == false) { iniPath += "\\"; }
+                using (StreamReader sr = new StreamReader(iniPath + "PARAINI.DAT", Encoding.GetEncoding("Shift_JIS")))
                 {
                     int numDat = System.Convert.ToInt32(sr.ReadLine());
                     // A file written by a newer version is ignored and the defaults stay.
@@ -239,7 +240,10 @@ namespace WATU_TIN
 
             try
             {
-                using (StreamReader sr = new StreamReader(@"RECENT.TXT", Encoding.GetEncoding("Shift_JIS")))
+                // Read from gSysPath, where SaveRecent writes it.
+                string iniPath = GlobalObjects.gSysPath;
+                if (iniPath.EndsWith("\\") == false) { iniPath += "\\"; }
+                using (StreamReader sr = new StreamReader(iniPath + "RECENT.TXT", Encoding.GetEncoding("Shift_JIS")))
                 {
                     string strLine;
                     while (sr.Peek() >= 0)
@@ -676,9 +680,9 @@ namespace WATU_TIN
                             {
                                 str1 = sr1.ReadLine();
                                 str = sr2.ReadLine();
-                                // Lines are compared ignoring case, so an edit that only changes
-                                // case counts as unchanged.
-                                if (0 != String.Compare(str1, str, true))
+                                // Lines are compared with case, so an edit that only changes
+                                // case counts as a change.
+                                if (0 != String.Compare(str1, str, false))
                                 {
                                     flg = true;
                                     break;

@@ -94,16 +94,16 @@ public class CGamen
 
 	public void Initial()
 	{
-		Zx = (Zy = 0.0);
-		Gx = (Gy = (int)((double)GlobalObjects.WindArea * 0.5));
+		Zx = Zy = 0.0;
+		Gx = Gy = (int)(GlobalObjects.WindArea * 0.5);
 		Angle = 0.0;
 		Scale = 5.0;
 		// Angle is assigned only here, so these cached terms stay in step with it. SetScale does
 		// not touch them.
-		cosp = global::System.Math.Cos(Angle * global::System.Math.PI / 180.0);
-		cosm = global::System.Math.Cos(0.0 - Angle * global::System.Math.PI / 180.0);
-		sinp = global::System.Math.Sin(Angle * global::System.Math.PI / 180.0);
-		sinm = global::System.Math.Sin(0.0 - Angle * global::System.Math.PI / 180.0);
+		cosp = Math.Cos(Angle * Math.PI / 180.0);
+		cosm = Math.Cos(0.0 - Angle * Math.PI / 180.0);
+		sinp = Math.Sin(Angle * Math.PI / 180.0);
+		sinm = Math.Sin(0.0 - Angle * Math.PI / 180.0);
 	}
 
 	public void SetZxy(double zx, double zy)
@@ -138,18 +138,18 @@ public class CGamen
 
 	public void disp_xy(double xx, double yy, out int mx, out int my)
 	{
-		GlobalObjects.dcal_cvt(xx, yy, Zx, Zy, cosp, sinp, Scale, Gx, Gy, out var mx2, out var my2);
+		GlobalObjects.dcal_cvt(xx, yy, Zx, Zy, cosp, sinp, Scale, Gx, Gy, out double sx, out double sy);
 		// The flip comes after the conversion here, mirroring mouse_xy. The int casts then
 		// truncate toward zero.
-		my2 = (double)GlobalObjects.WindArea - my2;
-		mx = (int)mx2;
-		my = (int)my2;
+		sy = GlobalObjects.WindArea - sy;
+		mx = (int)sx;
+		my = (int)sy;
 	}
 
 	public void Cnv_K_to_G(ref double mx, ref double my)
 	{
 		GlobalObjects.dcal_cvt(mx, my, Zx, Zy, cosp, sinp, Scale, Gx, Gy, out mx, out my);
-		my = (double)GlobalObjects.WindArea - my;
+		my = GlobalObjects.WindArea - my;
 	}
 
 	/// <summary>
@@ -162,29 +162,29 @@ public class CGamen
 	/// </summary>
 	public double CalScale(CPointD zmax, CPointD zmin, CPointD wmax, CPointD wmin, int sw)
 	{
-		double num = wmax.x - wmin.x;
-		double num2 = wmax.y - wmin.y;
-		double num3 = zmax.x - zmin.x;
-		double num4 = zmax.y - zmin.y;
-		if (num3 < 0.0001 && num4 < 0.0001)
+		double ww = wmax.x - wmin.x;
+		double wh = wmax.y - wmin.y;
+		double zw = zmax.x - zmin.x;
+		double zh = zmax.y - zmin.y;
+		if (zw < 0.0001 && zh < 0.0001)
 		{
 			Scale = 5.0;
 		}
-		else if (num3 < 0.0001)
+		else if (zw < 0.0001)
 		{
-			Scale = num2 / num4;
+			Scale = wh / zh;
 		}
-		else if (num4 < 0.0001)
+		else if (zh < 0.0001)
 		{
-			Scale = num / num3;
+			Scale = ww / zw;
 		}
 		else if (sw == 0)
 		{
-			Scale = global::System.Math.Min(num / num3, num2 / num4);
+			Scale = Math.Min(ww / zw, wh / zh);
 		}
 		else
 		{
-			Scale = global::System.Math.Max(num / num3, num2 / num4);
+			Scale = Math.Max(ww / zw, wh / zh);
 		}
 		// The 0.9 margin also applies to the degenerate cases, so a single point gives 4.5 when sw
 		// is 0.
@@ -346,26 +346,26 @@ public class CSokuten
 	public int GosaSokuten(double mx, double my, double pk)
 	{
 		int result = -1;
-		double num = 999999999.999;
+		double dmin = 999999999.999;
 		for (int i = 0; i < my_Count; i++)
 		{
 			CPointD point = GetZokusei(i).GetPoint();
-			double num2 = global::System.Math.Abs(point.x - mx);
-			if (!(num2 > pk))
+			double dx = Math.Abs(point.x - mx);
+			if (!(dx > pk))
 			{
-				double num3 = global::System.Math.Abs(point.y - my);
-				if (!(num3 > pk))
+				double dy = Math.Abs(point.y - my);
+				if (!(dy > pk))
 				{
-					double num4 = global::System.Math.Pow(num2, 2.0) + global::System.Math.Pow(num3, 2.0);
-					if (num4 < num)
+					double dd = Math.Pow(dx, 2.0) + Math.Pow(dy, 2.0);
+					if (dd < dmin)
 					{
 						result = i;
-						num = num4;
+						dmin = dd;
 					}
 				}
 			}
 		}
-		if (global::System.Math.Sqrt(num) < pk)
+		if (Math.Sqrt(dmin) < pk)
 		{
 			return result;
 		}
@@ -379,15 +379,15 @@ public class CSokuten
 	public int SelSokuten(double mx, double my)
 	{
 		int result = -1;
-		double num = 999999999.999;
+		double dmin = 999999999.999;
 		for (int i = 0; i < my_Count; i++)
 		{
 			CPointD point = GetZokusei(i).GetPoint();
-			double num2 = global::System.Math.Pow(point.x - mx, 2.0) + global::System.Math.Pow(point.y - my, 2.0);
-			if (num2 < num)
+			double dd = Math.Pow(point.x - mx, 2.0) + Math.Pow(point.y - my, 2.0);
+			if (dd < dmin)
 			{
 				result = i;
-				num = num2;
+				dmin = dd;
 			}
 		}
 		return result;
@@ -400,7 +400,7 @@ public class CSokuten
 	{
 		if (my_Count >= my_MaxCount)
 		{
-			global::System.Windows.Forms.MessageBox.Show($"点数が上限（{GetMaxCount()}）に達しています。", global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+			MessageBox.Show($"点数が上限（{GetMaxCount()}）に達しています。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return -1;
 		}
 		SetCopy(my_Count, nz);
@@ -542,16 +542,16 @@ public class CLine
 	{
 		if (sno > eno)
 		{
-			int num = sno;
+			int tmp = sno;
 			sno = eno;
-			eno = num;
+			eno = tmp;
 		}
 		for (int i = 0; i < my_Count; i++)
 		{
 			CLineZokusei zokusei = GetZokusei(i);
-			int num = zokusei.GetPnoSt();
+			int pnoSt = zokusei.GetPnoSt();
 			int pnoEd = zokusei.GetPnoEd();
-			if (global::System.Math.Max(num, pnoEd) == eno && global::System.Math.Min(num, pnoEd) == sno)
+			if (Math.Max(pnoSt, pnoEd) == eno && Math.Min(pnoSt, pnoEd) == sno)
 			{
 				return -1;
 			}
@@ -563,7 +563,7 @@ public class CLine
 	{
 		if (my_Count >= my_MaxCount)
 		{
-			global::System.Windows.Forms.MessageBox.Show($"線分数が上限（{GetMaxCount()}）に達しています。", global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+			MessageBox.Show($"線分数が上限（{GetMaxCount()}）に達しています。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return -1;
 		}
 		SetCopy(my_Count, nz);
@@ -705,7 +705,7 @@ internal class GlobalObjects : Wsks_xxx.GlobalObjects
 	/// </summary>
 	public static double conv_stod(object value)
 	{
-		return Wsks_xxx.GlobalObjects.conv_stod(global::System.Convert.ToString(value));
+		return Wsks_xxx.GlobalObjects.conv_stod(Convert.ToString(value));
 	}
 
 	/// <summary>
@@ -716,7 +716,7 @@ internal class GlobalObjects : Wsks_xxx.GlobalObjects
 		int ret = 0;
 		try
 		{
-			ret = global::System.Convert.ToInt32(value);
+			ret = Convert.ToInt32(value);
 		}
 		catch
 		{
@@ -763,10 +763,10 @@ internal class GlobalObjects : Wsks_xxx.GlobalObjects
 	/// </summary>
 	public static double jcal_rad(double xo, double yo, double xa, double ya, double xb, double yb)
 	{
-		double rad = global::System.Math.Atan2(yb - yo, xb - xo) - global::System.Math.Atan2(ya - yo, xa - xo);
+		double rad = Math.Atan2(yb - yo, xb - xo) - Math.Atan2(ya - yo, xa - xo);
 		if (rad < 0.0)
 		{
-			rad += global::System.Math.PI * 2.0;
+			rad += Math.PI * 2.0;
 		}
 		return rad;
 	}
@@ -783,9 +783,9 @@ internal class GlobalObjects : Wsks_xxx.GlobalObjects
 			CPointD a = pt[i];
 			CPointD b = pt[i + 1];
 			// 辺上の点
-			if (global::System.Math.Abs(CalTool.Cal_vec3(a.x, a.y, b.x, b.y, x, y)) < 0.0000000001
-				&& x >= global::System.Math.Min(a.x, b.x) && x <= global::System.Math.Max(a.x, b.x)
-				&& y >= global::System.Math.Min(a.y, b.y) && y <= global::System.Math.Max(a.y, b.y))
+			if (Math.Abs(CalTool.Cal_vec3(a.x, a.y, b.x, b.y, x, y)) < 0.0000000001
+				&& x >= Math.Min(a.x, b.x) && x <= Math.Max(a.x, b.x)
+				&& y >= Math.Min(a.y, b.y) && y <= Math.Max(a.y, b.y))
 			{
 				return sw != 0;
 			}

@@ -38,9 +38,9 @@ namespace WATU_TIN {
 			for(i=0; i<d_Line.GetCount(); i++) {
 				pLine = d_Line.GetZokusei(i);
 				pSoku = Sokuten.GetZokusei(pLine.GetPnoSt());
-				CSokutenZokusei pSokualt = Sokuten.GetZokusei(pLine.GetPnoEd());
+				CSokutenZokusei pSokuEd = Sokuten.GetZokusei(pLine.GetPnoEd());
 				pt1 = pSoku.GetPoint();
-				pt2 = pSokualt.GetPoint();
+				pt2 = pSokuEd.GetPoint();
 				Gamen.disp_xy(pt1.x, pt1.y, out sx, out sy);				// 座標値を表示位置に変換
 				Gamen.disp_xy(pt2.x, pt2.y, out ex, out ey);				// 座標値を表示位置に変換
 				// 表示エリアチェック
@@ -96,9 +96,9 @@ namespace WATU_TIN {
 				if(Sels_dLno[i] != 1) {
 					pLine = d_Line.GetZokusei(i);
 					pSoku = Sokuten.GetZokusei(pLine.GetPnoSt());
-					CSokutenZokusei pSokualt = Sokuten.GetZokusei(pLine.GetPnoEd());
+					CSokutenZokusei pSokuEd = Sokuten.GetZokusei(pLine.GetPnoEd());
 					pt1 = pSoku.GetPoint();
-					pt2 = pSokualt.GetPoint();
+					pt2 = pSokuEd.GetPoint();
 					Gamen.disp_xy(pt1.x, pt1.y, out sx, out sy);				// 座標値を表示位置に変換
 					Gamen.disp_xy(pt2.x, pt2.y, out ex, out ey);				// 座標値を表示位置に変換
 					// 表示エリアチェック
@@ -115,9 +115,9 @@ namespace WATU_TIN {
 				if(Sels_OLno[i] != 1) {
 					pLine = O_Line.GetZokusei(i);
 					pSoku = Sokuten.GetZokusei(pLine.GetPnoSt());
-					CSokutenZokusei pSokualt = Sokuten.GetZokusei(pLine.GetPnoEd());
+					CSokutenZokusei pSokuEd = Sokuten.GetZokusei(pLine.GetPnoEd());
 					pt1 = pSoku.GetPoint();
-					pt2 = pSokualt.GetPoint();
+					pt2 = pSokuEd.GetPoint();
 					Gamen.disp_xy(pt1.x, pt1.y, out sx, out sy);				// 座標値を表示位置に変換
 					Gamen.disp_xy(pt2.x, pt2.y, out ex, out ey);				// 座標値を表示位置に変換
 					// 表示エリアチェック
@@ -136,9 +136,9 @@ namespace WATU_TIN {
 				if(Sels_dLno[i] != 0) {
 					pLine = d_Line.GetZokusei(i);
 					pSoku = Sokuten.GetZokusei(pLine.GetPnoSt());
-					CSokutenZokusei pSokualt = Sokuten.GetZokusei(pLine.GetPnoEd());
+					CSokutenZokusei pSokuEd = Sokuten.GetZokusei(pLine.GetPnoEd());
 					pt1 = pSoku.GetPoint();
-					pt2 = pSokualt.GetPoint();
+					pt2 = pSokuEd.GetPoint();
 					Gamen.disp_xy(pt1.x, pt1.y, out sx, out sy);				// 座標値を表示位置に変換
 					Gamen.disp_xy(pt2.x, pt2.y, out ex, out ey);				// 座標値を表示位置に変換
 					// 表示エリアチェック
@@ -162,9 +162,9 @@ namespace WATU_TIN {
 				if(Sels_OLno[i] != 0) {
 					pLine = O_Line.GetZokusei(i);
 					pSoku = Sokuten.GetZokusei(pLine.GetPnoSt());
-					CSokutenZokusei pSokualt = Sokuten.GetZokusei(pLine.GetPnoEd());
+					CSokutenZokusei pSokuEd = Sokuten.GetZokusei(pLine.GetPnoEd());
 					pt1 = pSoku.GetPoint();
-					pt2 = pSokualt.GetPoint();
+					pt2 = pSokuEd.GetPoint();
 					Gamen.disp_xy(pt1.x, pt1.y, out sx, out sy);				// 座標値を表示位置に変換
 					Gamen.disp_xy(pt2.x, pt2.y, out ex, out ey);				// 座標値を表示位置に変換
 					// 表示エリアチェック

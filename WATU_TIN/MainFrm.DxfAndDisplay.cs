@@ -503,10 +503,10 @@ namespace WATU_TIN
 				frm2.lblMsg.Visible = false;
 			frm2.ZMIN = minp;
 			frm2.ZMAX = maxp;
-			frm2.txtXmin.Text = string.Format("{0:0.000}", (double)minp.x);
-			frm2.txtXmax.Text = string.Format("{0:0.000}", (double)maxp.x);
-			frm2.txtYmin.Text = string.Format("{0:0.000}", (double)minp.y);
-			frm2.txtYmax.Text = string.Format("{0:0.000}", (double)maxp.y);
+			frm2.txtXmin.Text = string.Format("{0:0.000}", minp.x);
+			frm2.txtXmax.Text = string.Format("{0:0.000}", maxp.x);
+			frm2.txtYmin.Text = string.Format("{0:0.000}", minp.y);
+			frm2.txtYmax.Text = string.Format("{0:0.000}", maxp.y);
 			frm2.txtOrgX.Text = "0.000";
 			frm2.txtOrgY.Text = "0.000";
 			frm2.txtScale.Text = "1.0";

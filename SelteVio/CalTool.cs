@@ -167,7 +167,7 @@ class CalTool
         double vec3 = Cal_vec2(xa, ya, xc, yc, xc, yc, xd, yd);
         double vec4 = Cal_vec2(xc, yc, xa, ya, xa, ya, xb, yb);
 
-        if (Math.Abs(vec1) < 0.0000000001) // AとBが接近していたらエラー
+        if (Math.Abs(vec1) < 0.0000000001) // ABとCDが平行ならエラー
         {
             return -1;
         }
@@ -241,7 +241,7 @@ class CalTool
 
         // When A and B coincide there is no line, so the distance from A to C is returned instead.
         // Otherwise the result is a signed distance, positive when C is left of A→B.
-        if (lb < 0.0000000001) // AとBが接近していたらエラー
+        if (lb < 0.0000000001) // AとBが接近していたらACの長さを返す
         {
             return (Math.Sqrt((xc - xa) * (xc - xa) + (yc - ya) * (yc - ya)));
         }
@@ -337,12 +337,12 @@ class CalTool
             Vector3d sp = startPos;
             Vector3d ep = endPos;
 
-            OpenTK.Vector3d bit;
-            bit = new OpenTK.Vector3d();
+            OpenTK.Vector3d axis;
+            axis = new OpenTK.Vector3d();
 
             // 中心からの始点および終点の外積で回転中心軸を求める
-            bit = OpenTK.Vector3d.Cross(sp - centerPos, ep - centerPos);
-            bit = OpenTK.Vector3d.Normalize(bit);
+            axis = OpenTK.Vector3d.Cross(sp - centerPos, ep - centerPos);
+            axis = OpenTK.Vector3d.Normalize(axis);
 
             // 回転する量
             double CornerAngle = OpenTK.Vector3d.CalculateAngle(sp - centerPos, ep - centerPos);
@@ -355,7 +355,7 @@ class CalTool
                 // one carries no accumulated rotation error. The cross product of start and end
                 // about the center gives the axis; if they are collinear it is zero, and
                 // normalizing it yields NaN.
-                q = OpenTK.Quaterniond.FromAxisAngle(bit, CornerAngle / segmentNum * i);
+                q = OpenTK.Quaterniond.FromAxisAngle(axis, CornerAngle / segmentNum * i);
                 Vector3d p = sp - centerPos;
                 p = OpenTK.Vector3d.Transform(p, q);
                 p = OpenTK.Vector3d.Add(p, centerPos);

@@ -194,8 +194,8 @@ namespace DrareVio
 			// A horizontal drag across the full viewport width turns the view by 2π times
 			// _rotateSpeed; e.g. 100 px on a 400 px wide view at speed 1.0 gives -π/2. SizeX or
 			// SizeY of zero gives an infinite angle.
-			theta = -(2.0 * Math.PI * step.X / (double)SizeX * _rotateSpeed);
-			phi = -(2.0 * Math.PI * step.Y / (double)SizeY * _rotateSpeed);
+			theta = -(2.0 * Math.PI * step.X / SizeX * _rotateSpeed);
+			phi = -(2.0 * Math.PI * step.Y / SizeY * _rotateSpeed);
 
 			if (_navi == 0)
 			{
@@ -457,8 +457,7 @@ namespace DrareVio
 				//透視投影の場合は後進で原点を越えないＨ側制限処理
 				if (Vector3d.Subtract(Position, TargetPos).Length < _modelLength / 2.0)
 				{
-					double distance = (_near + _far) / 2.0;
-					distance = _modelLength / 2.0;
+					double distance = _modelLength / 2.0;
 					TargetPos = Position + _front * distance;
 				}
 			}
@@ -637,7 +636,7 @@ namespace DrareVio
 			if (_type == 0)
 			{
 				// 透視投影モード
-				return Matrix4d.CreatePerspectiveFieldOfView(_fov, (double)SizeX / (double)SizeY, _near, _far);
+				return Matrix4d.CreatePerspectiveFieldOfView(_fov, (double)SizeX / SizeY, _near, _far);
 			}
 			else
 			{

@@ -24,31 +24,31 @@ namespace DrareVio
         private byte[] _bmpBits;
         private Color4 _bkcolor;
 
-        public ViewString(string DrawText, double DrawTextSize, System.Drawing.Color foreColor, System.Drawing.Color backColor, double alpha, System.Drawing.Color borderColor, double borderSize, Vector3d DrawPos, Camera _camera)
+        public ViewString(string DrawText, double DrawTextSize, System.Drawing.Color foreColor, System.Drawing.Color backColor, double alpha, System.Drawing.Color borderColor, double borderSize, Vector3d DrawPos, Camera camera)
         {
-            System.Windows.Media.Brush dc = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, foreColor.R, foreColor.G, foreColor.B));
+            System.Windows.Media.Brush foreBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, foreColor.R, foreColor.G, foreColor.B));
             System.Windows.Media.FormattedText target = new FormattedText(DrawText,
                 System.Globalization.CultureInfo.GetCultureInfo("en-us"),
                 System.Windows.FlowDirection.LeftToRight,
                 new Typeface(new System.Windows.Media.FontFamily("ＭＳ ゴシック"), System.Windows.FontStyles.Normal, System.Windows.FontWeights.Bold, System.Windows.FontStretches.Normal),
                 DrawTextSize * 96.0 / 72.0,
-                dc,
+                foreBrush,
                 1.0);
 
             // 塗りつぶし
-            System.Windows.Media.Brush dc2 = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)(255.0*alpha), backColor.R, backColor.G, backColor.B));
+            System.Windows.Media.Brush backBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)(255.0*alpha), backColor.R, backColor.G, backColor.B));
 
             //　外枠ライン
-            System.Windows.Media.Pen dc3 = new System.Windows.Media.Pen(new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, borderColor.R, borderColor.G, borderColor.B)), borderSize);
+            System.Windows.Media.Pen borderPen = new System.Windows.Media.Pen(new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, borderColor.R, borderColor.G, borderColor.B)), borderSize);
 
             var drawingVisual = new System.Windows.Media.DrawingVisual();
-            using (var dc0 = drawingVisual.RenderOpen())
+            using (var dc = drawingVisual.RenderOpen())
             {
                 // The frame is 1 px taller than the text, and the text is drawn 1 px down. The
                 // bitmap below adds 1 px in width and 2 px in height so the frame edges are not
                 // clipped.
-                dc0.DrawRectangle(dc2, dc3, new System.Windows.Rect(0, 0, target.Width, target.Height + 1.0));
-                dc0.DrawText(target, new System.Windows.Point(0.0, 1.0));
+                dc.DrawRectangle(backBrush, borderPen, new System.Windows.Rect(0, 0, target.Width, target.Height + 1.0));
+                dc.DrawText(target, new System.Windows.Point(0.0, 1.0));
             }
 
             // Casting to int truncates the fractional text width and height.
@@ -65,11 +65,11 @@ namespace DrareVio
             _UV = new Vector2d[4];
 
             double zoom;
-            _camera.GetProjectionParam(out zoom );
+            camera.GetProjectionParam(out zoom );
 
-            Matrix4d viewMatrix = _camera.GetViewMatrix();
-            Matrix4d projMatrix = _camera.GetProjectionMatrix();
-            int[] viewPort = _camera.GetViewPort();
+            Matrix4d viewMatrix = camera.GetViewMatrix();
+            Matrix4d projMatrix = camera.GetProjectionMatrix();
+            int[] viewPort = camera.GetViewPort();
 
             // Window depth 0.01 unprojects to a point just beyond the near plane, so the label
             // stays in front of the scene.
@@ -77,8 +77,8 @@ namespace DrareVio
             // _Vertices[0] becomes the label's bottom-left corner in world space.
             CaltoolGL.UnProject(DrawPos, viewMatrix, projMatrix, viewPort, out _Vertices[0]);
 
-            Vector3d up = _camera.Up;
-            Vector3d right = Vector3d.Cross(_camera.Front, up);
+            Vector3d up = camera.Up;
+            Vector3d right = Vector3d.Cross(camera.Front, up);
             // Dividing by zoom turns pixels into world units, so the label keeps a constant size
             // on screen.
             _Vertices[1] = _Vertices[0] + right * _bmpWidth / zoom;

@@ -18,13 +18,13 @@ namespace DrareVio
         public ViewSphere(float radius, Vector3 gp, int widthSegments, int heightSegments)
         {
             float lat, lon;
-            List<List<Vector3>> _vertexes = new List<List<Vector3>>();
+            List<List<Vector3>> vertexes = new List<List<Vector3>>();
             Vector3 vertex;
 
             //３６０度分
             for (int i = 0; i < widthSegments; i++)
             {
-                _vertexes.Add(new List<Vector3>());
+                vertexes.Add(new List<Vector3>());
                 //水平
                 lon = (360.0f / widthSegments) * i;
                 // j runs through heightSegments inclusive, so each meridian holds both poles (lat
@@ -37,7 +37,7 @@ namespace DrareVio
                     vertex.Y = gp.Y + radius * (float)Math.Sin(lat * Math.PI / 180.0) * (float)Math.Sin(lon * Math.PI / 180.0);
                     // Z is the polar axis, so lat 0 lands at gp + (0, 0, radius).
                     vertex.Z = gp.Z + radius * (float)Math.Cos(lat * Math.PI / 180.0);
-                    _vertexes[i].Add(new Vector3(vertex));
+                    vertexes[i].Add(new Vector3(vertex));
                 }
             }
 
@@ -51,9 +51,9 @@ namespace DrareVio
             {
                 for (int j = 0; j < heightSegments; j++)
                 {
-                    _SphereVertices[_linePoints] = _vertexes[i][j];
+                    _SphereVertices[_linePoints] = vertexes[i][j];
                     _linePoints++;
-                    _SphereVertices[_linePoints] = _vertexes[i][j + 1];
+                    _SphereVertices[_linePoints] = vertexes[i][j + 1];
                     _linePoints++;
                 }
             }
@@ -63,15 +63,15 @@ namespace DrareVio
             {
                 for (int i = 0; i < widthSegments - 1; i++)
                 {
-                    _SphereVertices[_linePoints] = _vertexes[i][j];
+                    _SphereVertices[_linePoints] = vertexes[i][j];
                     _linePoints++;
-                    _SphereVertices[_linePoints] = _vertexes[i + 1][j];
+                    _SphereVertices[_linePoints] = vertexes[i + 1][j];
                     _linePoints++;
                 }
                 // This segment closes each ring back to the first meridian.
-                _SphereVertices[_linePoints] = _vertexes[widthSegments - 1][j];
+                _SphereVertices[_linePoints] = vertexes[widthSegments - 1][j];
                 _linePoints++;
-                _SphereVertices[_linePoints] = _vertexes[0][j];
+                _SphereVertices[_linePoints] = vertexes[0][j];
                 _linePoints++;
             }
         }

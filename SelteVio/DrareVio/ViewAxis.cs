@@ -15,7 +15,7 @@ namespace DrareVio
         /// Each axis takes 18 vertices (9 line segments): the shaft, four tip-to-corner edges and
         /// four edges around the head's square base, so 3 axes give 54.
         /// </summary>
-        private Vector3[] _axisVertices = new Vector3[54];  // 3(xyz) * 2(lines) * 9(head & cross) * 3 (x & y & z)
+        private Vector3[] _axisVertices = new Vector3[54];  // 2(lines) * 9(head & cross) * 3 (x & y & z)
         private Color4[] _axisColor = new Color4[54];
 
         private int _vertexBufferObject;

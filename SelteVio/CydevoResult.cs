@@ -98,7 +98,7 @@ namespace SelteVio
                             CydevoBlock temp = new CydevoBlock();
                             stCSV = sr.ReadLine().Split(sepaChr);
                             temp.type = Convert.ToInt32(stCSV[0]);
-                            int n2 = Convert.ToInt32(stCSV[1]);
+                            int np = Convert.ToInt32(stCSV[1]);
                             temp.cR = Convert.ToInt32(stCSV[2]);
                             temp.cG = Convert.ToInt32(stCSV[3]);
                             temp.cB = Convert.ToInt32(stCSV[4]);
@@ -106,7 +106,7 @@ namespace SelteVio
                             temp.name = stCSV[6];
                             temp.mx = Convert.ToDouble(stCSV[7]);
                             temp.my = Convert.ToDouble(stCSV[8]);
-                            for (int j = 0; j < n2; j++)
+                            for (int j = 0; j < np; j++)
                             {
                                 stCSV = sr.ReadLine().Split(sepaChr);
                                 double tempX = Convert.ToDouble(stCSV[0]);
@@ -569,7 +569,7 @@ namespace SelteVio
             GL.DeleteBuffer(VboIdBlk);
             VboIdCydevo = GL.GenBuffer();
             GL.BindBuffer(BufferTarget.ArrayBuffer, VboIdCydevo);
-            GL.BufferData(target: BufferTarget.ArrayBuffer, size: (IntPtr)(VerticesCydevo.Length * System.Runtime.InteropServices.Marshal.SizeOf(typeof(stPointColor))), data: VerticesCydevo, usage: BufferUsageHint.StaticDraw);
+            GL.BufferData(target: BufferTarget.ArrayBuffer, size: (IntPtr)(VerticesCydevo.Length * Marshal.SizeOf(typeof(stPointColor))), data: VerticesCydevo, usage: BufferUsageHint.StaticDraw);
 
             IboIdCydevo = GL.GenBuffer();
             GL.BindBuffer(BufferTarget.ElementArrayBuffer, IboIdCydevo);
@@ -578,7 +578,7 @@ namespace SelteVio
 
             VboIdBlk = GL.GenBuffer();
             GL.BindBuffer(BufferTarget.ArrayBuffer, VboIdBlk);
-            GL.BufferData(target: BufferTarget.ArrayBuffer, size: (IntPtr)(VerticesBlk.Length * System.Runtime.InteropServices.Marshal.SizeOf(typeof(stPointColor))), data: VerticesBlk, usage: BufferUsageHint.StaticDraw);
+            GL.BufferData(target: BufferTarget.ArrayBuffer, size: (IntPtr)(VerticesBlk.Length * Marshal.SizeOf(typeof(stPointColor))), data: VerticesBlk, usage: BufferUsageHint.StaticDraw);
 
             return 0;
         }

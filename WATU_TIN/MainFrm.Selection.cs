@@ -24,20 +24,20 @@ namespace WATU_TIN
 			// "TK_DT_07.PDT".
 			for (int i = 1; i <= 40; i++)
 			{
-				string b = "TK_DT_" + string.Format("{0:00}", i) + ".PDT";
-				if (File.Exists(b))
+				string fname = "TK_DT_" + string.Format("{0:00}", i) + ".PDT";
+				if (File.Exists(fname))
 				{
-					File.Delete(b);
+					File.Delete(fname);
 				}
-				b = "TNJ_H_" + string.Format("{0:00}", i) + ".PZK";
-				if (File.Exists(b))
+				fname = "TNJ_H_" + string.Format("{0:00}", i) + ".PZK";
+				if (File.Exists(fname))
 				{
-					File.Delete(b);
+					File.Delete(fname);
 				}
-				b = "TNK_Z_" + string.Format("{0:00}", i) + ".PZK";
-				if (File.Exists(b))
+				fname = "TNK_Z_" + string.Format("{0:00}", i) + ".PZK";
+				if (File.Exists(fname))
 				{
-					File.Delete(b);
+					File.Delete(fname);
 				}
 			}
 			if (File.Exists("KT_ZUMEN.PZK"))
@@ -61,7 +61,7 @@ namespace WATU_TIN
 		private int Sel_Line_Sw(double mx, double my, int fsw)
 		{
 			int result = -1;
-			double num = 999999999999.0;
+			double minDist = 999999999999.0;
 			int count;
 			if (fsw == 0)
 			{
@@ -73,36 +73,36 @@ namespace WATU_TIN
 			}
 			for (int i = 0; i < count; i++)
 			{
-				CLineZokusei cLineZokusei;
+				CLineZokusei pLine;
 				if (fsw == 0)
 				{
-					cLineZokusei = d_Line.GetZokusei(i);
+					pLine = d_Line.GetZokusei(i);
 				}
 				else
 				{
-					cLineZokusei = O_Line.GetZokusei(i);
+					pLine = O_Line.GetZokusei(i);
 				}
-				int pnoSt = cLineZokusei.GetPnoSt();
-				int pnoEd = cLineZokusei.GetPnoEd();
-				CPointD point = Sokuten.GetZokusei(pnoSt).GetPoint();
-				CPointD point2 = Sokuten.GetZokusei(pnoEd).GetPoint();
-				double num2;
+				int pnoSt = pLine.GetPnoSt();
+				int pnoEd = pLine.GetPnoEd();
+				CPointD sp = Sokuten.GetZokusei(pnoSt).GetPoint();
+				CPointD ep = Sokuten.GetZokusei(pnoEd).GetPoint();
+				double dist;
 				// When dcal_asi returns 0 the foot point is used; otherwise the nearer endpoint is
 				// used. Distances stay squared because they are only compared.
-				if (GlobalObjects.dcal_asi(point.x, point.y, point2.x, point2.y, mx, my, out var xk, out var yk) == 0)
+				if (GlobalObjects.dcal_asi(sp.x, sp.y, ep.x, ep.y, mx, my, out var xk, out var yk) == 0)
 				{
-					num2 = Math.Pow(xk - mx, 2.0) + Math.Pow(yk - my, 2.0);
+					dist = Math.Pow(xk - mx, 2.0) + Math.Pow(yk - my, 2.0);
 				}
 				else
 				{
-					double num3 = Math.Pow(point.x - mx, 2.0) + Math.Pow(point.y - my, 2.0);
-					double num4 = Math.Pow(point2.x - mx, 2.0) + Math.Pow(point2.y - my, 2.0);
-					num2 = Math.Min(num3, num4);
+					double distSt = Math.Pow(sp.x - mx, 2.0) + Math.Pow(sp.y - my, 2.0);
+					double distEd = Math.Pow(ep.x - mx, 2.0) + Math.Pow(ep.y - my, 2.0);
+					dist = Math.Min(distSt, distEd);
 				}
 				// Equal distances replace the current pick, so on a tie the later line wins.
-				if (!(num < num2))
+				if (!(minDist < dist))
 				{
-					num = num2;
+					minDist = dist;
 					result = i;
 				}
 			}
@@ -130,17 +130,17 @@ namespace WATU_TIN
 			}
 			for (int i = 0; i < count; i++)
 			{
-				CLineZokusei cLineZokusei;
+				CLineZokusei pLine;
 				if (fsw == 0)
 				{
-					cLineZokusei = d_Line.GetZokusei(i);
+					pLine = d_Line.GetZokusei(i);
 				}
 				else
 				{
-					cLineZokusei = O_Line.GetZokusei(i);
+					pLine = O_Line.GetZokusei(i);
 				}
-				int pnoSt = cLineZokusei.GetPnoSt();
-				int pnoEd = cLineZokusei.GetPnoEd();
+				int pnoSt = pLine.GetPnoSt();
+				int pnoEd = pLine.GetPnoEd();
 				Sokuten.GetZokusei(pnoSt).SetLineNo(i);
 				Sokuten.GetZokusei(pnoEd).SetLineNo(i);
 			}
@@ -153,29 +153,29 @@ namespace WATU_TIN
 		private int Sel_Block_Sw(double mx, double my, out int BKind)
 		{
 			BKind = -1;
-			int num = modBlock.SelBlock(mx, my, out var siki);
-			int num2 = souBlock.SelBlock(mx, my, out var siki2);
-			if (num < 0 && num2 < 0)
+			int mbn = modBlock.SelBlock(mx, my, out var msiki);
+			int sbn = souBlock.SelBlock(mx, my, out var ssiki);
+			if (mbn < 0 && sbn < 0)
 			{
 				return -1;
 			}
-			if (num < 0)
+			if (mbn < 0)
 			{
 				BKind = 1;
-				return num2;
+				return sbn;
 			}
-			if (num2 < 0)
+			if (sbn < 0)
 			{
 				BKind = 0;
-				return num;
+				return mbn;
 			}
-			if (siki < siki2)
+			if (msiki < ssiki)
 			{
 				BKind = 0;
-				return num;
+				return mbn;
 			}
 			BKind = 1;
-			return num2;
+			return sbn;
 		}
 
 		/// <summary>
@@ -185,168 +185,168 @@ namespace WATU_TIN
 		/// </summary>
 		private int get_BlkArea(int[] pno, int[] lno, double mx, double my, int fsw)
 		{
-			int num = 0;
-			int num2;
+			int n = 0;
+			int count;
 			if (fsw == 0)
 			{
-				num2 = d_Line.GetCount();
+				count = d_Line.GetCount();
 			}
 			else
 			{
-				num2 = O_Line.GetCount();
+				count = O_Line.GetCount();
 			}
-			int num3 = Sel_Line_Sw(mx, my, fsw);
-			if (num3 < 0)
+			int curLno = Sel_Line_Sw(mx, my, fsw);
+			if (curLno < 0)
 			{
 				return 0;
 			}
-			int[] array = new int[num2];
-			for (int i = 0; i < num2; i++)
+			int[] used = new int[count];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = 0;
+				used[i] = 0;
 			}
-			CLineZokusei cLineZokusei;
+			CLineZokusei pLine;
 			if (fsw == 0)
 			{
-				cLineZokusei = d_Line.GetZokusei(num3);
+				pLine = d_Line.GetZokusei(curLno);
 			}
 			else
 			{
-				cLineZokusei = O_Line.GetZokusei(num3);
+				pLine = O_Line.GetZokusei(curLno);
 			}
-			CPointD point = Sokuten.GetZokusei(cLineZokusei.GetPnoSt()).GetPoint();
-			CPointD point2 = Sokuten.GetZokusei(cLineZokusei.GetPnoEd()).GetPoint();
-			double num4 = GlobalObjects.jcal_rad(mx, my, point.x, point.y, point2.x, point2.y);
-			int num5;
-			int num6;
+			CPointD sp = Sokuten.GetZokusei(pLine.GetPnoSt()).GetPoint();
+			CPointD ep = Sokuten.GetZokusei(pLine.GetPnoEd()).GetPoint();
+			double clickRad = GlobalObjects.jcal_rad(mx, my, sp.x, sp.y, ep.x, ep.y);
+			int prevPno;
+			int curPno;
 			// The direction along the start line is set by the side of the line the click falls
 			// on.
-			if (num4 > Math.PI)
+			if (clickRad > Math.PI)
 			{
-				num5 = cLineZokusei.GetPnoEd();
-				num6 = cLineZokusei.GetPnoSt();
+				prevPno = pLine.GetPnoEd();
+				curPno = pLine.GetPnoSt();
 			}
 			else
 			{
-				num5 = cLineZokusei.GetPnoSt();
-				num6 = cLineZokusei.GetPnoEd();
+				prevPno = pLine.GetPnoSt();
+				curPno = pLine.GetPnoEd();
 			}
-			array[num3] = 1;
-			lno[num] = num3;
-			pno[num] = num5;
-			pno[num + 1] = num6;
-			num++;
+			used[curLno] = 1;
+			lno[n] = curLno;
+			pno[n] = prevPno;
+			pno[n + 1] = curPno;
+			n++;
 			while (true)
 			{
 				// A dead end cannot close a loop.
-				if (Sokuten.GetZokusei(num6).GetLineCnt() == 1)
+				if (Sokuten.GetZokusei(curPno).GetLineCnt() == 1)
 				{
-					num = 0;
+					n = 0;
 					break;
 				}
-				if (Sokuten.GetZokusei(num6).GetLineCnt() == 2)
+				if (Sokuten.GetZokusei(curPno).GetLineCnt() == 2)
 				{
-					if (Sokuten.GetZokusei(num6).GetLineNo(0) == num3)
+					if (Sokuten.GetZokusei(curPno).GetLineNo(0) == curLno)
 					{
-						num3 = Sokuten.GetZokusei(num6).GetLineNo(1);
+						curLno = Sokuten.GetZokusei(curPno).GetLineNo(1);
 					}
 					else
 					{
-						num3 = Sokuten.GetZokusei(num6).GetLineNo(0);
+						curLno = Sokuten.GetZokusei(curPno).GetLineNo(0);
 					}
 				}
-				else if (Sokuten.GetZokusei(num6).GetLineCnt() > 2)
+				else if (Sokuten.GetZokusei(curPno).GetLineCnt() > 2)
 				{
-					double num7 = 99999.999;
-					int num8 = 0;
-					for (int j = 0; j < Sokuten.GetZokusei(num6).GetLineCnt(); j++)
+					double minRad = 99999.999;
+					int minLno = 0;
+					for (int j = 0; j < Sokuten.GetZokusei(curPno).GetLineCnt(); j++)
 					{
-						int lineNo = Sokuten.GetZokusei(num6).GetLineNo(j);
-						if (lineNo == num3)
+						int lineNo = Sokuten.GetZokusei(curPno).GetLineNo(j);
+						if (lineNo == curLno)
 						{
 							continue;
 						}
-						int num9;
+						int nextPno;
 						if (fsw == 0)
 						{
-							num9 = ((d_Line.GetZokusei(lineNo).GetPnoSt() != num6) ? d_Line.GetZokusei(lineNo).GetPnoSt() : d_Line.GetZokusei(lineNo).GetPnoEd());
+							nextPno = ((d_Line.GetZokusei(lineNo).GetPnoSt() != curPno) ? d_Line.GetZokusei(lineNo).GetPnoSt() : d_Line.GetZokusei(lineNo).GetPnoEd());
 						}
 						else
 						{
-							num9 = ((O_Line.GetZokusei(lineNo).GetPnoSt() != num6) ? O_Line.GetZokusei(lineNo).GetPnoSt() : O_Line.GetZokusei(lineNo).GetPnoEd());
+							nextPno = ((O_Line.GetZokusei(lineNo).GetPnoSt() != curPno) ? O_Line.GetZokusei(lineNo).GetPnoSt() : O_Line.GetZokusei(lineNo).GetPnoEd());
 						}
-						CPointD point3 = Sokuten.GetZokusei(num9).GetPoint();
-						CPointD point4 = Sokuten.GetZokusei(num5).GetPoint();
-						CPointD point5 = Sokuten.GetZokusei(num6).GetPoint();
-						double num10 = GlobalObjects.jcal_rad(point5.x, point5.y, point3.x, point3.y, point4.x, point4.y);
-						if (num7 > num10)
+						CPointD nextPt = Sokuten.GetZokusei(nextPno).GetPoint();
+						CPointD prevPt = Sokuten.GetZokusei(prevPno).GetPoint();
+						CPointD curPt = Sokuten.GetZokusei(curPno).GetPoint();
+						double rad = GlobalObjects.jcal_rad(curPt.x, curPt.y, nextPt.x, nextPt.y, prevPt.x, prevPt.y);
+						if (minRad > rad)
 						{
-							num7 = num10;
-							num8 = lineNo;
+							minRad = rad;
+							minLno = lineNo;
 						}
 					}
-					num3 = num8;
+					curLno = minLno;
 				}
-				num5 = num6;
+				prevPno = curPno;
 				if (fsw == 0)
 				{
-					num6 = ((d_Line.GetZokusei(num3).GetPnoSt() != num6) ? d_Line.GetZokusei(num3).GetPnoSt() : d_Line.GetZokusei(num3).GetPnoEd());
+					curPno = ((d_Line.GetZokusei(curLno).GetPnoSt() != curPno) ? d_Line.GetZokusei(curLno).GetPnoSt() : d_Line.GetZokusei(curLno).GetPnoEd());
 				}
-				else if (O_Line.GetZokusei(num3).GetPnoSt() == num6)
+				else if (O_Line.GetZokusei(curLno).GetPnoSt() == curPno)
 				{
-					num6 = O_Line.GetZokusei(num3).GetPnoEd();
+					curPno = O_Line.GetZokusei(curLno).GetPnoEd();
 				}
 				else
 				{
-					num6 = O_Line.GetZokusei(num3).GetPnoSt();
+					curPno = O_Line.GetZokusei(curLno).GetPnoSt();
 				}
 				// Reusing a line means the walk is circling without closing at the start.
-				if (array[num3] == 0)
+				if (used[curLno] == 0)
 				{
-					array[num3] = 1;
+					used[curLno] = 1;
 				}
 				else
 				{
-					num = 0;
+					n = 0;
 					break;
 				}
-				lno[num] = num3;
-				pno[num + 1] = num6;
-				num++;
-				if (num6 == pno[0])
+				lno[n] = curLno;
+				pno[n + 1] = curPno;
+				n++;
+				if (curPno == pno[0])
 				{
 					break;
 				}
-				if (num >= num2)
+				if (n >= count)
 				{
-					num = 0;
+					n = 0;
 					break;
 				}
-				if (num >= Sokuten.GetCount())
+				if (n >= Sokuten.GetCount())
 				{
-					num = 0;
+					n = 0;
 					break;
 				}
 			}
-			array = null;
-			// A triangle gives num = 3 and four points, the last equal to the first.
-			if (num < 3 || num6 != pno[0])
+			used = null;
+			// A triangle gives n = 3 and four points, the last equal to the first.
+			if (n < 3 || curPno != pno[0])
 			{
 				return 0;
 			}
-			CPointD[] array2 = new CPointD[num + 1];
-			for (int k = 0; k <= num; k++)
+			CPointD[] polygon = new CPointD[n + 1];
+			for (int k = 0; k <= n; k++)
 			{
-				array2[k] = Sokuten.GetZokusei(pno[k]).GetPoint();
+				polygon[k] = Sokuten.GetZokusei(pno[k]).GetPoint();
 			}
 			// The loop is rejected when kchk_naigai returns true for the click.
-			if (GlobalObjects.kchk_naigai(mx, my, array2, num, 0))
+			if (GlobalObjects.kchk_naigai(mx, my, polygon, n, 0))
 			{
-				array2 = null;
+				polygon = null;
 				return 0;
 			}
-			array2 = null;
-			return num;
+			polygon = null;
+			return n;
 		}
 
 		private void DelBlock(int bn, int BKind)

@@ -20,10 +20,10 @@ namespace WATU_TIN
 				Disp_Sw[0] = (Disp_Sw[1] = 0);
 				StatusMessage();
 				pictureBox1.Refresh();
-				using (Dialog4 dialog4 = new Dialog4())
+				using (Dialog4 dialog = new Dialog4())
 				{
-					dialog4.Owner = this;
-					if (dialog4.ShowDialog() == DialogResult.OK)
+					dialog.Owner = this;
+					if (dialog.ShowDialog() == DialogResult.OK)
 					{
 						pictureBox1.Refresh();
 					}
@@ -288,32 +288,32 @@ namespace WATU_TIN
 			// Every block without a region is listed in one message, for example "ブロック番号（M2、S1）".
 			if (errCount > 0)
 			{
-				string text = "ブロック番号（";
+				string msg = "ブロック番号（";
 				for (int i = 0; i < errCount; i++)
 				{
 					if (errBlockType[i] == 0)
 					{
-						text += $"M{errBlockNo[i] + 1}";
+						msg += $"M{errBlockNo[i] + 1}";
 					}
 					else if (errBlockType[i] == 1)
 					{
-						text += $"S{errBlockNo[i] + 1}";
+						msg += $"S{errBlockNo[i] + 1}";
 					}
 					else
 					{
-						text += $"K{errBlockNo[i] + 1}";
+						msg += $"K{errBlockNo[i] + 1}";
 					}
 					if (i == errCount - 1)
 					{
-						text += "）";
+						msg += "）";
 					}
 					else
 					{
-						text += "、";
+						msg += "、";
 					}
 				}
-				text += "\nブロック領域が取得できません。境界線を修正してください。";
-				MessageBox.Show(text, "エラー", MessageBoxButtons.OK);
+				msg += "\nブロック領域が取得できません。境界線を修正してください。";
+				MessageBox.Show(msg, "エラー", MessageBoxButtons.OK);
 				errBlockType = null;
 				errBlockNo = null;
 				kidPointCnt = null;
@@ -442,32 +442,32 @@ namespace WATU_TIN
 			}
 			if (errCount > 0)
 			{
-				string text = "ブロック番号（";
+				string msg = "ブロック番号（";
 				for (int i = 0; i < errCount; i++)
 				{
 					if (errBlockType[i] == 0)
 					{
-						text += $"M{errBlockNo[i] + 1}";
+						msg += $"M{errBlockNo[i] + 1}";
 					}
 					else if (errBlockType[i] == 1)
 					{
-						text += $"S{errBlockNo[i] + 1}";
+						msg += $"S{errBlockNo[i] + 1}";
 					}
 					else
 					{
-						text += $"K{errBlockNo[i] + 1}";
+						msg += $"K{errBlockNo[i] + 1}";
 					}
 					if (i == errCount - 1)
 					{
-						text += "）";
+						msg += "）";
 					}
 					else
 					{
-						text += "、";
+						msg += "、";
 					}
 				}
-				text += "\nブロック領域が重複しています。修正してください。";
-				MessageBox.Show(text, "エラー", MessageBoxButtons.OK);
+				msg += "\nブロック領域が重複しています。修正してください。";
+				MessageBox.Show(msg, "エラー", MessageBoxButtons.OK);
 				errBlockType = null;
 				errBlockNo = null;
 				kidPointCnt = null;
@@ -597,9 +597,9 @@ namespace WATU_TIN
 				{
 				}
 			}
-			bool flag = TNKRead();
-			bool flag2 = TNK1Read();
-			if (!flag || !flag2)
+			bool tnkOk = TNKRead();
+			bool tnk1Ok = TNK1Read();
+			if (!tnkOk || !tnk1Ok)
 			{
 				double x = Size.Width * 0.5 - 150.0;
 				double y = Size.Height * 0.5 - 20.0;
@@ -613,9 +613,9 @@ namespace WATU_TIN
 			}
 			else
 			{
-				double x2 = Size.Width * 0.5 - 150.0;
-				double y2 = Size.Height * 0.5 - 20.0;
-				label1.Location = new Point((int)x2, (int)y2);
+				double x = Size.Width * 0.5 - 150.0;
+				double y = Size.Height * 0.5 - 20.0;
+				label1.Location = new Point((int)x, (int)y);
 				label1.Text = "計算が終了しました。";
 				label1.Visible = true;
 				Refresh();
@@ -636,18 +636,18 @@ namespace WATU_TIN
 		{
 			// The manual is expected as 操作説明.pdf in the system folder; a trailing backslash is
 			// added if missing.
-			string text = GlobalObjects.gSysPath;
-			if (!text.EndsWith("\\"))
+			string path = GlobalObjects.gSysPath;
+			if (!path.EndsWith("\\"))
 			{
-				text += "\\";
+				path += "\\";
 			}
-			text += "操作説明.pdf";
+			path += "操作説明.pdf";
 			// Disposing the Process releases only the handle; the launched viewer keeps running.
 			using (Process process = new Process())
 			{
 				try
 				{
-					process.StartInfo.FileName = text;
+					process.StartInfo.FileName = path;
 					process.StartInfo.Verb = "Open";
 					process.Start();
 				}
@@ -713,16 +713,16 @@ namespace WATU_TIN
 
 		private void 更新履歴の確認RToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			string text = "";
-			string text2 = GlobalObjects.gSysPath;
-			if (!text2.EndsWith("\\"))
+			string target = "";
+			string path = GlobalObjects.gSysPath;
+			if (!path.EndsWith("\\"))
 			{
-				text2 += "\\";
+				path += "\\";
 			}
-			text2 += "AutoVerUp.inf";
+			path += "AutoVerUp.inf";
 			try
 			{
-				using (StreamReader streamReader = new StreamReader(text2, Encoding.GetEncoding("Shift_JIS")))
+				using (StreamReader streamReader = new StreamReader(path, Encoding.GetEncoding("Shift_JIS")))
 				{
 					streamReader.ReadLine();
 					streamReader.ReadLine();
@@ -733,20 +733,20 @@ namespace WATU_TIN
 					// The seventh line of the Shift_JIS file holds the target to open. A file with
 					// fewer lines makes ReadLine return null; Trim then throws, and the error
 					// message is shown.
-					text = streamReader.ReadLine().Trim();
+					target = streamReader.ReadLine().Trim();
 				}
 			}
 			catch
 			{
 				MessageBox.Show("AutoVerUp.infが読み込めませんでした。", "エラー", MessageBoxButtons.OK);
 			}
-			if (text != "")
+			if (target != "")
 			{
 				using (Process process = new Process())
 				{
 					try
 					{
-						process.StartInfo.FileName = text;
+						process.StartInfo.FileName = target;
 						process.StartInfo.Verb = "Open";
 						process.Start();
 					}

@@ -45,7 +45,7 @@ namespace WATU_TIN
                 if (this.dWheelFlag == 0 || this.dWheelFlag == 1)
                 {
                     this.pictureBox1.Refresh();
-                    this.dWheelFlag = (short)0;
+                    this.dWheelFlag = 0;
                 }
                 // 移動 is enabled only while the bar is strictly inside its range. For example, with
                 // WindArea 2000 and a panel width of 500, it is enabled for values 1 to 1499 and
@@ -83,7 +83,7 @@ namespace WATU_TIN
                 if (this.dWheelFlag == 0 || this.dWheelFlag == 2)
                 {
                     this.pictureBox1.Refresh();
-                    this.dWheelFlag = (short)0;
+                    this.dWheelFlag = 0;
                 }
                 if (this.vScrollBar1.Value > 0 && this.vScrollBar1.Value < GlobalObjects.WindArea - this.picpanel.Height)
                     this.移動ToolStripMenuItem.Enabled = true;
@@ -124,7 +124,7 @@ namespace WATU_TIN
             string filename = sender.ToString();
             if (!File.Exists(filename))
             {
-                MessageBox.Show(string.Format("{0} が見つかりませんでした。", (object)filename), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format("{0} が見つかりませんでした。", filename), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 // A missing file is dropped from the recent list so the same entry does not fail
                 // again.
                 this.RemoveRecent(filename);
@@ -410,7 +410,7 @@ namespace WATU_TIN
             {
                 // The clicked button is shown as Indeterminate and all others as Unchecked, so
                 // exactly one tool appears active.
-                if ((object)button == sender)
+                if (button == sender)
                 {
                     button.CheckState = CheckState.Indeterminate;
                 }
@@ -508,23 +508,23 @@ namespace WATU_TIN
                 int maxSw = 0;
                 for (int index = 0; index < this.modBlock.GetCount(); ++index)
                 {
-                    if ((int)this.modBlock.GetZokusei(index).Getd_sw() > maxSw)
-                        maxSw = (int)this.modBlock.GetZokusei(index).Getd_sw();
+                    if (this.modBlock.GetZokusei(index).Getd_sw() > maxSw)
+                        maxSw = this.modBlock.GetZokusei(index).Getd_sw();
                 }
                 for (int index = 0; index < this.d_cnt.obi; ++index)
                 {
-                    if ((int)this.d_obi[index].d_sw > maxSw)
-                        maxSw = (int)this.d_obi[index].d_sw;
+                    if (this.d_obi[index].d_sw > maxSw)
+                        maxSw = this.d_obi[index].d_sw;
                 }
                 for (int index = 0; index < this.d_cnt.syu; ++index)
                 {
-                    if ((int)this.d_syu[index].d_sw > maxSw)
-                        maxSw = (int)this.d_syu[index].d_sw;
+                    if (this.d_syu[index].d_sw > maxSw)
+                        maxSw = this.d_syu[index].d_sw;
                 }
                 for (int index = 0; index < this.d_cnt.sen; ++index)
                 {
-                    if ((int)this.d_sen[index].d_sw > maxSw)
-                        maxSw = (int)this.d_sen[index].d_sw;
+                    if (this.d_sen[index].d_sw > maxSw)
+                        maxSw = this.d_sen[index].d_sw;
                 }
                 this.d_kjy.Nd = (short)maxSw;
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;

@@ -141,10 +141,10 @@ namespace WATU_TIN
                 return;
             this.Data_FilePath = filename;
             this.AddRecent(filename);
-            string str = filename;
+            string path = filename;
             // The title shows only the part after the last backslash. A path with no backslash
             // gives an index of 0, so the whole string is shown.
-            this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－" + str.Substring(str.LastIndexOf('\\') + 1);
+            this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－" + path.Substring(path.LastIndexOf('\\') + 1);
             this.DataInitial2();
         }
 
@@ -199,8 +199,8 @@ namespace WATU_TIN
 
         private bool AtuNameSave()
         {
-            int length = 0;
-            string str = "";
+            int pos = 0;
+            string basePath = "";
             if (this.Data_FilePath == "無題")
             {
                 this.saveFileDialog1.FileName = "無題.atu";
@@ -208,23 +208,23 @@ namespace WATU_TIN
             else
             {
                 // This expects Data_FilePath to hold a full path with an extension. For example,
-                // "C:\work\a.atu" gives str "C:\work\a" and length 7, so the proposed name is
-                // "a.atu". Later, InitialDirectory becomes "C:\work\", taken from the same str and
-                // length.
-                length = this.Data_FilePath.LastIndexOf('.');
-                str = this.Data_FilePath.Substring(0, length);
-                length = str.LastIndexOf('\\');
-                this.saveFileDialog1.FileName = str.Substring(length + 1) + ".atu";
+                // "C:\work\a.atu" gives basePath "C:\work\a" and pos 7, so the proposed name is
+                // "a.atu". Later, InitialDirectory becomes "C:\work\", taken from the same basePath
+                // and pos.
+                pos = this.Data_FilePath.LastIndexOf('.');
+                basePath = this.Data_FilePath.Substring(0, pos);
+                pos = basePath.LastIndexOf('\\');
+                this.saveFileDialog1.FileName = basePath.Substring(pos + 1) + ".atu";
             }
             this.saveFileDialog1.Filter = "ATUファイル|*.atu|すべてのファイル|*.*";
             this.saveFileDialog1.FilterIndex = 1;
-            // The non-無題 branch depends on str and length still holding the values from the name
-            // split above. Assigning either variable between that split and this point would
+            // The non-無題 branch depends on basePath and pos still holding the values from the
+            // name split above. Assigning either variable between that split and this point would
             // change the directory.
             if (this.Data_FilePath == "無題")
                 this.saveFileDialog1.InitialDirectory = GlobalObjects.gSysPath;
             else
-                this.saveFileDialog1.InitialDirectory = str.Substring(0, length + 1);
+                this.saveFileDialog1.InitialDirectory = basePath.Substring(0, pos + 1);
             this.saveFileDialog1.DefaultExt = "atu";
             // If the dialog is cancelled or the write fails, the method returns false and leaves
             // Data_FilePath, the recent list and the title unchanged.
@@ -232,8 +232,8 @@ namespace WATU_TIN
                 return false;
             this.Data_FilePath = this.saveFileDialog1.FileName;
             this.AddRecent(this.saveFileDialog1.FileName);
-            string str1 = this.saveFileDialog1.FileName;
-            this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－" + str1.Substring(str1.LastIndexOf('\\') + 1);
+            string path = this.saveFileDialog1.FileName;
+            this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－" + path.Substring(path.LastIndexOf('\\') + 1);
             return true;
         }
 
@@ -429,32 +429,32 @@ namespace WATU_TIN
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
-                Dialog7 dialog7 = new Dialog7();
-                dialog7.Owner = this;
-                dialog7.Cd_cnt_ans = this.d_cnt.ans;
-                dialog7.PNM = new string[this.d_cnt.ans];
-                dialog7.PXX = new double[this.d_cnt.ans];
-                for (int index2 = 0; index2 < this.d_cnt.ans; ++index2)
+                Dialog7 dialog = new Dialog7();
+                dialog.Owner = this;
+                dialog.Cd_cnt_ans = this.d_cnt.ans;
+                dialog.PNM = new string[this.d_cnt.ans];
+                dialog.PXX = new double[this.d_cnt.ans];
+                for (int i = 0; i < this.d_cnt.ans; ++i)
                 {
-                    dialog7.PNM[index2] = this.d_jkn.cal_nm[index2];
-                    dialog7.PXX[index2] = this.d_jkn.xx[index2];
+                    dialog.PNM[i] = this.d_jkn.cal_nm[i];
+                    dialog.PXX[i] = this.d_jkn.xx[i];
                 }
 
-                if (dialog7.ShowDialog() != DialogResult.OK)
+                if (dialog.ShowDialog() != DialogResult.OK)
                 {
-                    for (int index2 = 0; index2 < dialog7.Cd_cnt_ans; ++index2)
+                    for (int i = 0; i < dialog.Cd_cnt_ans; ++i)
                     {
-                        this.d_jkn.cal_nm[index2] = dialog7.PNM[index2];
-                        this.d_jkn.xx[index2] = dialog7.PXX[index2];
+                        this.d_jkn.cal_nm[i] = dialog.PNM[i];
+                        this.d_jkn.xx[i] = dialog.PXX[i];
                     }
 
-                    this.d_cnt.ans = dialog7.Cd_cnt_ans;
+                    this.d_cnt.ans = dialog.Cd_cnt_ans;
                 }
 
-                dialog7.PNM = null;
-                dialog7.PXX = null;
+                dialog.PNM = null;
+                dialog.PXX = null;
                 this.pictureBox1.Refresh();
-                dialog7.Dispose();
+                dialog.Dispose();
             }
             else if (((ToolStripButton)sender).Name == "Tsb_02")
             {
@@ -491,13 +491,13 @@ namespace WATU_TIN
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
-                Dialog12 dialog12 = new Dialog12();
-                dialog12.Owner = this;
-                if (dialog12.ShowDialog() == DialogResult.OK)
+                Dialog12 dialog = new Dialog12();
+                dialog.Owner = this;
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     this.pictureBox1.Refresh();
                 }
-                dialog12.Dispose();
+                dialog.Dispose();
             }
             else if (((ToolStripButton)sender).Name == "Tsb_06")
             {
@@ -506,34 +506,34 @@ namespace WATU_TIN
                 // before Dialog6 opens. For example, a block maximum of 2 and a d_sen maximum of 3
                 // give Nd 3. With no entries at all, Nd is 0.
                 int maxSw = 0;
-                for (int index = 0; index < this.modBlock.GetCount(); ++index)
+                for (int i = 0; i < this.modBlock.GetCount(); ++i)
                 {
-                    if (this.modBlock.GetZokusei(index).Getd_sw() > maxSw)
-                        maxSw = this.modBlock.GetZokusei(index).Getd_sw();
+                    if (this.modBlock.GetZokusei(i).Getd_sw() > maxSw)
+                        maxSw = this.modBlock.GetZokusei(i).Getd_sw();
                 }
-                for (int index = 0; index < this.d_cnt.obi; ++index)
+                for (int i = 0; i < this.d_cnt.obi; ++i)
                 {
-                    if (this.d_obi[index].d_sw > maxSw)
-                        maxSw = this.d_obi[index].d_sw;
+                    if (this.d_obi[i].d_sw > maxSw)
+                        maxSw = this.d_obi[i].d_sw;
                 }
-                for (int index = 0; index < this.d_cnt.syu; ++index)
+                for (int i = 0; i < this.d_cnt.syu; ++i)
                 {
-                    if (this.d_syu[index].d_sw > maxSw)
-                        maxSw = this.d_syu[index].d_sw;
+                    if (this.d_syu[i].d_sw > maxSw)
+                        maxSw = this.d_syu[i].d_sw;
                 }
-                for (int index = 0; index < this.d_cnt.sen; ++index)
+                for (int i = 0; i < this.d_cnt.sen; ++i)
                 {
-                    if (this.d_sen[index].d_sw > maxSw)
-                        maxSw = this.d_sen[index].d_sw;
+                    if (this.d_sen[i].d_sw > maxSw)
+                        maxSw = this.d_sen[i].d_sw;
                 }
                 this.d_kjy.Nd = (short)maxSw;
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
-                Dialog6 dialog6 = new Dialog6();
-                dialog6.Owner = this;
-                dialog6.ShowDialog();
-                dialog6.Dispose();
+                Dialog6 dialog = new Dialog6();
+                dialog.Owner = this;
+                dialog.ShowDialog();
+                dialog.Dispose();
             }
             else if (((ToolStripButton)sender).Name == "Tsb_07")
             {
@@ -582,12 +582,12 @@ namespace WATU_TIN
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                 // Selections are cleared up to each list's capacity (GetMaxCount), not its current
                 // count, so no stale flag survives past the count.
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
-                for (int index = 0; index < this.d_Line.GetMaxCount(); ++index)
-                    this.Sels_dLno[index] = 0;
-                for (int index = 0; index < this.O_Line.GetMaxCount(); ++index)
-                    this.Sels_OLno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
+                for (int i = 0; i < this.d_Line.GetMaxCount(); ++i)
+                    this.Sels_dLno[i] = 0;
+                for (int i = 0; i < this.O_Line.GetMaxCount(); ++i)
+                    this.Sels_OLno[i] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
                 // The points, the lines and O_Line are copied into arrays sized to the current
@@ -596,57 +596,57 @@ namespace WATU_TIN
                 this.XYDlg.Cd_cnt_pnt = this.Sokuten.GetCount();
                 this.XYDlg.PXX = new double[this.Sokuten.GetCount()];
                 this.XYDlg.PYY = new double[this.Sokuten.GetCount()];
-                int index1 = 0;
-                while (index1 < this.Sokuten.GetCount())
+                int pno = 0;
+                while (pno < this.Sokuten.GetCount())
                 {
-                    CSokutenZokusei zokusei = this.Sokuten.GetZokusei(index1);
-                    this.XYDlg.PXX[index1] = zokusei.GetPoint().x;
-                    this.XYDlg.PYY[index1] = zokusei.GetPoint().y;
-                    ++index1;
+                    CSokutenZokusei zokusei = this.Sokuten.GetZokusei(pno);
+                    this.XYDlg.PXX[pno] = zokusei.GetPoint().x;
+                    this.XYDlg.PYY[pno] = zokusei.GetPoint().y;
+                    ++pno;
                 }
                 this.XYDlg.Cd_cnt_lin = this.d_Line.GetCount();
                 this.XYDlg.Cd_lin_sp = new int[this.d_Line.GetCount()];
                 this.XYDlg.Cd_lin_ep = new int[this.d_Line.GetCount()];
-                int index2 = 0;
-                while (index2 < this.d_Line.GetCount())
+                int dlno = 0;
+                while (dlno < this.d_Line.GetCount())
                 {
-                    CLineZokusei zokusei = this.d_Line.GetZokusei(index2);
-                    this.XYDlg.Cd_lin_sp[index2] = zokusei.GetPnoSt();
-                    this.XYDlg.Cd_lin_ep[index2] = zokusei.GetPnoEd();
-                    ++index2;
+                    CLineZokusei zokusei = this.d_Line.GetZokusei(dlno);
+                    this.XYDlg.Cd_lin_sp[dlno] = zokusei.GetPnoSt();
+                    this.XYDlg.Cd_lin_ep[dlno] = zokusei.GetPnoEd();
+                    ++dlno;
                 }
                 this.XYDlg.Cd_cnt_kat = this.O_Line.GetCount();
                 this.XYDlg.CO_lin_sp = new int[this.O_Line.GetCount()];
                 this.XYDlg.CO_lin_ep = new int[this.O_Line.GetCount()];
-                int index3 = 0;
-                while (index3 < this.O_Line.GetCount())
+                int olno = 0;
+                while (olno < this.O_Line.GetCount())
                 {
-                    CLineZokusei zokusei = this.O_Line.GetZokusei(index3);
-                    this.XYDlg.CO_lin_sp[index3] = zokusei.GetPnoSt();
-                    this.XYDlg.CO_lin_ep[index3] = zokusei.GetPnoEd();
-                    ++index3;
+                    CLineZokusei zokusei = this.O_Line.GetZokusei(olno);
+                    this.XYDlg.CO_lin_sp[olno] = zokusei.GetPnoSt();
+                    this.XYDlg.CO_lin_ep[olno] = zokusei.GetPnoEd();
+                    ++olno;
                 }
 
                 if (this.XYDlg.ShowDialog() != DialogResult.OK)
                 {
-                    for (int index4 = 0; index4 < this.XYDlg.Cd_cnt_pnt; ++index4)
+                    for (int i = 0; i < this.XYDlg.Cd_cnt_pnt; ++i)
                     {
-                        CSokutenZokusei zokusei = this.Sokuten.GetZokusei(index4);
-                        zokusei.SetPoint(new CPointD(this.XYDlg.PXX[index4], this.XYDlg.PYY[index4]));
+                        CSokutenZokusei zokusei = this.Sokuten.GetZokusei(i);
+                        zokusei.SetPoint(new CPointD(this.XYDlg.PXX[i], this.XYDlg.PYY[i]));
                     }
                     this.Sokuten.SetCount(this.XYDlg.Cd_cnt_pnt);
-                    for (int index4 = 0; index4 < this.XYDlg.Cd_cnt_lin; ++index4)
+                    for (int i = 0; i < this.XYDlg.Cd_cnt_lin; ++i)
                     {
-                        CLineZokusei zokusei = this.d_Line.GetZokusei(index4);
-                        zokusei.SetPnoSt(this.XYDlg.Cd_lin_sp[index4]);
-                        zokusei.SetPnoEd(this.XYDlg.Cd_lin_ep[index4]);
+                        CLineZokusei zokusei = this.d_Line.GetZokusei(i);
+                        zokusei.SetPnoSt(this.XYDlg.Cd_lin_sp[i]);
+                        zokusei.SetPnoEd(this.XYDlg.Cd_lin_ep[i]);
                     }
                     this.d_Line.SetCount(this.XYDlg.Cd_cnt_lin);
-                    for (int index4 = 0; index4 < this.XYDlg.Cd_cnt_kat; ++index4)
+                    for (int i = 0; i < this.XYDlg.Cd_cnt_kat; ++i)
                     {
-                        CLineZokusei zokusei = this.O_Line.GetZokusei(index4);
-                        zokusei.SetPnoSt(this.XYDlg.CO_lin_sp[index4]);
-                        zokusei.SetPnoEd(this.XYDlg.CO_lin_ep[index4]);
+                        CLineZokusei zokusei = this.O_Line.GetZokusei(i);
+                        zokusei.SetPnoSt(this.XYDlg.CO_lin_sp[i]);
+                        zokusei.SetPnoEd(this.XYDlg.CO_lin_ep[i]);
                     }
                     this.O_Line.SetCount(this.XYDlg.Cd_cnt_kat);
                 }
@@ -664,8 +664,8 @@ namespace WATU_TIN
                 // Mode 50 starts line addition with no point selected.
                 this.Disp_Sw[0] = 50;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
                 this.Sel_Pno = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
@@ -678,12 +678,12 @@ namespace WATU_TIN
             }
             else
             {
-                if (!(((Button)sender).Text == "地形線追加"))
+                if (((Button)sender).Text != "地形線追加")
                     return;
                 this.Disp_Sw[0] = 52;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
                 this.Sel_Pno = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
@@ -696,8 +696,8 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 600;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.d_Line.GetMaxCount(); ++index)
-                    this.Sels_dLno[index] = 0;
+                for (int i = 0; i < this.d_Line.GetMaxCount(); ++i)
+                    this.Sels_dLno[i] = 0;
                 // Sel_Lno is reset so the two-segment intersection starts with no line picked.
                 this.Sel_Lno = -1;
                 this.StatusMessage();
@@ -709,8 +709,8 @@ namespace WATU_TIN
                 // to the block tool and sets mode 33.
                 this.Disp_Sw[0] = 70;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.d_Line.GetMaxCount(); ++index)
-                    this.Sels_dLno[index] = 0;
+                for (int i = 0; i < this.d_Line.GetMaxCount(); ++i)
+                    this.Sels_dLno[i] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
             }
@@ -722,12 +722,12 @@ namespace WATU_TIN
             }
             else
             {
-                if (!(((Button)sender).Text == "地形線削除"))
+                if (((Button)sender).Text != "地形線削除")
                     return;
                 this.Disp_Sw[0] = 71;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.O_Line.GetMaxCount(); ++index)
-                    this.Sels_OLno[index] = 0;
+                for (int i = 0; i < this.O_Line.GetMaxCount(); ++i)
+                    this.Sels_OLno[i] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
             }
@@ -739,8 +739,8 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 602;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
                 this.Sel_Pno = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
@@ -749,8 +749,8 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 31;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.d_Line.GetMaxCount(); ++index)
-                    this.Sels_dLno[index] = 0;
+                for (int i = 0; i < this.d_Line.GetMaxCount(); ++i)
+                    this.Sels_dLno[i] = 0;
                 // Both the block number and the block switch are reset, so a move always starts
                 // from a fresh pick.
                 this.Sel_Bno = this.Sel_Bsw = -1;
@@ -759,7 +759,7 @@ namespace WATU_TIN
             }
             else
             {
-                if (!(((Button)sender).Text == "新規切土"))
+                if (((Button)sender).Text != "新規切土")
                     return;
                 this.Disp_Sw[0] = 40;
                 this.Disp_Sw[1] = 0;
@@ -773,8 +773,8 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 604;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
                 this.Sel_Pno = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
@@ -783,20 +783,20 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 33;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.d_Line.GetMaxCount(); ++index)
-                    this.Sels_dLno[index] = 0;
+                for (int i = 0; i < this.d_Line.GetMaxCount(); ++i)
+                    this.Sels_dLno[i] = 0;
                 this.Sel_Bno = this.Sel_Bsw = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
             }
             else
             {
-                if (!(((Button)sender).Text == "切土移動"))
+                if (((Button)sender).Text != "切土移動")
                     return;
                 this.Disp_Sw[0] = 41;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.O_Line.GetMaxCount(); ++index)
-                    this.Sels_OLno[index] = 0;
+                for (int i = 0; i < this.O_Line.GetMaxCount(); ++i)
+                    this.Sels_OLno[i] = 0;
                 this.Sel_Bno = this.Sel_Bsw = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
@@ -809,8 +809,8 @@ namespace WATU_TIN
             {
                 this.Disp_Sw[0] = 606;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.Sokuten.GetMaxCount(); ++index)
-                    this.Sels_Pno[index] = 0;
+                for (int i = 0; i < this.Sokuten.GetMaxCount(); ++i)
+                    this.Sels_Pno[i] = 0;
                 this.Sel_Pno = -1;
                 // The perpendicular-foot mode needs both a point and a line, so both selections
                 // are reset.
@@ -823,19 +823,19 @@ namespace WATU_TIN
                 this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();
-                Dialog1 dialog1 = new Dialog1();
-                dialog1.Owner = this;
-                dialog1.ShowDialog();
-                dialog1.Dispose();
+                Dialog1 dialog = new Dialog1();
+                dialog.Owner = this;
+                dialog.ShowDialog();
+                dialog.Dispose();
             }
             else
             {
-                if (!(((Button)sender).Text == "切土削除"))
+                if (((Button)sender).Text != "切土削除")
                     return;
                 this.Disp_Sw[0] = 43;
                 this.Disp_Sw[1] = 0;
-                for (int index = 0; index < this.O_Line.GetMaxCount(); ++index)
-                    this.Sels_OLno[index] = 0;
+                for (int i = 0; i < this.O_Line.GetMaxCount(); ++i)
+                    this.Sels_OLno[i] = 0;
                 this.Sel_Bno = this.Sel_Bsw = -1;
                 this.StatusMessage();
                 this.pictureBox1.Refresh();

@@ -64,9 +64,9 @@ namespace WATU_TIN
                         d_jkn.name = d_jkn.name.Trim();
 
                         str0 = sr.ReadLine();
-                        d_jkn.cals = (int)Convert.ToInt32(str0);
+                        d_jkn.cals = Convert.ToInt32(str0);
                         str0 = sr.ReadLine();
-                        d_cnt.ans = (int)Convert.ToInt32(str0);
+                        d_cnt.ans = Convert.ToInt32(str0);
                         for (i = 0; i < d_cnt.ans; i++)
                         {
                             str0 = sr.ReadLine();
@@ -87,30 +87,30 @@ namespace WATU_TIN
                                 }
                             }
                             d_jkn.cal_nm[i] = d_jkn.cal_nm[i].Trim();
-                            d_jkn.xx[i] = (double)Convert.ToDouble(sta[sta.Length - 1]);
+                            d_jkn.xx[i] = Convert.ToDouble(sta[sta.Length - 1]);
                         }
                         str0 = sr.ReadLine();
-                        d_jkn.cal_mv = (int)Convert.ToInt32(str0);
+                        d_jkn.cal_mv = Convert.ToInt32(str0);
                         str0 = sr.ReadLine();
-                        d_jkn.cal_cv = (int)Convert.ToInt32(str0);
+                        d_jkn.cal_cv = Convert.ToInt32(str0);
                         str0 = sr.ReadLine();
-                        d_jkn.cal_ka = (int)Convert.ToInt32(str0);
+                        d_jkn.cal_ka = Convert.ToInt32(str0);
                         // Fields are added by version. Files before version 4 have no cal_ko line,
                         // so it defaults to 0.
                         if (n < 4) d_jkn.cal_ko = 0;
                         else
                         {
                             str0 = sr.ReadLine();
-                            d_jkn.cal_ko = (int)Convert.ToInt32(str0);
+                            d_jkn.cal_ko = Convert.ToInt32(str0);
                         }
                         str0 = sr.ReadLine();
-                        d_jkn.cal_sa = (int)Convert.ToInt32(str0);
+                        d_jkn.cal_sa = Convert.ToInt32(str0);
                         str0 = sr.ReadLine();
-                        d_jkn.cal_zt = (double)Convert.ToDouble(str0);
+                        d_jkn.cal_zt = Convert.ToDouble(str0);
                         str0 = sr.ReadLine();
-                        d_jkn.cal_zh = (int)Convert.ToInt32(str0);
+                        d_jkn.cal_zh = Convert.ToInt32(str0);
                         str0 = sr.ReadLine();
-                        d_jkn.prn_scl = (int)Convert.ToInt32(str0);
+                        d_jkn.prn_scl = Convert.ToInt32(str0);
                         // Files before version 5 have no dnm_sw or knm_sw lines, and both default
                         // to 0.
                         if (n < 5)
@@ -121,14 +121,14 @@ namespace WATU_TIN
                         else
                         {
                             str0 = sr.ReadLine();
-                            d_jkn.dnm_sw = (int)Convert.ToInt32(str0);
+                            d_jkn.dnm_sw = Convert.ToInt32(str0);
                             str0 = sr.ReadLine();
-                            d_jkn.knm_sw = (int)Convert.ToInt32(str0);
+                            d_jkn.knm_sw = Convert.ToInt32(str0);
                         }
 
                         //境界点
                         str0 = sr.ReadLine();
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
@@ -141,27 +141,27 @@ namespace WATU_TIN
 
                         //土質線
                         str0 = sr.ReadLine();
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
                             CLineZokusei pLinez0 = d_Line.GetZokusei(i);
-                            pLinez0.SetPnoSt((int)Convert.ToInt32(sta[0]));
-                            pLinez0.SetPnoEd((int)Convert.ToInt32(sta[1]));
+                            pLinez0.SetPnoSt(Convert.ToInt32(sta[0]));
+                            pLinez0.SetPnoEd(Convert.ToInt32(sta[1]));
                         }
                         d_Line.SetCount(m);
 
                         // 線名の表示列
                         str0 = sr.ReadLine();
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
                             CLineZokusei pLinez0 = O_Line.GetZokusei(i);
-                            pLinez0.SetPnoSt((int)Convert.ToInt32(sta[0]));
-                            pLinez0.SetPnoEd((int)Convert.ToInt32(sta[1]));
+                            pLinez0.SetPnoSt(Convert.ToInt32(sta[0]));
+                            pLinez0.SetPnoEd(Convert.ToInt32(sta[1]));
                         }
                         O_Line.SetCount(m);
 
@@ -171,7 +171,7 @@ namespace WATU_TIN
                             // Block sections come in the fixed order fill (modBlock), soil layer
                             // (souBlock), cut (kidBlock), matching the j loop in SaveDocument1.
                             str0 = sr.ReadLine();
-                            m = (int)Convert.ToInt32(str0);
+                            m = Convert.ToInt32(str0);
                             for (i = 0; i < m; i++)
                             {
                                 if (0 == k) pBlock0 = modBlock.GetZokusei(i);
@@ -201,10 +201,10 @@ namespace WATU_TIN
                                 pBlock0.SetYJ(Convert.ToDouble(str0));		//有効重量
 
                                 str0 = sr.ReadLine();
-                                pBlock0.Setd_sw((int)Convert.ToInt32(str0));		//荷重盛土の段階
+                                pBlock0.Setd_sw(Convert.ToInt32(str0));		//荷重盛土の段階
 
                                 str0 = sr.ReadLine();
-                                pBlock0.Nd = (int)Convert.ToInt32(str0);		//XY配列数
+                                pBlock0.Nd = Convert.ToInt32(str0);		//XY配列数
                                 // Nd must be set before NewMemXY, because the loop below fills XY
                                 // from 0 to Nd-1.
                                 pBlock0.NewMemXY();
@@ -224,11 +224,11 @@ namespace WATU_TIN
                         str0 = sr.ReadLine();
                         // This count is written as souBlock.GetCount(), so entry i of d_ep, d_mvp
                         // and d_cvp belongs to soil block i.
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
-                            d_ep[i].Nd = (int)Convert.ToInt32(str0);
+                            d_ep[i].Nd = Convert.ToInt32(str0);
                             for (j = 0; j < d_ep[i].Nd; j++)
                             {
                                 str0 = sr.ReadLine();
@@ -237,7 +237,7 @@ namespace WATU_TIN
                             }
 
                             str0 = sr.ReadLine();
-                            d_mvp[i].Nd = (int)Convert.ToInt32(str0);
+                            d_mvp[i].Nd = Convert.ToInt32(str0);
                             for (j = 0; j < d_mvp[i].Nd; j++)
                             {
                                 str0 = sr.ReadLine();
@@ -246,7 +246,7 @@ namespace WATU_TIN
                             }
 
                             str0 = sr.ReadLine();
-                            d_cvp[i].Nd = (int)Convert.ToInt32(str0);
+                            d_cvp[i].Nd = Convert.ToInt32(str0);
                             for (j = 0; j < d_cvp[i].Nd; j++)
                             {
                                 str0 = sr.ReadLine();
@@ -259,7 +259,7 @@ namespace WATU_TIN
                         for (i = 0; i < 5; i++)
                         {
                             str0 = sr.ReadLine();
-                            d_eps[i].Nd = (int)Convert.ToInt32(str0);
+                            d_eps[i].Nd = Convert.ToInt32(str0);
                             for (j = 0; j < d_eps[i].Nd; j++)
                             {
                                 str0 = sr.ReadLine();
@@ -272,82 +272,82 @@ namespace WATU_TIN
                         str0 = sr.ReadLine();
                         // This count is also souBlock.GetCount() when saved, so d_tnk[i] pairs
                         // with soil block i.
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
-                            d_tnk[i].d_sw = (int)Convert.ToInt32(sta[0]);
-                            d_tnk[i].tcal = (int)Convert.ToInt32(sta[1]);
-                            d_tnk[i].h_sw = (int)Convert.ToInt32(sta[2]);
-                            d_tnk[i].cc1 = (double)Convert.ToDouble(sta[3]);
-                            d_tnk[i].nn = (double)Convert.ToDouble(sta[4]);
+                            d_tnk[i].d_sw = Convert.ToInt32(sta[0]);
+                            d_tnk[i].tcal = Convert.ToInt32(sta[1]);
+                            d_tnk[i].h_sw = Convert.ToInt32(sta[2]);
+                            d_tnk[i].cc1 = Convert.ToDouble(sta[3]);
+                            d_tnk[i].nn = Convert.ToDouble(sta[4]);
                         }
 
                         //荷重段階、開始日、日数
                         str0 = sr.ReadLine();
                         // Nd takes whatever row count the file holds. SaveDocument1 always writes
                         // MAX_KJY rows.
-                        d_kjy.Nd = (int)Convert.ToInt32(str0);
+                        d_kjy.Nd = Convert.ToInt32(str0);
                         for (i = 0; i < d_kjy.Nd; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
-                            d_kjy.k_ns[i] = (int)Convert.ToInt32(sta[0]);
-                            d_kjy.s_ns[i] = (int)Convert.ToInt32(sta[1]);
+                            d_kjy.k_ns[i] = Convert.ToInt32(sta[0]);
+                            d_kjy.s_ns[i] = Convert.ToInt32(sta[1]);
                         }
 
                         //集中荷重
                         str0 = sr.ReadLine();
-                        d_cnt.syu = (int)Convert.ToInt32(str0);
+                        d_cnt.syu = Convert.ToInt32(str0);
                         for (i = 0; i < d_cnt.syu; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
                             d_syu[i].sp = new CPointD(Convert.ToDouble(sta[0]), Convert.ToDouble(sta[1]));
                             d_syu[i].ep = new CPointD(Convert.ToDouble(sta[2]), Convert.ToDouble(sta[3]));
-                            d_syu[i].kj = (double)Convert.ToDouble(sta[4]);
-                            d_syu[i].d_sw = (int)Convert.ToInt32(sta[5]);
+                            d_syu[i].kj = Convert.ToDouble(sta[4]);
+                            d_syu[i].d_sw = Convert.ToInt32(sta[5]);
                         }
 
                         //線荷重
                         str0 = sr.ReadLine();
-                        d_cnt.sen = (int)Convert.ToInt32(str0);
+                        d_cnt.sen = Convert.ToInt32(str0);
                         for (i = 0; i < d_cnt.sen; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
                             d_sen[i].sp = new CPointD(Convert.ToDouble(sta[0]), Convert.ToDouble(sta[1]));
                             d_sen[i].ep = new CPointD(Convert.ToDouble(sta[2]), Convert.ToDouble(sta[3]));
-                            d_sen[i].kj = (double)Convert.ToDouble(sta[4]);
-                            d_sen[i].d_sw = (int)Convert.ToInt32(sta[5]);
+                            d_sen[i].kj = Convert.ToDouble(sta[4]);
+                            d_sen[i].d_sw = Convert.ToInt32(sta[5]);
                         }
 
                         //帯状荷重
                         str0 = sr.ReadLine();
-                        d_cnt.obi = (int)Convert.ToInt32(str0);
+                        d_cnt.obi = Convert.ToInt32(str0);
                         for (i = 0; i < d_cnt.obi; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
                             d_obi[i].sp = new CPointD(Convert.ToDouble(sta[0]), Convert.ToDouble(sta[1]));
                             d_obi[i].ep = new CPointD(Convert.ToDouble(sta[2]), Convert.ToDouble(sta[3]));
-                            d_obi[i].kj = (double)Convert.ToDouble(sta[4]);
-                            d_obi[i].d_sw = (int)Convert.ToInt32(sta[5]);
+                            d_obi[i].kj = Convert.ToDouble(sta[4]);
+                            d_obi[i].d_sw = Convert.ToInt32(sta[5]);
                         }
 
                         //促進工法
                         str0 = sr.ReadLine();
-                        m = (int)Convert.ToInt32(str0);
+                        m = Convert.ToInt32(str0);
                         for (i = 0; i < m; i++)
                         {
                             str0 = sr.ReadLine();
                             sta = str0.Split(new Char[] { ',' });
-                            d_skh[i].ks = (int)Convert.ToInt32(sta[0]);
-                            d_skh[i].d = (double)Convert.ToDouble(sta[1]);
-                            d_skh[i].dw = (double)Convert.ToDouble(sta[2]);
-                            d_skh[i].alf = (double)Convert.ToDouble(sta[3]);
-                            d_skh[i].wr = (double)Convert.ToDouble(sta[4]);
+                            d_skh[i].ks = Convert.ToInt32(sta[0]);
+                            d_skh[i].d = Convert.ToDouble(sta[1]);
+                            d_skh[i].dw = Convert.ToDouble(sta[2]);
+                            d_skh[i].alf = Convert.ToDouble(sta[3]);
+                            d_skh[i].wr = Convert.ToDouble(sta[4]);
                             // Files before version 3 carry only five drainage fields. n and As
                             // default to 0.0, and b defaults to 1.0.
                             if (n < 3)
@@ -358,9 +358,9 @@ namespace WATU_TIN
                             }
                             else
                             {
-                                d_skh[i].n = (double)Convert.ToDouble(sta[5]);
-                                d_skh[i].As = (double)Convert.ToDouble(sta[6]);
-                                d_skh[i].b = (double)Convert.ToDouble(sta[7]);
+                                d_skh[i].n = Convert.ToDouble(sta[5]);
+                                d_skh[i].As = Convert.ToDouble(sta[6]);
+                                d_skh[i].b = Convert.ToDouble(sta[7]);
                             }
                         }
 

@@ -124,8 +124,8 @@ namespace WATU_TIN
 				return;
 			}
 			int maxStage = 0;
-			int[] stageUsed = new int[10];
-			for (int i = 0; i < 10; i++)
+			int[] stageUsed = new int[GlobalObjects.MAX_KJY];
+			for (int i = 0; i < GlobalObjects.MAX_KJY; i++)
 			{
 				stageUsed[i] = 0;
 			}

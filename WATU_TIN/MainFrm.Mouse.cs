@@ -11,8 +11,7 @@ namespace WATU_TIN
             // WindowState 0 is Normal. The bounds are recorded only in that state, so maximising
             // or minimising does not overwrite the last normal position and size.
             this.MainFormStyle = (int)this.WindowState;
-            bool flag = this.MainFormStyle == 0;
-            if (flag)
+            if (this.MainFormStyle == 0)
             {
                 this.MainFormPosition.X = this.Left;
                 this.MainFormPosition.Y = this.Top;
@@ -59,29 +58,25 @@ namespace WATU_TIN
             // literally. The first value, including the slash, is right-aligned in 12 characters.
             // For example, xc = 1234.5 and yc = -6.25 give "   1234.500/-6.250".
             this.s_panel2.Text = string.Format("{0,12:0.000/}{1:0.000}", xc, yc);
-            bool flag = this.Disp_Sw[0] == 16;
-            if (flag)
+            if (this.Disp_Sw[0] == 16)
             {
                 // Panning starts only after the pointer has moved more than sqrt(250), about 15.8
                 // pixels, from where the button went down. For example, a 10×10 move (200) does
                 // nothing, and a 12×12 move (288) pans. movePoint and x/y both include the scroll
                 // offsets.
-                bool flag2 = Math.Pow((double)(this.movePoint.X - x), 2.0) + Math.Pow((double)(this.movePoint.Y - y), 2.0) > 250.0;
-                if (flag2)
+                if (Math.Pow((double)(this.movePoint.X - x), 2.0) + Math.Pow((double)(this.movePoint.Y - y), 2.0) > 250.0)
                 {
                     this.gmn_idou(this.movePoint.X - e.X, this.movePoint.Y - e.Y);
                 }
             }
             else
             {
-                bool flag3 = this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21;
-                if (flag3)
+                if (this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21)
                 {
                     Graphics graphics2 = this.pictureBox1.CreateGraphics();
                     // If the pointer leaves the panel, M_Move is left unchanged. The frame stays
                     // at its last in-bounds position, and MouseUp uses that size.
-                    bool flag4 = e.X < 0 || e.X > this.picpanel.Width || e.Y < 0 || e.Y > this.picpanel.Height;
-                    if (flag4)
+                    if (e.X < 0 || e.X > this.picpanel.Width || e.Y < 0 || e.Y > this.picpanel.Height)
                     {
                         graphics2.Dispose();
                         return;
@@ -119,8 +114,7 @@ namespace WATU_TIN
             }
             // This test is separate from the chain above. In line-entry modes 51 and 53, the
             // rubber line from the selected point follows the mouse on every move.
-            bool flag5 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53;
-            if (flag5)
+            if (this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53)
             {
                 Graphics graphics3 = this.pictureBox1.CreateGraphics();
                 // The anchor point and oldPnt are in drawing coordinates. They are converted with

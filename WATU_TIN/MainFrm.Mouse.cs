@@ -151,14 +151,11 @@ namespace WATU_TIN
             int num = value + e.X;
             int num2 = value2 + e.Y;
             this.Gamen.mouse_xy(num, num2, out double x, out double y);
-            bool flag = e.Button == MouseButtons.Left;
-            if (flag)
+            if (e.Button == MouseButtons.Left)
             {
-                bool flag2 = this.Disp_Sw[0] == 0;
-                if (flag2)
+                if (this.Disp_Sw[0] == 0)
                 {
-                    bool flag3 = this.Sel_Pno >= 0;
-                    if (flag3)
+                    if (this.Sel_Pno >= 0)
                     {
                         // The flag of the previously selected point is cleared before a new pick.
                         // Otherwise a click on empty space would leave the old point highlighted.
@@ -166,8 +163,7 @@ namespace WATU_TIN
                         this.Sel_Pno = -1;
                     }
                     this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
-                    bool flag4 = this.Sel_Pno >= 0;
-                    if (flag4)
+                    if (this.Sel_Pno >= 0)
                     {
                         this.Sels_Pno[this.Sel_Pno] = 1;
                     }
@@ -176,13 +172,11 @@ namespace WATU_TIN
                 }
                 else
                 {
-                    bool flag5 = this.Disp_Sw[0] == 600;
-                    if (flag5)
+                    if (this.Disp_Sw[0] == 600)
                     {
                         // 600 picks the first line of an intersection and moves to 601.
                         this.Sel_Lno = this.Sel_Line_Sw(x, y, 0);
-                        bool flag6 = this.Sel_Lno < 0;
-                        if (!flag6)
+                        if (this.Sel_Lno >= 0)
                         {
                             this.Sels_dLno[this.Sel_Lno] = 1;
                             this.Disp_Sw[0] += 1;
@@ -192,17 +186,14 @@ namespace WATU_TIN
                     }
                     else
                     {
-                        bool flag7 = this.Disp_Sw[0] == 601;
-                        if (flag7)
+                        if (this.Disp_Sw[0] == 601)
                         {
                             int num3 = this.Sel_Line_Sw(x, y, 0);
-                            bool flag8 = num3 < 0;
-                            if (!flag8)
+                            if (num3 >= 0)
                             {
                                 // Clicking the first line again, or clicking empty space, changes
                                 // nothing.
-                                bool flag9 = num3 == this.Sel_Lno;
-                                if (!flag9)
+                                if (num3 != this.Sel_Lno)
                                 {
                                     CLineZokusei zokusei = this.d_Line.GetZokusei(this.Sel_Lno);
                                     CLineZokusei zokusei2 = this.d_Line.GetZokusei(num3);
@@ -213,8 +204,7 @@ namespace WATU_TIN
                                     // Two lines that share an endpoint are skipped. That shared
                                     // point already exists, so no new intersection point is
                                     // offered.
-                                    bool flag10 = pnoSt == pnoSt2 || pnoSt == pnoEd2 || pnoEd == pnoSt2 || pnoEd == pnoEd2;
-                                    if (!flag10)
+                                    if (pnoSt != pnoSt2 && pnoSt != pnoEd2 && pnoEd != pnoSt2 && pnoEd != pnoEd2)
                                     {
                                         CPointD point = this.Sokuten.GetZokusei(pnoSt).GetPoint();
                                         CPointD point2 = this.Sokuten.GetZokusei(pnoEd).GetPoint();
@@ -225,8 +215,7 @@ namespace WATU_TIN
                                         // point is produced, and nothing more is done for this
                                         // click.
                                         int num4 = GlobalObjects.dcal_ktn(point.x, point.y, point2.x, point2.y, point3.x, point3.y, point4.x, point4.y, out cpointD.x, out cpointD.y);
-                                        bool flag11 = 0 > num4;
-                                        if (!flag11)
+                                        if (num4 >= 0)
                                         {
                                             // The coordinates are rounded to 3 decimals before the
                                             // GosaSokuten check, so the check and the stored point
@@ -234,8 +223,7 @@ namespace WATU_TIN
                                             // 1.235.
                                             cpointD.x = Math.Round(cpointD.x, 3, MidpointRounding.AwayFromZero);
                                             cpointD.y = Math.Round(cpointD.y, 3, MidpointRounding.AwayFromZero);
-                                            bool flag12 = 0 <= this.Sokuten.GosaSokuten(cpointD.x, cpointD.y, 0.0001);
-                                            if (!flag12)
+                                            if (this.Sokuten.GosaSokuten(cpointD.x, cpointD.y, 0.0001) < 0)
                                             {
                                                 // The second line is highlighted only while the
                                                 // dialog is open. Its flag is cleared again whatever
@@ -245,13 +233,11 @@ namespace WATU_TIN
                                                 this.pictureBox1.Refresh();
                                                 DialogResult dialogResult = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
                                                 this.Sels_dLno[num3] = 0;
-                                                bool flag13 = dialogResult == DialogResult.Yes;
-                                                if (flag13)
+                                                if (dialogResult == DialogResult.Yes)
                                                 {
                                                     CSokutenZokusei csokutenZokusei = new CSokutenZokusei();
                                                     csokutenZokusei.SetPoint(new CPointD(cpointD.x, cpointD.y));
-                                                    bool flag14 = this.Sokuten.AddSokuten(csokutenZokusei) < 0;
-                                                    if (flag14)
+                                                    if (this.Sokuten.AddSokuten(csokutenZokusei) < 0)
                                                     {
                                                         // If AddSokuten fails, the handler returns without a
                                                         // repaint.
@@ -269,12 +255,10 @@ namespace WATU_TIN
                         {
                             // In 602, 604 and 606 the point is picked first. The next step
                             // (603/605/607) picks the line it is projected onto.
-                            bool flag15 = this.Disp_Sw[0] == 602 || this.Disp_Sw[0] == 604 || this.Disp_Sw[0] == 606;
-                            if (flag15)
+                            if (this.Disp_Sw[0] == 602 || this.Disp_Sw[0] == 604 || this.Disp_Sw[0] == 606)
                             {
                                 this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
-                                bool flag16 = this.Sel_Pno < 0;
-                                if (!flag16)
+                                if (this.Sel_Pno >= 0)
                                 {
                                     this.Sels_Pno[this.Sel_Pno] = 1;
                                     this.Disp_Sw[0] += 1;
@@ -284,12 +268,10 @@ namespace WATU_TIN
                             }
                             else
                             {
-                                bool flag17 = this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607;
-                                if (flag17)
+                                if (this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607)
                                 {
                                     int num5 = this.Sel_Line_Sw(x, y, 0);
-                                    bool flag18 = num5 < 0;
-                                    if (!flag18)
+                                    if (num5 >= 0)
                                     {
                                         CLineZokusei zokusei3 = this.d_Line.GetZokusei(num5);
                                         int pnoSt3 = zokusei3.GetPnoSt();
@@ -299,8 +281,7 @@ namespace WATU_TIN
                                         CPointD point7 = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
                                         CPointD cpointD2 = default(CPointD);
                                         int num6;
-                                        bool flag19 = this.Disp_Sw[0] == 603;
-                                        if (flag19)
+                                        if (this.Disp_Sw[0] == 603)
                                         {
                                             // The endpoints ±9,999,999.999 make a very long line
                                             // through the selected point along one axis. 603 uses
@@ -311,8 +292,7 @@ namespace WATU_TIN
                                         }
                                         else
                                         {
-                                            bool flag20 = this.Disp_Sw[0] == 605;
-                                            if (flag20)
+                                            if (this.Disp_Sw[0] == 605)
                                             {
                                                 num6 = GlobalObjects.dcal_ktn(-9.999999999E+06, point7.y, 9.999999999E+06, point7.y, point5.x, point5.y, point6.x, point6.y, out cpointD2.x, out cpointD2.y);
                                             }
@@ -321,38 +301,32 @@ namespace WATU_TIN
                                                 num6 = GlobalObjects.dcal_asi(point5.x, point5.y, point6.x, point6.y, point7.x, point7.y, out cpointD2.x, out cpointD2.y);
                                             }
                                         }
-                                        bool flag21 = 0 > num6;
-                                        if (!flag21)
+                                        if (num6 >= 0)
                                         {
                                             cpointD2.x = Math.Round(cpointD2.x, 3, MidpointRounding.AwayFromZero);
                                             cpointD2.y = Math.Round(cpointD2.y, 3, MidpointRounding.AwayFromZero);
-                                            bool flag22 = 0 <= this.Sokuten.GosaSokuten(cpointD2.x, cpointD2.y, 0.0001);
-                                            if (!flag22)
+                                            if (this.Sokuten.GosaSokuten(cpointD2.x, cpointD2.y, 0.0001) < 0)
                                             {
                                                 this.Sels_dLno[num5] = 1;
                                                 // In 607, Sel_Lno points at the picked line only
                                                 // while the dialog is shown, and it is set back to
                                                 // −1 afterwards.
-                                                bool flag23 = this.Disp_Sw[0] == 607;
-                                                if (flag23)
+                                                if (this.Disp_Sw[0] == 607)
                                                 {
                                                     this.Sel_Lno = num5;
                                                 }
                                                 this.pictureBox1.Refresh();
                                                 DialogResult dialogResult2 = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
                                                 this.Sels_dLno[num5] = 0;
-                                                bool flag24 = this.Disp_Sw[0] == 607;
-                                                if (flag24)
+                                                if (this.Disp_Sw[0] == 607)
                                                 {
                                                     this.Sel_Lno = -1;
                                                 }
-                                                bool flag25 = dialogResult2 == DialogResult.Yes;
-                                                if (flag25)
+                                                if (dialogResult2 == DialogResult.Yes)
                                                 {
                                                     CSokutenZokusei csokutenZokusei2 = new CSokutenZokusei();
                                                     csokutenZokusei2.SetPoint(new CPointD(cpointD2.x, cpointD2.y));
-                                                    bool flag26 = this.Sokuten.AddSokuten(csokutenZokusei2) < 0;
-                                                    if (flag26)
+                                                    if (this.Sokuten.AddSokuten(csokutenZokusei2) < 0)
                                                     {
                                                         return;
                                                     }
@@ -364,18 +338,15 @@ namespace WATU_TIN
                                 }
                                 else
                                 {
-                                    bool flag27 = this.Disp_Sw[0] == 70;
-                                    if (flag27)
+                                    if (this.Disp_Sw[0] == 70)
                                     {
                                         this.Sel_Lno = this.Sel_Line_Sw(x, y, 0);
-                                        bool flag28 = this.Sel_Lno < 0;
-                                        if (!flag28)
+                                        if (this.Sel_Lno >= 0)
                                         {
                                             // In 70 each click toggles a d_Line line in or out of
                                             // the delete set. In 71 the same happens for O_Line.
                                             // The deletion itself happens on a right click.
-                                            bool flag29 = this.Sels_dLno[this.Sel_Lno] == 0;
-                                            if (flag29)
+                                            if (this.Sels_dLno[this.Sel_Lno] == 0)
                                             {
                                                 this.Sels_dLno[this.Sel_Lno] = 1;
                                             }
@@ -388,15 +359,12 @@ namespace WATU_TIN
                                     }
                                     else
                                     {
-                                        bool flag30 = this.Disp_Sw[0] == 71;
-                                        if (flag30)
+                                        if (this.Disp_Sw[0] == 71)
                                         {
                                             this.Sel_Lno = this.Sel_Line_Sw(x, y, 1);
-                                            bool flag31 = this.Sel_Lno < 0;
-                                            if (!flag31)
+                                            if (this.Sel_Lno >= 0)
                                             {
-                                                bool flag32 = this.Sels_OLno[this.Sel_Lno] == 0;
-                                                if (flag32)
+                                                if (this.Sels_OLno[this.Sel_Lno] == 0)
                                                 {
                                                     this.Sels_OLno[this.Sel_Lno] = 1;
                                                 }
@@ -409,13 +377,11 @@ namespace WATU_TIN
                                         }
                                         else
                                         {
-                                            bool flag33 = this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35 || this.Disp_Sw[0] == 40;
-                                            if (flag33)
+                                            if (this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35 || this.Disp_Sw[0] == 40)
                                             {
                                                 int num7;
                                                 int num8;
-                                                bool flag34 = this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35;
-                                                if (flag34)
+                                                if (this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35)
                                                 {
                                                     num7 = 0;
                                                     num8 = this.d_Line.GetCount();
@@ -440,8 +406,7 @@ namespace WATU_TIN
                                                 // 30 adds to modBlock, 35 to souBlock and 40 to
                                                 // kidBlock.
                                                 num9 = this.get_BlkArea(array, array2, x, y, num7);
-                                                bool flag35 = num9 == 0;
-                                                if (flag35)
+                                                if (num9 == 0)
                                                 {
                                                     array2 = null;
                                                     array = null;
@@ -450,15 +415,13 @@ namespace WATU_TIN
                                                 {
                                                     CBlockZokusei cblockZokusei = new CBlockZokusei();
                                                     cblockZokusei.SetPoint(new CPointD(x, y));
-                                                    bool flag36 = this.Disp_Sw[0] == 30;
-                                                    if (flag36)
+                                                    if (this.Disp_Sw[0] == 30)
                                                     {
                                                         num9 = this.modBlock.AddBlock(cblockZokusei);
                                                     }
                                                     else
                                                     {
-                                                        bool flag37 = this.Disp_Sw[0] == 35;
-                                                        if (flag37)
+                                                        if (this.Disp_Sw[0] == 35)
                                                         {
                                                             num9 = this.souBlock.AddBlock(cblockZokusei);
                                                         }
@@ -467,8 +430,7 @@ namespace WATU_TIN
                                                             num9 = this.kidBlock.AddBlock(cblockZokusei);
                                                         }
                                                     }
-                                                    bool flag38 = num9 < 0;
-                                                    if (!flag38)
+                                                    if (num9 >= 0)
                                                     {
                                                         array2 = null;
                                                         array = null;
@@ -478,14 +440,12 @@ namespace WATU_TIN
                                             }
                                             else
                                             {
-                                                bool flag39 = this.Disp_Sw[0] == 31 || this.Disp_Sw[0] == 41;
-                                                if (flag39)
+                                                if (this.Disp_Sw[0] == 31 || this.Disp_Sw[0] == 41)
                                                 {
                                                     int i;
                                                     int num11;
                                                     int num12;
-                                                    bool flag40 = this.Disp_Sw[0] == 31;
-                                                    if (flag40)
+                                                    if (this.Disp_Sw[0] == 31)
                                                     {
                                                         // Sel_Bsw records which list the block came from (0
                                                         // modBlock, 1 souBlock, 2 kidBlock). Later steps use
@@ -502,19 +462,16 @@ namespace WATU_TIN
                                                         num11 = 1;
                                                         num12 = this.O_Line.GetCount();
                                                     }
-                                                    bool flag41 = this.Sel_Bno < 0;
-                                                    if (!flag41)
+                                                    if (this.Sel_Bno >= 0)
                                                     {
                                                         CBlockZokusei cblockZokusei2;
-                                                        bool flag42 = this.Sel_Bsw == 0;
-                                                        if (flag42)
+                                                        if (this.Sel_Bsw == 0)
                                                         {
                                                             cblockZokusei2 = this.modBlock.GetZokusei(this.Sel_Bno);
                                                         }
                                                         else
                                                         {
-                                                            bool flag43 = this.Sel_Bsw == 1;
-                                                            if (flag43)
+                                                            if (this.Sel_Bsw == 1)
                                                             {
                                                                 cblockZokusei2 = this.souBlock.GetZokusei(this.Sel_Bno);
                                                             }
@@ -532,8 +489,7 @@ namespace WATU_TIN
                                                         // indices written to the second array, and those
                                                         // lines are highlighted as the block's boundary.
                                                         num9 = this.get_BlkArea(array5, array6, cblockZokusei2.GetPoint().x, cblockZokusei2.GetPoint().y, num11);
-                                                        bool flag44 = num11 == 0;
-                                                        if (flag44)
+                                                        if (num11 == 0)
                                                         {
                                                             for (i = 0; i < num9; i++)
                                                             {
@@ -558,15 +514,13 @@ namespace WATU_TIN
                                                 }
                                                 else
                                                 {
-                                                    bool flag45 = this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42;
-                                                    if (flag45)
+                                                    if (this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42)
                                                     {
                                                         int num14;
                                                         int i;
                                                         int num15;
                                                         int num16;
-                                                        bool flag46 = this.Disp_Sw[0] == 32;
-                                                        if (flag46)
+                                                        if (this.Disp_Sw[0] == 32)
                                                         {
                                                             num15 = 0;
                                                             num16 = this.d_Line.GetCount();
@@ -583,16 +537,14 @@ namespace WATU_TIN
                                                         num14 = this.get_BlkArea(array7, array8, x, y, num15);
                                                         // If the new click is outside any closed area, the
                                                         // block is not moved and the mode stays the same.
-                                                        bool flag47 = num14 == 0;
-                                                        if (flag47)
+                                                        if (num14 == 0)
                                                         {
                                                             array8 = null;
                                                             array7 = null;
                                                         }
                                                         else
                                                         {
-                                                            bool flag48 = num15 == 0;
-                                                            if (flag48)
+                                                            if (num15 == 0)
                                                             {
                                                                 // Old highlights are cleared over the whole capacity
                                                                 // before the new boundary is highlighted. The
@@ -620,15 +572,13 @@ namespace WATU_TIN
                                                                 }
                                                             }
                                                             CBlockZokusei cblockZokusei3;
-                                                            bool flag49 = this.Sel_Bsw == 0;
-                                                            if (flag49)
+                                                            if (this.Sel_Bsw == 0)
                                                             {
                                                                 cblockZokusei3 = this.modBlock.GetZokusei(this.Sel_Bno);
                                                             }
                                                             else
                                                             {
-                                                                bool flag50 = this.Sel_Bsw == 1;
-                                                                if (flag50)
+                                                                if (this.Sel_Bsw == 1)
                                                                 {
                                                                     cblockZokusei3 = this.souBlock.GetZokusei(this.Sel_Bno);
                                                                 }
@@ -645,15 +595,13 @@ namespace WATU_TIN
                                                     }
                                                     else
                                                     {
-                                                        bool flag51 = this.Disp_Sw[0] == 33 || this.Disp_Sw[0] == 43;
-                                                        if (flag51)
+                                                        if (this.Disp_Sw[0] == 33 || this.Disp_Sw[0] == 43)
                                                         {
                                                             int num18;
                                                             int num19;
                                                             int i;
                                                             int num20;
-                                                            bool flag52 = this.Disp_Sw[0] == 33;
-                                                            if (flag52)
+                                                            if (this.Disp_Sw[0] == 33)
                                                             {
                                                                 this.Sel_Bno = this.Sel_Block_Sw(x, y, out this.Sel_Bsw);
                                                                 num19 = 0;
@@ -666,19 +614,16 @@ namespace WATU_TIN
                                                                 num19 = 1;
                                                                 num20 = this.O_Line.GetCount();
                                                             }
-                                                            bool flag53 = this.Sel_Bno < 0;
-                                                            if (!flag53)
+                                                            if (this.Sel_Bno >= 0)
                                                             {
                                                                 CBlockZokusei cblockZokusei4;
-                                                                bool flag54 = this.Sel_Bsw == 0;
-                                                                if (flag54)
+                                                                if (this.Sel_Bsw == 0)
                                                                 {
                                                                     cblockZokusei4 = this.modBlock.GetZokusei(this.Sel_Bno);
                                                                 }
                                                                 else
                                                                 {
-                                                                    bool flag55 = this.Sel_Bsw == 1;
-                                                                    if (flag55)
+                                                                    if (this.Sel_Bsw == 1)
                                                                     {
                                                                         cblockZokusei4 = this.souBlock.GetZokusei(this.Sel_Bno);
                                                                     }
@@ -695,8 +640,7 @@ namespace WATU_TIN
                                                                 int[] array10 = new int[num20];
                                                                 this.ChkLPInfo(num19);
                                                                 num18 = this.get_BlkArea(array9, array10, cblockZokusei4.GetPoint().x, cblockZokusei4.GetPoint().y, num19);
-                                                                bool flag56 = num19 == 0;
-                                                                if (flag56)
+                                                                if (num19 == 0)
                                                                 {
                                                                     for (i = 0; i < num18; i++)
                                                                     {
@@ -711,13 +655,11 @@ namespace WATU_TIN
                                                                     }
                                                                 }
                                                                 this.pictureBox1.Refresh();
-                                                                bool flag57 = DialogResult.Yes == MessageBox.Show("ブロックを削除します。", "確認", MessageBoxButtons.YesNo);
-                                                                if (flag57)
+                                                                if (DialogResult.Yes == MessageBox.Show("ブロックを削除します。", "確認", MessageBoxButtons.YesNo))
                                                                 {
                                                                     this.DelBlock(this.Sel_Bno, this.Sel_Bsw);
                                                                 }
-                                                                bool flag58 = num19 == 0;
-                                                                if (flag58)
+                                                                if (num19 == 0)
                                                                 {
                                                                     for (i = 0; i < num18; i++)
                                                                     {
@@ -751,16 +693,13 @@ namespace WATU_TIN
             }
             else
             {
-                bool flag59 = e.Button == MouseButtons.Right;
-                if (flag59)
+                if (e.Button == MouseButtons.Right)
                 {
-                    bool flag60 = this.Disp_Sw[0] == 0;
-                    if (flag60)
+                    if (this.Disp_Sw[0] == 0)
                     {
                         // In mode 0, a right click with a valid point selected does nothing.
                         // Without a selection it falls through to the full reset below.
-                        bool flag61 = this.Sel_Pno >= 0 && this.Sel_Pno < this.Sokuten.GetCount() && this.Sels_Pno[this.Sel_Pno] == 1;
-                        if (flag61)
+                        if (this.Sel_Pno >= 0 && this.Sel_Pno < this.Sokuten.GetCount() && this.Sels_Pno[this.Sel_Pno] == 1)
                         {
                             return;
                         }
@@ -770,8 +709,7 @@ namespace WATU_TIN
                         // 10, 15 and 20 return to the mode saved in Disp_Sw[1]. 11, 16 and 21 (a
                         // drag in progress) are not listed here, so they fall through to the full
                         // reset.
-                        bool flag62 = this.Disp_Sw[0] == 10 || this.Disp_Sw[0] == 20 || this.Disp_Sw[0] == 15;
-                        if (flag62)
+                        if (this.Disp_Sw[0] == 10 || this.Disp_Sw[0] == 20 || this.Disp_Sw[0] == 15)
                         {
                             this.Disp_Sw[0] = this.Disp_Sw[1];
                             this.Disp_Sw[1] = 0;
@@ -780,8 +718,7 @@ namespace WATU_TIN
                         }
                         // These modes step back one state and drop the picked point, so the first
                         // pick can be made again.
-                        bool flag63 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53 || this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607;
-                        if (flag63)
+                        if (this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53 || this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607)
                         {
                             this.Sels_Pno[this.Sel_Pno] = 0;
                             this.Sel_Pno = -1;
@@ -790,8 +727,7 @@ namespace WATU_TIN
                             this.pictureBox1.Refresh();
                             return;
                         }
-                        bool flag64 = this.Disp_Sw[0] == 601;
-                        if (flag64)
+                        if (this.Disp_Sw[0] == 601)
                         {
                             this.Sels_dLno[this.Sel_Lno] = 0;
                             this.Sel_Lno = -1;
@@ -800,30 +736,25 @@ namespace WATU_TIN
                             this.pictureBox1.Refresh();
                             return;
                         }
-                        bool flag65 = this.Disp_Sw[0] == 70;
-                        if (flag65)
+                        if (this.Disp_Sw[0] == 70)
                         {
                             int num22;
                             // This finds the first selected line. If none is selected, the code
                             // falls through to the full reset instead of asking.
                             for (num22 = 0; num22 < this.d_Line.GetCount(); num22++)
                             {
-                                bool flag66 = this.Sels_dLno[num22] != 0;
-                                if (flag66)
+                                if (this.Sels_dLno[num22] != 0)
                                 {
                                     break;
                                 }
                             }
-                            bool flag67 = num22 < this.d_Line.GetCount();
-                            if (flag67)
+                            if (num22 < this.d_Line.GetCount())
                             {
-                                bool flag68 = MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes;
-                                if (flag68)
+                                if (MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                 {
                                     for (int i = num22; i < this.d_Line.GetCount(); i++)
                                     {
-                                        bool flag69 = this.Sels_dLno[i] != 0;
-                                        if (flag69)
+                                        if (this.Sels_dLno[i] != 0)
                                         {
                                             CLineZokusei zokusei4 = this.d_Line.GetZokusei(i);
                                             // Lines to delete are marked by giving them −1
@@ -841,8 +772,7 @@ namespace WATU_TIN
                                     for (int i = num22; i < this.d_Line.GetCount(); i++)
                                     {
                                         CLineZokusei zokusei5 = this.d_Line.GetZokusei(i);
-                                        bool flag70 = zokusei5.GetPnoSt() >= 0 && zokusei5.GetPnoEd() >= 0;
-                                        if (flag70)
+                                        if (zokusei5.GetPnoSt() >= 0 && zokusei5.GetPnoEd() >= 0)
                                         {
                                             this.d_Line.SetCopy(num23, this.d_Line.GetCopy(i));
                                             num23++;
@@ -863,28 +793,23 @@ namespace WATU_TIN
                         }
                         else
                         {
-                            bool flag71 = this.Disp_Sw[0] == 71;
-                            if (flag71)
+                            if (this.Disp_Sw[0] == 71)
                             {
                                 int num24;
                                 for (num24 = 0; num24 < this.O_Line.GetCount(); num24++)
                                 {
-                                    bool flag72 = this.Sels_OLno[num24] != 0;
-                                    if (flag72)
+                                    if (this.Sels_OLno[num24] != 0)
                                     {
                                         break;
                                     }
                                 }
-                                bool flag73 = num24 < this.O_Line.GetCount();
-                                if (flag73)
+                                if (num24 < this.O_Line.GetCount())
                                 {
-                                    bool flag74 = MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes;
-                                    if (flag74)
+                                    if (MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                     {
                                         for (int i = num24; i < this.O_Line.GetCount(); i++)
                                         {
-                                            bool flag75 = this.Sels_OLno[i] != 0;
-                                            if (flag75)
+                                            if (this.Sels_OLno[i] != 0)
                                             {
                                                 CLineZokusei zokusei6 = this.O_Line.GetZokusei(i);
                                                 zokusei6.SetPnoSt(-1);
@@ -895,8 +820,7 @@ namespace WATU_TIN
                                         for (int i = num24; i < this.O_Line.GetCount(); i++)
                                         {
                                             CLineZokusei zokusei7 = this.O_Line.GetZokusei(i);
-                                            bool flag76 = zokusei7.GetPnoSt() >= 0 && zokusei7.GetPnoEd() >= 0;
-                                            if (flag76)
+                                            if (zokusei7.GetPnoSt() >= 0 && zokusei7.GetPnoEd() >= 0)
                                             {
                                                 this.O_Line.SetCopy(num25, this.O_Line.GetCopy(i));
                                                 num25++;
@@ -916,11 +840,9 @@ namespace WATU_TIN
                             {
                                 // Cancelling a move clears the boundary highlight and forgets the
                                 // block. 32 returns to 31 and 42 to 41.
-                                bool flag77 = this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42;
-                                if (flag77)
+                                if (this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42)
                                 {
-                                    bool flag78 = this.Disp_Sw[0] == 32;
-                                    if (flag78)
+                                    if (this.Disp_Sw[0] == 32)
                                     {
                                         for (int i = 0; i < this.d_Line.GetMaxCount(); i++)
                                         {

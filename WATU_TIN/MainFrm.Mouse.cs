@@ -895,11 +895,9 @@ namespace WATU_TIN
             int num = value + e.X;
             int num2 = value2 + e.Y;
             this.Gamen.mouse_xy(num, num2, out double x, out double y);
-            bool flag = e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0;
-            if (flag)
+            if (e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0)
             {
-                bool flag2 = this.Disp_Sw[0] == 10;
-                if (flag2)
+                if (this.Disp_Sw[0] == 10)
                 {
                     // startPoint is kept in picture-box pixels, the same space the XOR frame is
                     // drawn in. M_Move is reset to empty, so if there is no mouse move, MouseUp
@@ -911,8 +909,7 @@ namespace WATU_TIN
                 }
                 else
                 {
-                    bool flag3 = this.Disp_Sw[0] == 20;
-                    if (flag3)
+                    if (this.Disp_Sw[0] == 20)
                     {
                         this.startPoint = new Point(e.X, e.Y);
                         this.M_Move = new Rectangle(0, 0, 0, 0);
@@ -921,8 +918,7 @@ namespace WATU_TIN
                     }
                     else
                     {
-                        bool flag4 = this.Disp_Sw[0] == 15;
-                        if (flag4)
+                        if (this.Disp_Sw[0] == 15)
                         {
                             // Unlike startPoint, movePoint includes the scroll offsets (content
                             // pixels).
@@ -934,12 +930,10 @@ namespace WATU_TIN
                         {
                             // 50/52 picks the start point, then moves to 51/53, where each press
                             // adds a line.
-                            bool flag5 = this.Disp_Sw[0] == 50 || this.Disp_Sw[0] == 52;
-                            if (flag5)
+                            if (this.Disp_Sw[0] == 50 || this.Disp_Sw[0] == 52)
                             {
                                 this.Sel_Pno = this.Sokuten.SelSokuten(x, y);
-                                bool flag6 = this.Sel_Pno < 0;
-                                if (!flag6)
+                                if (this.Sel_Pno >= 0)
                                 {
                                     this.Sels_Pno[this.Sel_Pno] = 1;
                                     this.Disp_Sw[0]++;
@@ -949,32 +943,27 @@ namespace WATU_TIN
                             }
                             else
                             {
-                                bool flag7 = this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53;
-                                if (flag7)
+                                if (this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53)
                                 {
                                     int num3 = this.Sokuten.SelSokuten(x, y);
                                     // Clicking empty space or the current point again adds
                                     // nothing.
-                                    bool flag8 = num3 < 0 || num3 == this.Sel_Pno;
-                                    if (!flag8)
+                                    if (num3 >= 0 && num3 != this.Sel_Pno)
                                     {
-                                        bool flag9 = this.Disp_Sw[0] == 51;
-                                        if (flag9)
+                                        if (this.Disp_Sw[0] == 51)
                                         {
                                             // A line is added only when ChkLine reports 0. Either
                                             // way the clicked point becomes the start of the next
                                             // line, so lines chain from point to point. 51 adds to
                                             // d_Line and 53 to O_Line.
-                                            bool flag10 = this.d_Line.ChkLine(this.Sel_Pno, num3) == 0;
-                                            if (flag10)
+                                            if (this.d_Line.ChkLine(this.Sel_Pno, num3) == 0)
                                             {
                                                 CLineZokusei csokutenZokusei = new CLineZokusei();
                                                 csokutenZokusei.SetPnoSt(this.Sel_Pno);
                                                 csokutenZokusei.SetPnoEd(num3);
-                                                bool flag11 = this.d_Line.AddLine(csokutenZokusei) < 0;
                                                 // If AddLine fails, the handler returns and the
                                                 // selection stays on the old point.
-                                                if (flag11)
+                                                if (this.d_Line.AddLine(csokutenZokusei) < 0)
                                                 {
                                                     return;
                                                 }
@@ -982,17 +971,14 @@ namespace WATU_TIN
                                         }
                                         else
                                         {
-                                            bool flag12 = this.Disp_Sw[0] == 53;
-                                            if (flag12)
+                                            if (this.Disp_Sw[0] == 53)
                                             {
-                                                bool flag13 = this.O_Line.ChkLine(this.Sel_Pno, num3) == 0;
-                                                if (flag13)
+                                                if (this.O_Line.ChkLine(this.Sel_Pno, num3) == 0)
                                                 {
                                                     CLineZokusei csokutenZokusei = new CLineZokusei();
                                                     csokutenZokusei.SetPnoSt(this.Sel_Pno);
                                                     csokutenZokusei.SetPnoEd(num3);
-                                                    bool flag14 = this.O_Line.AddLine(csokutenZokusei) < 0;
-                                                    if (flag14)
+                                                    if (this.O_Line.AddLine(csokutenZokusei) < 0)
                                                     {
                                                         return;
                                                     }
@@ -1019,11 +1005,9 @@ namespace WATU_TIN
             int num = value + e.X;
             int num2 = value2 + e.Y;
             this.Gamen.mouse_xy(num, num2, out double x, out double y);
-            bool flag = e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0;
-            if (flag)
+            if (e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0)
             {
-                bool flag2 = this.Disp_Sw[0] == 16;
-                if (flag2)
+                if (this.Disp_Sw[0] == 16)
                 {
                     // The pan is applied with the whole offset from the press point. The mode goes
                     // back to 15, so the next press starts a new pan.
@@ -1033,20 +1017,17 @@ namespace WATU_TIN
                 }
                 else
                 {
-                    bool flag3 = this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21;
-                    if (flag3)
+                    if (this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21)
                     {
                         Rectangle move_ = this.M_Move;
                         // A drag under 10 pixels in either direction counts as a click. The view
                         // is centred on the click, and the scale is multiplied by 1.2 (zoom in) or
                         // 0.8 (zoom out). For example, a scale of 2.0 becomes 2.4 or 1.6. One step
                         // in and one step out leaves 0.96 of the start scale, not the start scale.
-                        bool flag4 = Math.Abs(move_.Width) < 10 || Math.Abs(move_.Height) < 10;
-                        if (flag4)
+                        if (Math.Abs(move_.Width) < 10 || Math.Abs(move_.Height) < 10)
                         {
                             this.Gamen.SetZxy(x, y);
-                            bool flag5 = this.Disp_Sw[0] == 11;
-                            if (flag5)
+                            if (this.Disp_Sw[0] == 11)
                             {
                                 this.Gamen.SetScale(this.Gamen.GetScale() * 1.2);
                             }
@@ -1059,8 +1040,7 @@ namespace WATU_TIN
                         {
                             CPointD dif = new CPointD(0.0, 0.0);
                             double scale = this.Gamen.GetScale();
-                            bool flag6 = this.Disp_Sw[0] == 11;
-                            if (flag6)
+                            if (this.Disp_Sw[0] == 11)
                             {
                                 CPointD dif2;
                                 dif2.x = (double)(value + Math.Max(move_.Left, move_.Right));
@@ -1129,8 +1109,7 @@ namespace WATU_TIN
                         this.vScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - (double)this.picpanel.Height * 0.5);
                         // 21 returns to 20 and 11 returns to 10. The zoom mode stays armed for
                         // another box or click.
-                        bool flag7 = this.Disp_Sw[0] >= 20;
-                        if (flag7)
+                        if (this.Disp_Sw[0] >= 20)
                         {
                             this.Disp_Sw[0] = 20;
                         }
@@ -1162,8 +1141,7 @@ namespace WATU_TIN
             // gives an exponent of 0, so the scale does not change. For example, Delta −240 gives
             // 0.8² = 0.64.
             int num3 = Math.Abs(e.Delta);
-            bool flag = e.Delta < 0;
-            if (flag)
+            if (e.Delta < 0)
             {
                 this.Gamen.SetScale(scale * Math.Pow(0.8, (double)(num3 / 120)));
             }
@@ -1176,8 +1154,7 @@ namespace WATU_TIN
             int num5 = (int)num2 - y;
             // If the scroll position needed to keep the pointer point in place falls outside
             // 0..WindArea − panel size, the old scale is put back. The wheel step is ignored.
-            bool flag2 = num4 < 0 || num5 < 0 || num4 > GlobalObjects.WindArea - this.picpanel.Width || num5 > GlobalObjects.WindArea - this.picpanel.Height;
-            if (flag2)
+            if (num4 < 0 || num5 < 0 || num4 > GlobalObjects.WindArea - this.picpanel.Width || num5 > GlobalObjects.WindArea - this.picpanel.Height)
             {
                 this.Gamen.SetScale(scale);
             }
@@ -1186,15 +1163,13 @@ namespace WATU_TIN
                 // dWheelFlag is set before the Values are assigned, so it is already in place when
                 // the assignments raise the scroll bars' change events. A vertical change takes
                 // priority over a horizontal one.
-                bool flag3 = Math.Abs(this.vScrollBar1.Value - num5) > 0;
-                if (flag3)
+                if (Math.Abs(this.vScrollBar1.Value - num5) > 0)
                 {
                     this.dWheelFlag = 2;
                 }
                 else
                 {
-                    bool flag4 = Math.Abs(this.hScrollBar1.Value - num4) > 0;
-                    if (flag4)
+                    if (Math.Abs(this.hScrollBar1.Value - num4) > 0)
                     {
                         this.dWheelFlag = 1;
                     }
@@ -1202,8 +1177,7 @@ namespace WATU_TIN
                 this.hScrollBar1.Value = num4;
                 this.vScrollBar1.Value = num5;
                 // Refresh is called here only while dWheelFlag is still 0.
-                bool flag5 = this.dWheelFlag == 0;
-                if (flag5)
+                if (this.dWheelFlag == 0)
                 {
                     this.pictureBox1.Refresh();
                 }

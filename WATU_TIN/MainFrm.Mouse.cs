@@ -49,22 +49,22 @@ namespace WATU_TIN
 
         private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
         {
-            int value = this.hScrollBar1.Value;
-            int value2 = this.vScrollBar1.Value;
-            int x = value + e.X;
-            int y = value2 + e.Y;
-            this.Gamen.mouse_xy(x, y, out double xc, out double yc);
+            int cntx = this.hScrollBar1.Value;
+            int cnty = this.vScrollBar1.Value;
+            int mx = cntx + e.X;
+            int my = cnty + e.Y;
+            this.Gamen.mouse_xy(mx, my, out double x, out double y);
             // In a .NET numeric format, '/' is not a special character, so it is printed
             // literally. The first value, including the slash, is right-aligned in 12 characters.
-            // For example, xc = 1234.5 and yc = -6.25 give "   1234.500/-6.250".
-            this.s_panel2.Text = string.Format("{0,12:0.000/}{1:0.000}", xc, yc);
+            // For example, x = 1234.5 and y = -6.25 give "   1234.500/-6.250".
+            this.s_panel2.Text = string.Format("{0,12:0.000/}{1:0.000}", x, y);
             if (this.Disp_Sw[0] == 16)
             {
                 // Panning starts only after the pointer has moved more than sqrt(250), about 15.8
                 // pixels, from where the button went down. For example, a 10×10 move (200) does
-                // nothing, and a 12×12 move (288) pans. movePoint and x/y both include the scroll
+                // nothing, and a 12×12 move (288) pans. movePoint and mx/my both include the scroll
                 // offsets.
-                if (Math.Pow((double)(this.movePoint.X - x), 2.0) + Math.Pow((double)(this.movePoint.Y - y), 2.0) > 250.0)
+                if (Math.Pow((double)(this.movePoint.X - mx), 2.0) + Math.Pow((double)(this.movePoint.Y - my), 2.0) > 250.0)
                 {
                     this.gmn_idou(this.movePoint.X - e.X, this.movePoint.Y - e.Y);
                 }
@@ -73,74 +73,74 @@ namespace WATU_TIN
             {
                 if (this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21)
                 {
-                    Graphics graphics2 = this.pictureBox1.CreateGraphics();
+                    Graphics g = this.pictureBox1.CreateGraphics();
                     // If the pointer leaves the panel, M_Move is left unchanged. The frame stays
                     // at its last in-bounds position, and MouseUp uses that size.
                     if (e.X < 0 || e.X > this.picpanel.Width || e.Y < 0 || e.Y > this.picpanel.Height)
                     {
-                        graphics2.Dispose();
+                        g.Dispose();
                         return;
                     }
-                    IntPtr hdc = graphics2.GetHdc();
+                    IntPtr hdc = g.GetHdc();
                     // A black background makes the gaps of the dotted pen XOR with zero, so those
                     // pixels stay unchanged and only the dots show.
-                    int bkColor = GDI.SetBkColor(hdc, GDI.RGB(0, 0, 0));
-                    int nDrawMode = GDI.SetROP2(hdc, drawingMode.R2_XORPEN);
-                    IntPtr hgdiobj = GDI.CreatePen(PenStyles.PS_DOT, 1, GDI.RGB(255, 255, 255));
-                    IntPtr ptr = GDI.SelectObject(hdc, hgdiobj);
+                    int oldBkColor = GDI.SetBkColor(hdc, GDI.RGB(0, 0, 0));
+                    int oldRop = GDI.SetROP2(hdc, drawingMode.R2_XORPEN);
+                    IntPtr hPen = GDI.CreatePen(PenStyles.PS_DOT, 1, GDI.RGB(255, 255, 255));
+                    IntPtr oldPen = GDI.SelectObject(hdc, hPen);
                     // The null brush stops Rectangle from filling, and so from XOR-inverting, the
                     // inside of the frame. Only the outline is drawn.
-                    IntPtr ptr2 = GDI.SelectObject(hdc, GDI.GetStockObject(BrushStyles.NULL_BRUSH));
+                    IntPtr oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(BrushStyles.NULL_BRUSH));
                     // This XOR pass redraws the previous rubber-band frame, which erases it. Only
-                    // after that is M_Move replaced and the new frame drawn at line 83. If M_Move
+                    // after that is M_Move replaced and the new frame drawn just below. If M_Move
                     // were updated first, the old frame would stay on screen. Min/Max normalise
                     // the corners, because Width and Height turn negative when the drag goes up or
                     // to the left.
                     GDI.Rectangle(hdc, Math.Min(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Min(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height), Math.Max(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Max(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height));
-                    Point point = new Point(e.X, e.Y);
-                    this.M_Move = new Rectangle(this.startPoint.X, this.startPoint.Y, point.X - this.startPoint.X, point.Y - this.startPoint.Y);
+                    Point endPoint = new Point(e.X, e.Y);
+                    this.M_Move = new Rectangle(this.startPoint.X, this.startPoint.Y, endPoint.X - this.startPoint.X, endPoint.Y - this.startPoint.Y);
                     GDI.Rectangle(hdc, Math.Min(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Min(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height), Math.Max(this.M_Move.X, this.M_Move.X + this.M_Move.Width), Math.Max(this.M_Move.Y, this.M_Move.Y + this.M_Move.Height));
                     // The old brush and pen are selected back in, in reverse order, before the pen
                     // is deleted. GDI does not free a pen while it is still selected into a device
                     // context.
-                    GDI.SelectObject(hdc, ptr2);
-                    GDI.SelectObject(hdc, ptr);
-                    GDI.DeleteObject(hgdiobj);
-                    GDI.SetROP2(hdc, (drawingMode)nDrawMode);
-                    GDI.SetBkColor(hdc, bkColor);
-                    graphics2.ReleaseHdc(hdc);
-                    graphics2.Dispose();
+                    GDI.SelectObject(hdc, oldBrush);
+                    GDI.SelectObject(hdc, oldPen);
+                    GDI.DeleteObject(hPen);
+                    GDI.SetROP2(hdc, (drawingMode)oldRop);
+                    GDI.SetBkColor(hdc, oldBkColor);
+                    g.ReleaseHdc(hdc);
+                    g.Dispose();
                 }
             }
             // This test is separate from the chain above. In line-entry modes 51 and 53, the
             // rubber line from the selected point follows the mouse on every move.
             if (this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53)
             {
-                Graphics graphics3 = this.pictureBox1.CreateGraphics();
+                Graphics g = this.pictureBox1.CreateGraphics();
                 // The anchor point and oldPnt are in drawing coordinates. They are converted with
                 // the current view, and the scroll offsets are taken off to get picture-box
                 // pixels, the same space as e.X/e.Y.
-                CPointD point2 = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
-                this.Gamen.disp_xy(point2.x, point2.y, out int num, out int num2);
-                this.Gamen.disp_xy(this.oldPnt.x, this.oldPnt.y, out int num3, out int num4);
-                IntPtr hdc2 = graphics3.GetHdc();
-                int nDrawMode2 = GDI.SetROP2(hdc2, drawingMode.R2_XORPEN);
-                IntPtr hgdiobj2 = GDI.CreatePen(PenStyles.PS_SOLID, 1, GDI.RGB(255, 255, 0));
-                IntPtr ptr3 = GDI.SelectObject(hdc2, hgdiobj2);
+                CPointD pt = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
+                this.Gamen.disp_xy(pt.x, pt.y, out int x1, out int y1);
+                this.Gamen.disp_xy(this.oldPnt.x, this.oldPnt.y, out int x2, out int y2);
+                IntPtr hdc = g.GetHdc();
+                int oldRop = GDI.SetROP2(hdc, drawingMode.R2_XORPEN);
+                IntPtr hPen = GDI.CreatePen(PenStyles.PS_SOLID, 1, GDI.RGB(255, 255, 0));
+                IntPtr oldPen = GDI.SelectObject(hdc, hPen);
                 // The first pair erases the line drawn on the previous move (XOR twice restores
                 // the pixels). The second pair draws the line to the current pointer.
-                GDI.MoveToEx(hdc2, num - value, num2 - value2, 0);
-                GDI.LineTo(hdc2, num3 - value, num4 - value2);
-                GDI.MoveToEx(hdc2, num - value, num2 - value2, 0);
-                GDI.LineTo(hdc2, e.X, e.Y);
-                GDI.SelectObject(hdc2, ptr3);
-                GDI.DeleteObject(hgdiobj2);
-                GDI.SetROP2(hdc2, (drawingMode)nDrawMode2);
-                graphics3.ReleaseHdc(hdc2);
+                GDI.MoveToEx(hdc, x1 - cntx, y1 - cnty, 0);
+                GDI.LineTo(hdc, x2 - cntx, y2 - cnty);
+                GDI.MoveToEx(hdc, x1 - cntx, y1 - cnty, 0);
+                GDI.LineTo(hdc, e.X, e.Y);
+                GDI.SelectObject(hdc, oldPen);
+                GDI.DeleteObject(hPen);
+                GDI.SetROP2(hdc, (drawingMode)oldRop);
+                g.ReleaseHdc(hdc);
                 // oldPnt keeps the pointer position in drawing coordinates, so the next move can
                 // erase exactly the line just drawn.
-                this.oldPnt = new CPointD(xc, yc);
-                graphics3.Dispose();
+                this.oldPnt = new CPointD(x, y);
+                g.Dispose();
             }
         }
 

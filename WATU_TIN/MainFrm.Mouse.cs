@@ -146,11 +146,9 @@ namespace WATU_TIN
 
         private void pictureBox1_MouseClick(object sender, MouseEventArgs e)
         {
-            int value = this.hScrollBar1.Value;
-            int value2 = this.vScrollBar1.Value;
-            int num = value + e.X;
-            int num2 = value2 + e.Y;
-            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            int mx = this.hScrollBar1.Value + e.X;
+            int my = this.vScrollBar1.Value + e.Y;
+            this.Gamen.mouse_xy(mx, my, out double x, out double y);
             if (e.Button == MouseButtons.Left)
             {
                 if (this.Disp_Sw[0] == 0)
@@ -188,56 +186,56 @@ namespace WATU_TIN
                     {
                         if (this.Disp_Sw[0] == 601)
                         {
-                            int num3 = this.Sel_Line_Sw(x, y, 0);
-                            if (num3 >= 0)
+                            int lno = this.Sel_Line_Sw(x, y, 0);
+                            if (lno >= 0)
                             {
                                 // Clicking the first line again, or clicking empty space, changes
                                 // nothing.
-                                if (num3 != this.Sel_Lno)
+                                if (lno != this.Sel_Lno)
                                 {
-                                    CLineZokusei zokusei = this.d_Line.GetZokusei(this.Sel_Lno);
-                                    CLineZokusei zokusei2 = this.d_Line.GetZokusei(num3);
-                                    int pnoSt = zokusei.GetPnoSt();
-                                    int pnoEd = zokusei.GetPnoEd();
-                                    int pnoSt2 = zokusei2.GetPnoSt();
-                                    int pnoEd2 = zokusei2.GetPnoEd();
+                                    CLineZokusei pLine1 = this.d_Line.GetZokusei(this.Sel_Lno);
+                                    CLineZokusei pLine2 = this.d_Line.GetZokusei(lno);
+                                    int pnoSt1 = pLine1.GetPnoSt();
+                                    int pnoEd1 = pLine1.GetPnoEd();
+                                    int pnoSt2 = pLine2.GetPnoSt();
+                                    int pnoEd2 = pLine2.GetPnoEd();
                                     // Two lines that share an endpoint are skipped. That shared
                                     // point already exists, so no new intersection point is
                                     // offered.
-                                    if (pnoSt != pnoSt2 && pnoSt != pnoEd2 && pnoEd != pnoSt2 && pnoEd != pnoEd2)
+                                    if (pnoSt1 != pnoSt2 && pnoSt1 != pnoEd2 && pnoEd1 != pnoSt2 && pnoEd1 != pnoEd2)
                                     {
-                                        CPointD point = this.Sokuten.GetZokusei(pnoSt).GetPoint();
-                                        CPointD point2 = this.Sokuten.GetZokusei(pnoEd).GetPoint();
-                                        CPointD point3 = this.Sokuten.GetZokusei(pnoSt2).GetPoint();
-                                        CPointD point4 = this.Sokuten.GetZokusei(pnoEd2).GetPoint();
-                                        CPointD cpointD = default(CPointD);
+                                        CPointD s_pnt1 = this.Sokuten.GetZokusei(pnoSt1).GetPoint();
+                                        CPointD e_pnt1 = this.Sokuten.GetZokusei(pnoEd1).GetPoint();
+                                        CPointD s_pnt2 = this.Sokuten.GetZokusei(pnoSt2).GetPoint();
+                                        CPointD e_pnt2 = this.Sokuten.GetZokusei(pnoEd2).GetPoint();
+                                        CPointD ktn = default(CPointD);
                                         // A negative result from dcal_ktn means no intersection
                                         // point is produced, and nothing more is done for this
                                         // click.
-                                        int num4 = GlobalObjects.dcal_ktn(point.x, point.y, point2.x, point2.y, point3.x, point3.y, point4.x, point4.y, out cpointD.x, out cpointD.y);
-                                        if (num4 >= 0)
+                                        int ret = GlobalObjects.dcal_ktn(s_pnt1.x, s_pnt1.y, e_pnt1.x, e_pnt1.y, s_pnt2.x, s_pnt2.y, e_pnt2.x, e_pnt2.y, out ktn.x, out ktn.y);
+                                        if (ret >= 0)
                                         {
                                             // The coordinates are rounded to 3 decimals before the
                                             // GosaSokuten check, so the check and the stored point
                                             // use the same values. For example, 1.23456 becomes
                                             // 1.235.
-                                            cpointD.x = Math.Round(cpointD.x, 3, MidpointRounding.AwayFromZero);
-                                            cpointD.y = Math.Round(cpointD.y, 3, MidpointRounding.AwayFromZero);
-                                            if (this.Sokuten.GosaSokuten(cpointD.x, cpointD.y, 0.0001) < 0)
+                                            ktn.x = Math.Round(ktn.x, 3, MidpointRounding.AwayFromZero);
+                                            ktn.y = Math.Round(ktn.y, 3, MidpointRounding.AwayFromZero);
+                                            if (this.Sokuten.GosaSokuten(ktn.x, ktn.y, 0.0001) < 0)
                                             {
                                                 // The second line is highlighted only while the
                                                 // dialog is open. Its flag is cleared again whatever
                                                 // the answer is. The mode stays 601, so more second
                                                 // lines can be picked against the same first line.
-                                                this.Sels_dLno[num3] = 1;
+                                                this.Sels_dLno[lno] = 1;
                                                 this.pictureBox1.Refresh();
                                                 DialogResult dialogResult = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
-                                                this.Sels_dLno[num3] = 0;
+                                                this.Sels_dLno[lno] = 0;
                                                 if (dialogResult == DialogResult.Yes)
                                                 {
-                                                    CSokutenZokusei csokutenZokusei = new CSokutenZokusei();
-                                                    csokutenZokusei.SetPoint(new CPointD(cpointD.x, cpointD.y));
-                                                    if (this.Sokuten.AddSokuten(csokutenZokusei) < 0)
+                                                    CSokutenZokusei d_WS = new CSokutenZokusei();
+                                                    d_WS.SetPoint(new CPointD(ktn.x, ktn.y));
+                                                    if (this.Sokuten.AddSokuten(d_WS) < 0)
                                                     {
                                                         // If AddSokuten fails, the handler returns without a
                                                         // repaint.
@@ -270,17 +268,17 @@ namespace WATU_TIN
                             {
                                 if (this.Disp_Sw[0] == 603 || this.Disp_Sw[0] == 605 || this.Disp_Sw[0] == 607)
                                 {
-                                    int num5 = this.Sel_Line_Sw(x, y, 0);
-                                    if (num5 >= 0)
+                                    int lno = this.Sel_Line_Sw(x, y, 0);
+                                    if (lno >= 0)
                                     {
-                                        CLineZokusei zokusei3 = this.d_Line.GetZokusei(num5);
-                                        int pnoSt3 = zokusei3.GetPnoSt();
-                                        int pnoEd3 = zokusei3.GetPnoEd();
-                                        CPointD point5 = this.Sokuten.GetZokusei(pnoSt3).GetPoint();
-                                        CPointD point6 = this.Sokuten.GetZokusei(pnoEd3).GetPoint();
-                                        CPointD point7 = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
-                                        CPointD cpointD2 = default(CPointD);
-                                        int num6;
+                                        CLineZokusei pLine = this.d_Line.GetZokusei(lno);
+                                        int pnoSt = pLine.GetPnoSt();
+                                        int pnoEd = pLine.GetPnoEd();
+                                        CPointD s_pnt = this.Sokuten.GetZokusei(pnoSt).GetPoint();
+                                        CPointD e_pnt = this.Sokuten.GetZokusei(pnoEd).GetPoint();
+                                        CPointD pt = this.Sokuten.GetZokusei(this.Sel_Pno).GetPoint();
+                                        CPointD ktn = default(CPointD);
+                                        int ret;
                                         if (this.Disp_Sw[0] == 603)
                                         {
                                             // The endpoints ±9,999,999.999 make a very long line
@@ -288,45 +286,45 @@ namespace WATU_TIN
                                             // a vertical line through its x, and 605 a horizontal
                                             // line through its y. 607 takes the perpendicular foot
                                             // with dcal_asi instead.
-                                            num6 = GlobalObjects.dcal_ktn(point7.x, -9.999999999E+06, point7.x, 9.999999999E+06, point5.x, point5.y, point6.x, point6.y, out cpointD2.x, out cpointD2.y);
+                                            ret = GlobalObjects.dcal_ktn(pt.x, -9.999999999E+06, pt.x, 9.999999999E+06, s_pnt.x, s_pnt.y, e_pnt.x, e_pnt.y, out ktn.x, out ktn.y);
                                         }
                                         else
                                         {
                                             if (this.Disp_Sw[0] == 605)
                                             {
-                                                num6 = GlobalObjects.dcal_ktn(-9.999999999E+06, point7.y, 9.999999999E+06, point7.y, point5.x, point5.y, point6.x, point6.y, out cpointD2.x, out cpointD2.y);
+                                                ret = GlobalObjects.dcal_ktn(-9.999999999E+06, pt.y, 9.999999999E+06, pt.y, s_pnt.x, s_pnt.y, e_pnt.x, e_pnt.y, out ktn.x, out ktn.y);
                                             }
                                             else
                                             {
-                                                num6 = GlobalObjects.dcal_asi(point5.x, point5.y, point6.x, point6.y, point7.x, point7.y, out cpointD2.x, out cpointD2.y);
+                                                ret = GlobalObjects.dcal_asi(s_pnt.x, s_pnt.y, e_pnt.x, e_pnt.y, pt.x, pt.y, out ktn.x, out ktn.y);
                                             }
                                         }
-                                        if (num6 >= 0)
+                                        if (ret >= 0)
                                         {
-                                            cpointD2.x = Math.Round(cpointD2.x, 3, MidpointRounding.AwayFromZero);
-                                            cpointD2.y = Math.Round(cpointD2.y, 3, MidpointRounding.AwayFromZero);
-                                            if (this.Sokuten.GosaSokuten(cpointD2.x, cpointD2.y, 0.0001) < 0)
+                                            ktn.x = Math.Round(ktn.x, 3, MidpointRounding.AwayFromZero);
+                                            ktn.y = Math.Round(ktn.y, 3, MidpointRounding.AwayFromZero);
+                                            if (this.Sokuten.GosaSokuten(ktn.x, ktn.y, 0.0001) < 0)
                                             {
-                                                this.Sels_dLno[num5] = 1;
+                                                this.Sels_dLno[lno] = 1;
                                                 // In 607, Sel_Lno points at the picked line only
                                                 // while the dialog is shown, and it is set back to
                                                 // −1 afterwards.
                                                 if (this.Disp_Sw[0] == 607)
                                                 {
-                                                    this.Sel_Lno = num5;
+                                                    this.Sel_Lno = lno;
                                                 }
                                                 this.pictureBox1.Refresh();
-                                                DialogResult dialogResult2 = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
-                                                this.Sels_dLno[num5] = 0;
+                                                DialogResult dialogResult = MessageBox.Show("交点を追加しますか？", "確認", MessageBoxButtons.YesNo);
+                                                this.Sels_dLno[lno] = 0;
                                                 if (this.Disp_Sw[0] == 607)
                                                 {
                                                     this.Sel_Lno = -1;
                                                 }
-                                                if (dialogResult2 == DialogResult.Yes)
+                                                if (dialogResult == DialogResult.Yes)
                                                 {
-                                                    CSokutenZokusei csokutenZokusei2 = new CSokutenZokusei();
-                                                    csokutenZokusei2.SetPoint(new CPointD(cpointD2.x, cpointD2.y));
-                                                    if (this.Sokuten.AddSokuten(csokutenZokusei2) < 0)
+                                                    CSokutenZokusei d_WS = new CSokutenZokusei();
+                                                    d_WS.SetPoint(new CPointD(ktn.x, ktn.y));
+                                                    if (this.Sokuten.AddSokuten(d_WS) < 0)
                                                     {
                                                         return;
                                                     }
@@ -379,61 +377,60 @@ namespace WATU_TIN
                                         {
                                             if (this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35 || this.Disp_Sw[0] == 40)
                                             {
-                                                int num7;
-                                                int num8;
+                                                int dsw;
+                                                int lcnt;
                                                 if (this.Disp_Sw[0] == 30 || this.Disp_Sw[0] == 35)
                                                 {
-                                                    num7 = 0;
-                                                    num8 = this.d_Line.GetCount();
+                                                    dsw = 0;
+                                                    lcnt = this.d_Line.GetCount();
                                                 }
                                                 else
                                                 {
-                                                    num7 = 1;
-                                                    num8 = this.O_Line.GetCount();
+                                                    dsw = 1;
+                                                    lcnt = this.O_Line.GetCount();
                                                 }
-                                                int num9 = this.Sokuten.GetCount() + 1;
-                                                int[] array = new int[num9];
-                                                int[] array2 = new int[num8];
+                                                int[] buf_pn = new int[this.Sokuten.GetCount() + 1];
+                                                int[] buf_ln = new int[lcnt];
                                                 // ChkLPInfo runs before get_BlkArea each time. The
                                                 // first array holds one entry per point plus one,
                                                 // and the second holds one entry per line of the
-                                                // chosen set: d_Line when the flag is 0, O_Line when
+                                                // chosen set: d_Line when dsw is 0, O_Line when
                                                 // it is 1.
-                                                this.ChkLPInfo(num7);
+                                                this.ChkLPInfo(dsw);
                                                 // A return of 0 means the click is not inside a
                                                 // closed area, and no block is added. Otherwise the
                                                 // click position becomes the block's stored point.
                                                 // 30 adds to modBlock, 35 to souBlock and 40 to
                                                 // kidBlock.
-                                                num9 = this.get_BlkArea(array, array2, x, y, num7);
-                                                if (num9 == 0)
+                                                int ret = this.get_BlkArea(buf_pn, buf_ln, x, y, dsw);
+                                                if (ret == 0)
                                                 {
-                                                    array2 = null;
-                                                    array = null;
+                                                    buf_ln = null;
+                                                    buf_pn = null;
                                                 }
                                                 else
                                                 {
-                                                    CBlockZokusei cblockZokusei = new CBlockZokusei();
-                                                    cblockZokusei.SetPoint(new CPointD(x, y));
+                                                    CBlockZokusei d_blk = new CBlockZokusei();
+                                                    d_blk.SetPoint(new CPointD(x, y));
                                                     if (this.Disp_Sw[0] == 30)
                                                     {
-                                                        num9 = this.modBlock.AddBlock(cblockZokusei);
+                                                        ret = this.modBlock.AddBlock(d_blk);
                                                     }
                                                     else
                                                     {
                                                         if (this.Disp_Sw[0] == 35)
                                                         {
-                                                            num9 = this.souBlock.AddBlock(cblockZokusei);
+                                                            ret = this.souBlock.AddBlock(d_blk);
                                                         }
                                                         else
                                                         {
-                                                            num9 = this.kidBlock.AddBlock(cblockZokusei);
+                                                            ret = this.kidBlock.AddBlock(d_blk);
                                                         }
                                                     }
-                                                    if (num9 >= 0)
+                                                    if (ret >= 0)
                                                     {
-                                                        array2 = null;
-                                                        array = null;
+                                                        buf_ln = null;
+                                                        buf_pn = null;
                                                         this.pictureBox1.Refresh();
                                                     }
                                                 }
@@ -443,8 +440,8 @@ namespace WATU_TIN
                                                 if (this.Disp_Sw[0] == 31 || this.Disp_Sw[0] == 41)
                                                 {
                                                     int i;
-                                                    int num11;
-                                                    int num12;
+                                                    int dsw;
+                                                    int lcnt;
                                                     if (this.Disp_Sw[0] == 31)
                                                     {
                                                         // Sel_Bsw records which list the block came from (0
@@ -452,59 +449,58 @@ namespace WATU_TIN
                                                         // it to choose the list. Picking with 41 always
                                                         // searches kidBlock and O_Line.
                                                         this.Sel_Bno = this.Sel_Block_Sw(x, y, out this.Sel_Bsw);
-                                                        num11 = 0;
-                                                        num12 = this.d_Line.GetCount();
+                                                        dsw = 0;
+                                                        lcnt = this.d_Line.GetCount();
                                                     }
                                                     else
                                                     {
-                                                        this.Sel_Bno = this.kidBlock.SelBlock(x, y, out double num13);
+                                                        this.Sel_Bno = this.kidBlock.SelBlock(x, y, out _);
                                                         this.Sel_Bsw = 2;
-                                                        num11 = 1;
-                                                        num12 = this.O_Line.GetCount();
+                                                        dsw = 1;
+                                                        lcnt = this.O_Line.GetCount();
                                                     }
                                                     if (this.Sel_Bno >= 0)
                                                     {
-                                                        CBlockZokusei cblockZokusei2;
+                                                        CBlockZokusei d_blk;
                                                         if (this.Sel_Bsw == 0)
                                                         {
-                                                            cblockZokusei2 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                            d_blk = this.modBlock.GetZokusei(this.Sel_Bno);
                                                         }
                                                         else
                                                         {
                                                             if (this.Sel_Bsw == 1)
                                                             {
-                                                                cblockZokusei2 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                                d_blk = this.souBlock.GetZokusei(this.Sel_Bno);
                                                             }
                                                             else
                                                             {
-                                                                cblockZokusei2 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                                d_blk = this.kidBlock.GetZokusei(this.Sel_Bno);
                                                             }
                                                         }
-                                                        int num9 = this.Sokuten.GetCount() + 1;
-                                                        int[] array5 = new int[num9];
-                                                        int[] array6 = new int[num12];
-                                                        this.ChkLPInfo(num11);
+                                                        int[] buf_pn = new int[this.Sokuten.GetCount() + 1];
+                                                        int[] buf_ln = new int[lcnt];
+                                                        this.ChkLPInfo(dsw);
                                                         // The block's area is found again from its stored
                                                         // point. The return value is the number of line
                                                         // indices written to the second array, and those
                                                         // lines are highlighted as the block's boundary.
-                                                        num9 = this.get_BlkArea(array5, array6, cblockZokusei2.GetPoint().x, cblockZokusei2.GetPoint().y, num11);
-                                                        if (num11 == 0)
+                                                        int cpsn = this.get_BlkArea(buf_pn, buf_ln, d_blk.GetPoint().x, d_blk.GetPoint().y, dsw);
+                                                        if (dsw == 0)
                                                         {
-                                                            for (i = 0; i < num9; i++)
+                                                            for (i = 0; i < cpsn; i++)
                                                             {
-                                                                this.Sels_dLno[array6[i]] = 1;
+                                                                this.Sels_dLno[buf_ln[i]] = 1;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            for (i = 0; i < num9; i++)
+                                                            for (i = 0; i < cpsn; i++)
                                                             {
-                                                                this.Sels_OLno[array6[i]] = 1;
+                                                                this.Sels_OLno[buf_ln[i]] = 1;
                                                             }
                                                         }
-                                                        array6 = null;
-                                                        array5 = null;
+                                                        buf_ln = null;
+                                                        buf_pn = null;
                                                         // 31 goes to 32 and 41 goes to 42, the step where
                                                         // the new position is clicked.
                                                         this.Disp_Sw[0] += 1;
@@ -516,35 +512,34 @@ namespace WATU_TIN
                                                 {
                                                     if (this.Disp_Sw[0] == 32 || this.Disp_Sw[0] == 42)
                                                     {
-                                                        int num14;
+                                                        int cpsn;
                                                         int i;
-                                                        int num15;
-                                                        int num16;
+                                                        int dsw;
+                                                        int lcnt;
                                                         if (this.Disp_Sw[0] == 32)
                                                         {
-                                                            num15 = 0;
-                                                            num16 = this.d_Line.GetCount();
+                                                            dsw = 0;
+                                                            lcnt = this.d_Line.GetCount();
                                                         }
                                                         else
                                                         {
-                                                            num15 = 1;
-                                                            num16 = this.O_Line.GetCount();
+                                                            dsw = 1;
+                                                            lcnt = this.O_Line.GetCount();
                                                         }
-                                                        int num17 = this.Sokuten.GetCount() + 1;
-                                                        int[] array7 = new int[num17];
-                                                        int[] array8 = new int[num16];
-                                                        this.ChkLPInfo(num15);
-                                                        num14 = this.get_BlkArea(array7, array8, x, y, num15);
+                                                        int[] buf_pn = new int[this.Sokuten.GetCount() + 1];
+                                                        int[] buf_ln = new int[lcnt];
+                                                        this.ChkLPInfo(dsw);
+                                                        cpsn = this.get_BlkArea(buf_pn, buf_ln, x, y, dsw);
                                                         // If the new click is outside any closed area, the
                                                         // block is not moved and the mode stays the same.
-                                                        if (num14 == 0)
+                                                        if (cpsn == 0)
                                                         {
-                                                            array8 = null;
-                                                            array7 = null;
+                                                            buf_ln = null;
+                                                            buf_pn = null;
                                                         }
                                                         else
                                                         {
-                                                            if (num15 == 0)
+                                                            if (dsw == 0)
                                                             {
                                                                 // Old highlights are cleared over the whole capacity
                                                                 // before the new boundary is highlighted. The
@@ -555,9 +550,9 @@ namespace WATU_TIN
                                                                 {
                                                                     this.Sels_dLno[i] = 0;
                                                                 }
-                                                                for (i = 0; i < num14; i++)
+                                                                for (i = 0; i < cpsn; i++)
                                                                 {
-                                                                    this.Sels_dLno[array8[i]] = 1;
+                                                                    this.Sels_dLno[buf_ln[i]] = 1;
                                                                 }
                                                             }
                                                             else
@@ -566,30 +561,30 @@ namespace WATU_TIN
                                                                 {
                                                                     this.Sels_OLno[i] = 0;
                                                                 }
-                                                                for (i = 0; i < num14; i++)
+                                                                for (i = 0; i < cpsn; i++)
                                                                 {
-                                                                    this.Sels_OLno[array8[i]] = 1;
+                                                                    this.Sels_OLno[buf_ln[i]] = 1;
                                                                 }
                                                             }
-                                                            CBlockZokusei cblockZokusei3;
+                                                            CBlockZokusei d_blk;
                                                             if (this.Sel_Bsw == 0)
                                                             {
-                                                                cblockZokusei3 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                                d_blk = this.modBlock.GetZokusei(this.Sel_Bno);
                                                             }
                                                             else
                                                             {
                                                                 if (this.Sel_Bsw == 1)
                                                                 {
-                                                                    cblockZokusei3 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                                    d_blk = this.souBlock.GetZokusei(this.Sel_Bno);
                                                                 }
                                                                 else
                                                                 {
-                                                                    cblockZokusei3 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                                    d_blk = this.kidBlock.GetZokusei(this.Sel_Bno);
                                                                 }
                                                             }
-                                                            cblockZokusei3.SetPoint(new CPointD(x, y));
-                                                            array8 = null;
-                                                            array7 = null;
+                                                            d_blk.SetPoint(new CPointD(x, y));
+                                                            buf_ln = null;
+                                                            buf_pn = null;
                                                             this.pictureBox1.Refresh();
                                                         }
                                                     }
@@ -597,61 +592,61 @@ namespace WATU_TIN
                                                     {
                                                         if (this.Disp_Sw[0] == 33 || this.Disp_Sw[0] == 43)
                                                         {
-                                                            int num18;
-                                                            int num19;
+                                                            int cpsn;
+                                                            int dsw;
                                                             int i;
-                                                            int num20;
+                                                            int lcnt;
                                                             if (this.Disp_Sw[0] == 33)
                                                             {
                                                                 this.Sel_Bno = this.Sel_Block_Sw(x, y, out this.Sel_Bsw);
-                                                                num19 = 0;
-                                                                num20 = this.d_Line.GetCount();
+                                                                dsw = 0;
+                                                                lcnt = this.d_Line.GetCount();
                                                             }
                                                             else
                                                             {
-                                                                this.Sel_Bno = this.kidBlock.SelBlock(x, y, out double num21);
+                                                                this.Sel_Bno = this.kidBlock.SelBlock(x, y, out _);
                                                                 this.Sel_Bsw = 2;
-                                                                num19 = 1;
-                                                                num20 = this.O_Line.GetCount();
+                                                                dsw = 1;
+                                                                lcnt = this.O_Line.GetCount();
                                                             }
                                                             if (this.Sel_Bno >= 0)
                                                             {
-                                                                CBlockZokusei cblockZokusei4;
+                                                                CBlockZokusei d_blk;
                                                                 if (this.Sel_Bsw == 0)
                                                                 {
-                                                                    cblockZokusei4 = this.modBlock.GetZokusei(this.Sel_Bno);
+                                                                    d_blk = this.modBlock.GetZokusei(this.Sel_Bno);
                                                                 }
                                                                 else
                                                                 {
                                                                     if (this.Sel_Bsw == 1)
                                                                     {
-                                                                        cblockZokusei4 = this.souBlock.GetZokusei(this.Sel_Bno);
+                                                                        d_blk = this.souBlock.GetZokusei(this.Sel_Bno);
                                                                     }
                                                                     else
                                                                     {
-                                                                        cblockZokusei4 = this.kidBlock.GetZokusei(this.Sel_Bno);
+                                                                        d_blk = this.kidBlock.GetZokusei(this.Sel_Bno);
                                                                     }
                                                                 }
                                                                 // The boundary is highlighted during the delete
                                                                 // dialog. Afterwards exactly those lines are
                                                                 // unmarked, whatever the answer. The mode stays
                                                                 // 33/43 for the next block.
-                                                                int[] array9 = new int[this.Sokuten.GetCount() + 1];
-                                                                int[] array10 = new int[num20];
-                                                                this.ChkLPInfo(num19);
-                                                                num18 = this.get_BlkArea(array9, array10, cblockZokusei4.GetPoint().x, cblockZokusei4.GetPoint().y, num19);
-                                                                if (num19 == 0)
+                                                                int[] buf_pn = new int[this.Sokuten.GetCount() + 1];
+                                                                int[] buf_ln = new int[lcnt];
+                                                                this.ChkLPInfo(dsw);
+                                                                cpsn = this.get_BlkArea(buf_pn, buf_ln, d_blk.GetPoint().x, d_blk.GetPoint().y, dsw);
+                                                                if (dsw == 0)
                                                                 {
-                                                                    for (i = 0; i < num18; i++)
+                                                                    for (i = 0; i < cpsn; i++)
                                                                     {
-                                                                        this.Sels_dLno[array10[i]] = 1;
+                                                                        this.Sels_dLno[buf_ln[i]] = 1;
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    for (i = 0; i < num18; i++)
+                                                                    for (i = 0; i < cpsn; i++)
                                                                     {
-                                                                        this.Sels_OLno[array10[i]] = 1;
+                                                                        this.Sels_OLno[buf_ln[i]] = 1;
                                                                     }
                                                                 }
                                                                 this.pictureBox1.Refresh();
@@ -659,24 +654,24 @@ namespace WATU_TIN
                                                                 {
                                                                     this.DelBlock(this.Sel_Bno, this.Sel_Bsw);
                                                                 }
-                                                                if (num19 == 0)
+                                                                if (dsw == 0)
                                                                 {
-                                                                    for (i = 0; i < num18; i++)
+                                                                    for (i = 0; i < cpsn; i++)
                                                                     {
-                                                                        this.Sels_dLno[array10[i]] = 0;
+                                                                        this.Sels_dLno[buf_ln[i]] = 0;
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    for (i = 0; i < num18; i++)
+                                                                    for (i = 0; i < cpsn; i++)
                                                                     {
-                                                                        this.Sels_OLno[array10[i]] = 0;
+                                                                        this.Sels_OLno[buf_ln[i]] = 0;
                                                                     }
                                                                 }
                                                                 // Sel_Bsw gets −1, and Sel_Bno gets the same value.
                                                                 this.Sel_Bno = (this.Sel_Bsw = -1);
-                                                                array10 = null;
-                                                                array9 = null;
+                                                                buf_ln = null;
+                                                                buf_pn = null;
                                                                 this.pictureBox1.Refresh();
                                                             }
                                                         }
@@ -738,25 +733,25 @@ namespace WATU_TIN
                         }
                         if (this.Disp_Sw[0] == 70)
                         {
-                            int num22;
+                            int first;
                             // This finds the first selected line. If none is selected, the code
                             // falls through to the full reset instead of asking.
-                            for (num22 = 0; num22 < this.d_Line.GetCount(); num22++)
+                            for (first = 0; first < this.d_Line.GetCount(); first++)
                             {
-                                if (this.Sels_dLno[num22] != 0)
+                                if (this.Sels_dLno[first] != 0)
                                 {
                                     break;
                                 }
                             }
-                            if (num22 < this.d_Line.GetCount())
+                            if (first < this.d_Line.GetCount())
                             {
                                 if (MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                 {
-                                    for (int i = num22; i < this.d_Line.GetCount(); i++)
+                                    for (int i = first; i < this.d_Line.GetCount(); i++)
                                     {
                                         if (this.Sels_dLno[i] != 0)
                                         {
-                                            CLineZokusei zokusei4 = this.d_Line.GetZokusei(i);
+                                            CLineZokusei pLine = this.d_Line.GetZokusei(i);
                                             // Lines to delete are marked by giving them −1
                                             // endpoints. The loop below then compacts the list in
                                             // place and keeps the order, starting at the first
@@ -764,21 +759,21 @@ namespace WATU_TIN
                                             // endpoint is dropped as well. For example, with five
                                             // lines and 1 and 3 selected, 2 moves to 1, 4 moves to
                                             // 2, and the count becomes 3.
-                                            zokusei4.SetPnoSt(-1);
-                                            zokusei4.SetPnoEd(-1);
+                                            pLine.SetPnoSt(-1);
+                                            pLine.SetPnoEd(-1);
                                         }
                                     }
-                                    int num23 = num22;
-                                    for (int i = num22; i < this.d_Line.GetCount(); i++)
+                                    int cnt = first;
+                                    for (int i = first; i < this.d_Line.GetCount(); i++)
                                     {
-                                        CLineZokusei zokusei5 = this.d_Line.GetZokusei(i);
-                                        if (zokusei5.GetPnoSt() >= 0 && zokusei5.GetPnoEd() >= 0)
+                                        CLineZokusei pLine = this.d_Line.GetZokusei(i);
+                                        if (pLine.GetPnoSt() >= 0 && pLine.GetPnoEd() >= 0)
                                         {
-                                            this.d_Line.SetCopy(num23, this.d_Line.GetCopy(i));
-                                            num23++;
+                                            this.d_Line.SetCopy(cnt, this.d_Line.GetCopy(i));
+                                            cnt++;
                                         }
                                     }
-                                    this.d_Line.SetCount(num23);
+                                    this.d_Line.SetCount(cnt);
                                 }
                                 // Compaction renumbers the lines after the first deleted one, so
                                 // every selection flag is cleared, whether or not the deletion was
@@ -795,38 +790,38 @@ namespace WATU_TIN
                         {
                             if (this.Disp_Sw[0] == 71)
                             {
-                                int num24;
-                                for (num24 = 0; num24 < this.O_Line.GetCount(); num24++)
+                                int first;
+                                for (first = 0; first < this.O_Line.GetCount(); first++)
                                 {
-                                    if (this.Sels_OLno[num24] != 0)
+                                    if (this.Sels_OLno[first] != 0)
                                     {
                                         break;
                                     }
                                 }
-                                if (num24 < this.O_Line.GetCount())
+                                if (first < this.O_Line.GetCount())
                                 {
                                     if (MessageBox.Show("選択した要素を削除しますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                     {
-                                        for (int i = num24; i < this.O_Line.GetCount(); i++)
+                                        for (int i = first; i < this.O_Line.GetCount(); i++)
                                         {
                                             if (this.Sels_OLno[i] != 0)
                                             {
-                                                CLineZokusei zokusei6 = this.O_Line.GetZokusei(i);
-                                                zokusei6.SetPnoSt(-1);
-                                                zokusei6.SetPnoEd(-1);
+                                                CLineZokusei pLine = this.O_Line.GetZokusei(i);
+                                                pLine.SetPnoSt(-1);
+                                                pLine.SetPnoEd(-1);
                                             }
                                         }
-                                        int num25 = num24;
-                                        for (int i = num24; i < this.O_Line.GetCount(); i++)
+                                        int cnt = first;
+                                        for (int i = first; i < this.O_Line.GetCount(); i++)
                                         {
-                                            CLineZokusei zokusei7 = this.O_Line.GetZokusei(i);
-                                            if (zokusei7.GetPnoSt() >= 0 && zokusei7.GetPnoEd() >= 0)
+                                            CLineZokusei pLine = this.O_Line.GetZokusei(i);
+                                            if (pLine.GetPnoSt() >= 0 && pLine.GetPnoEd() >= 0)
                                             {
-                                                this.O_Line.SetCopy(num25, this.O_Line.GetCopy(i));
-                                                num25++;
+                                                this.O_Line.SetCopy(cnt, this.O_Line.GetCopy(i));
+                                                cnt++;
                                             }
                                         }
-                                        this.O_Line.SetCount(num25);
+                                        this.O_Line.SetCount(cnt);
                                     }
                                     for (int i = 0; i < this.O_Line.GetMaxCount(); i++)
                                     {

@@ -885,11 +885,9 @@ namespace WATU_TIN
 
         private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
         {
-            int value = this.hScrollBar1.Value;
-            int value2 = this.vScrollBar1.Value;
-            int num = value + e.X;
-            int num2 = value2 + e.Y;
-            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            int mx = this.hScrollBar1.Value + e.X;
+            int my = this.vScrollBar1.Value + e.Y;
+            this.Gamen.mouse_xy(mx, my, out double x, out double y);
             if (e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0)
             {
                 if (this.Disp_Sw[0] == 10)
@@ -917,7 +915,7 @@ namespace WATU_TIN
                         {
                             // Unlike startPoint, movePoint includes the scroll offsets (content
                             // pixels).
-                            this.movePoint = new Point(num, num2);
+                            this.movePoint = new Point(mx, my);
                             this.Disp_Sw[0] = 16;
                             this.StatusMessage();
                         }
@@ -940,10 +938,10 @@ namespace WATU_TIN
                             {
                                 if (this.Disp_Sw[0] == 51 || this.Disp_Sw[0] == 53)
                                 {
-                                    int num3 = this.Sokuten.SelSokuten(x, y);
+                                    int pno = this.Sokuten.SelSokuten(x, y);
                                     // Clicking empty space or the current point again adds
                                     // nothing.
-                                    if (num3 >= 0 && num3 != this.Sel_Pno)
+                                    if (pno >= 0 && pno != this.Sel_Pno)
                                     {
                                         if (this.Disp_Sw[0] == 51)
                                         {
@@ -951,14 +949,14 @@ namespace WATU_TIN
                                             // way the clicked point becomes the start of the next
                                             // line, so lines chain from point to point. 51 adds to
                                             // d_Line and 53 to O_Line.
-                                            if (this.d_Line.ChkLine(this.Sel_Pno, num3) == 0)
+                                            if (this.d_Line.ChkLine(this.Sel_Pno, pno) == 0)
                                             {
-                                                CLineZokusei csokutenZokusei = new CLineZokusei();
-                                                csokutenZokusei.SetPnoSt(this.Sel_Pno);
-                                                csokutenZokusei.SetPnoEd(num3);
+                                                CLineZokusei d_WL = new CLineZokusei();
+                                                d_WL.SetPnoSt(this.Sel_Pno);
+                                                d_WL.SetPnoEd(pno);
                                                 // If AddLine fails, the handler returns and the
                                                 // selection stays on the old point.
-                                                if (this.d_Line.AddLine(csokutenZokusei) < 0)
+                                                if (this.d_Line.AddLine(d_WL) < 0)
                                                 {
                                                     return;
                                                 }
@@ -968,12 +966,12 @@ namespace WATU_TIN
                                         {
                                             if (this.Disp_Sw[0] == 53)
                                             {
-                                                if (this.O_Line.ChkLine(this.Sel_Pno, num3) == 0)
+                                                if (this.O_Line.ChkLine(this.Sel_Pno, pno) == 0)
                                                 {
-                                                    CLineZokusei csokutenZokusei = new CLineZokusei();
-                                                    csokutenZokusei.SetPnoSt(this.Sel_Pno);
-                                                    csokutenZokusei.SetPnoEd(num3);
-                                                    if (this.O_Line.AddLine(csokutenZokusei) < 0)
+                                                    CLineZokusei d_WL = new CLineZokusei();
+                                                    d_WL.SetPnoSt(this.Sel_Pno);
+                                                    d_WL.SetPnoEd(pno);
+                                                    if (this.O_Line.AddLine(d_WL) < 0)
                                                     {
                                                         return;
                                                     }
@@ -981,7 +979,7 @@ namespace WATU_TIN
                                             }
                                         }
                                         this.Sels_Pno[this.Sel_Pno] = 0;
-                                        this.Sel_Pno = num3;
+                                        this.Sel_Pno = pno;
                                         this.Sels_Pno[this.Sel_Pno] = 1;
                                         this.pictureBox1.Refresh();
                                     }

@@ -993,11 +993,11 @@ namespace WATU_TIN
 
         private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
         {
-            int value = this.hScrollBar1.Value;
-            int value2 = this.vScrollBar1.Value;
-            int num = value + e.X;
-            int num2 = value2 + e.Y;
-            this.Gamen.mouse_xy(num, num2, out double x, out double y);
+            int cntx = this.hScrollBar1.Value;
+            int cnty = this.vScrollBar1.Value;
+            int mx = cntx + e.X;
+            int my = cnty + e.Y;
+            this.Gamen.mouse_xy(mx, my, out double x, out double y);
             if (e.Button == MouseButtons.Left && this.Disp_Sw[0] != 0)
             {
                 if (this.Disp_Sw[0] == 16)
@@ -1012,12 +1012,12 @@ namespace WATU_TIN
                 {
                     if (this.Disp_Sw[0] == 11 || this.Disp_Sw[0] == 21)
                     {
-                        Rectangle move_ = this.M_Move;
+                        Rectangle box = this.M_Move;
                         // A drag under 10 pixels in either direction counts as a click. The view
                         // is centred on the click, and the scale is multiplied by 1.2 (zoom in) or
                         // 0.8 (zoom out). For example, a scale of 2.0 becomes 2.4 or 1.6. One step
                         // in and one step out leaves 0.96 of the start scale, not the start scale.
-                        if (Math.Abs(move_.Width) < 10 || Math.Abs(move_.Height) < 10)
+                        if (Math.Abs(box.Width) < 10 || Math.Abs(box.Height) < 10)
                         {
                             this.Gamen.SetZxy(x, y);
                             if (this.Disp_Sw[0] == 11)
@@ -1036,18 +1036,18 @@ namespace WATU_TIN
                             if (this.Disp_Sw[0] == 11)
                             {
                                 CPointD dif2;
-                                dif2.x = (double)(value + Math.Max(move_.Left, move_.Right));
-                                dif2.y = (double)(value2 + Math.Max(move_.Top, move_.Bottom));
+                                dif2.x = (double)(cntx + Math.Max(box.Left, box.Right));
+                                dif2.y = (double)(cnty + Math.Max(box.Top, box.Bottom));
                                 CPointD dif3;
-                                dif3.x = (double)(value + Math.Min(move_.Left, move_.Right));
-                                dif3.y = (double)(value2 + Math.Min(move_.Top, move_.Bottom));
+                                dif3.x = (double)(cntx + Math.Min(box.Left, box.Right));
+                                dif3.y = (double)(cnty + Math.Min(box.Top, box.Bottom));
                                 CPointD dif4;
                                 dif4.x = (dif2.x + dif3.x) * 0.5;
                                 dif4.y = (dif2.y + dif3.y) * 0.5;
                                 this.Gamen.Cnv_G_to_K(ref dif4.x, ref dif4.y);
                                 dif2.x = (dif2.x - dif3.x) / scale;
                                 dif2.y = (dif2.y - dif3.y) / scale;
-                                CPointD cpointD = new CPointD(0.0, 0.0);
+                                CPointD zmin = new CPointD(0.0, 0.0);
                                 CPointD dif5;
                                 dif5.x = this.picpanel.Width;
                                 dif5.y = this.picpanel.Height;
@@ -1055,35 +1055,35 @@ namespace WATU_TIN
                                 // panel. The box corners are in content pixels, so dividing their
                                 // span by the scale gives drawing units. For example, a
                                 // 200×100-pixel box at scale 2 covers 100×50 units.
-                                this.Gamen.CalScale(dif2, cpointD, dif5, dif, 0);
+                                this.Gamen.CalScale(dif2, zmin, dif5, dif, 0);
                                 this.Gamen.SetZxy(dif4.x, dif4.y);
                             }
                             else
                             {
                                 CPointD dif2;
-                                dif2.x = Math.Abs((double)move_.Width);
-                                dif2.y = Math.Abs((double)move_.Height);
+                                dif2.x = Math.Abs((double)box.Width);
+                                dif2.y = Math.Abs((double)box.Height);
                                 CPointD dif3;
-                                dif3.x = (double)(value + this.picpanel.Width);
-                                CPointD cpointD;
-                                cpointD.x = (double)value;
-                                dif3.y = (double)(value2 + this.picpanel.Height);
-                                cpointD.y = (double)value2;
+                                dif3.x = (double)(cntx + this.picpanel.Width);
+                                CPointD vmin;
+                                vmin.x = (double)cntx;
+                                dif3.y = (double)(cnty + this.picpanel.Height);
+                                vmin.y = (double)cnty;
                                 CPointD dif4;
-                                dif4.x = (dif3.x + cpointD.x) * 0.5;
-                                dif4.y = (dif3.y + cpointD.y) * 0.5;
+                                dif4.x = (dif3.x + vmin.x) * 0.5;
+                                dif4.y = (dif3.y + vmin.y) * 0.5;
                                 this.Gamen.Cnv_G_to_K(ref dif4.x, ref dif4.y);
-                                dif3.x = (dif3.x - cpointD.x) / scale;
-                                dif3.y = (dif3.y - cpointD.y) / scale;
-                                CPointD cpointD2 = new CPointD(0.0, 0.0);
+                                dif3.x = (dif3.x - vmin.x) / scale;
+                                dif3.y = (dif3.y - vmin.y) / scale;
+                                CPointD zmin = new CPointD(0.0, 0.0);
                                 // Mode 1 fits the whole current view extent into the size of the
                                 // dragged box. The current view shrinks to the box size, which
                                 // zooms out.
-                                this.Gamen.CalScale(dif3, cpointD2, dif2, dif, 1);
-                                dif2.x = (double)(value + Math.Max(move_.Left, move_.Right));
-                                dif2.y = (double)(value2 + Math.Max(move_.Top, move_.Bottom));
-                                dif.x = (double)(value + Math.Min(move_.Left, move_.Right));
-                                dif.y = (double)(value2 + Math.Min(move_.Top, move_.Bottom));
+                                this.Gamen.CalScale(dif3, zmin, dif2, dif, 1);
+                                dif2.x = (double)(cntx + Math.Max(box.Left, box.Right));
+                                dif2.y = (double)(cnty + Math.Max(box.Top, box.Bottom));
+                                dif.x = (double)(cntx + Math.Min(box.Left, box.Right));
+                                dif.y = (double)(cnty + Math.Min(box.Top, box.Bottom));
                                 CPointD dif5;
                                 dif5.x = (dif2.x + dif.x) * 0.5;
                                 dif5.y = (dif2.y + dif.y) * 0.5;

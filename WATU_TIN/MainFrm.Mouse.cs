@@ -1123,31 +1123,31 @@ namespace WATU_TIN
             // pointer position relative to the panel.
             int x = e.X - this.picpanel.Location.X;
             int y = e.Y - this.picpanel.Location.Y;
-            double num = (double)this.hScrollBar1.Value + (double)x;
-            double num2 = (double)this.vScrollBar1.Value + (double)y;
+            double mx = (double)this.hScrollBar1.Value + (double)x;
+            double my = (double)this.vScrollBar1.Value + (double)y;
             // This zooms about the pointer. The pointer position is converted to drawing
             // coordinates, the scale is changed, and the same drawing point is converted back. The
             // new scroll value keeps that drawing point under the pointer.
-            this.Gamen.Cnv_G_to_K(ref num, ref num2);
+            this.Gamen.Cnv_G_to_K(ref mx, ref my);
             double scale = this.Gamen.GetScale();
             // One detent is 120 units, and integer division drops any remainder. A Delta below 120
             // gives an exponent of 0, so the scale does not change. For example, Delta −240 gives
             // 0.8² = 0.64.
-            int num3 = Math.Abs(e.Delta);
+            int delta = Math.Abs(e.Delta);
             if (e.Delta < 0)
             {
-                this.Gamen.SetScale(scale * Math.Pow(0.8, (double)(num3 / 120)));
+                this.Gamen.SetScale(scale * Math.Pow(0.8, (double)(delta / 120)));
             }
             else
             {
-                this.Gamen.SetScale(scale * Math.Pow(1.2, (double)(num3 / 120)));
+                this.Gamen.SetScale(scale * Math.Pow(1.2, (double)(delta / 120)));
             }
-            this.Gamen.Cnv_K_to_G(ref num, ref num2);
-            int num4 = (int)num - x;
-            int num5 = (int)num2 - y;
+            this.Gamen.Cnv_K_to_G(ref mx, ref my);
+            int sx = (int)mx - x;
+            int sy = (int)my - y;
             // If the scroll position needed to keep the pointer point in place falls outside
             // 0..WindArea − panel size, the old scale is put back. The wheel step is ignored.
-            if (num4 < 0 || num5 < 0 || num4 > GlobalObjects.WindArea - this.picpanel.Width || num5 > GlobalObjects.WindArea - this.picpanel.Height)
+            if (sx < 0 || sy < 0 || sx > GlobalObjects.WindArea - this.picpanel.Width || sy > GlobalObjects.WindArea - this.picpanel.Height)
             {
                 this.Gamen.SetScale(scale);
             }
@@ -1156,19 +1156,19 @@ namespace WATU_TIN
                 // dWheelFlag is set before the Values are assigned, so it is already in place when
                 // the assignments raise the scroll bars' change events. A vertical change takes
                 // priority over a horizontal one.
-                if (Math.Abs(this.vScrollBar1.Value - num5) > 0)
+                if (Math.Abs(this.vScrollBar1.Value - sy) > 0)
                 {
                     this.dWheelFlag = 2;
                 }
                 else
                 {
-                    if (Math.Abs(this.hScrollBar1.Value - num4) > 0)
+                    if (Math.Abs(this.hScrollBar1.Value - sx) > 0)
                     {
                         this.dWheelFlag = 1;
                     }
                 }
-                this.hScrollBar1.Value = num4;
-                this.vScrollBar1.Value = num5;
+                this.hScrollBar1.Value = sx;
+                this.vScrollBar1.Value = sy;
                 // Refresh is called here only while dWheelFlag is still 0.
                 if (this.dWheelFlag == 0)
                 {

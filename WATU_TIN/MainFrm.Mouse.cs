@@ -64,7 +64,7 @@ namespace WATU_TIN
                 // pixels, from where the button went down. For example, a 10×10 move (200) does
                 // nothing, and a 12×12 move (288) pans. movePoint and mx/my both include the scroll
                 // offsets.
-                if (Math.Pow((double)(this.movePoint.X - mx), 2.0) + Math.Pow((double)(this.movePoint.Y - my), 2.0) > 250.0)
+                if (Math.Pow(this.movePoint.X - mx, 2.0) + Math.Pow(this.movePoint.Y - my, 2.0) > 250.0)
                 {
                     this.gmn_idou(this.movePoint.X - e.X, this.movePoint.Y - e.Y);
                 }
@@ -1036,11 +1036,11 @@ namespace WATU_TIN
                             if (this.Disp_Sw[0] == 11)
                             {
                                 CPointD dif2;
-                                dif2.x = (double)(cntx + Math.Max(box.Left, box.Right));
-                                dif2.y = (double)(cnty + Math.Max(box.Top, box.Bottom));
+                                dif2.x = cntx + Math.Max(box.Left, box.Right);
+                                dif2.y = cnty + Math.Max(box.Top, box.Bottom);
                                 CPointD dif3;
-                                dif3.x = (double)(cntx + Math.Min(box.Left, box.Right));
-                                dif3.y = (double)(cnty + Math.Min(box.Top, box.Bottom));
+                                dif3.x = cntx + Math.Min(box.Left, box.Right);
+                                dif3.y = cnty + Math.Min(box.Top, box.Bottom);
                                 CPointD dif4;
                                 dif4.x = (dif2.x + dif3.x) * 0.5;
                                 dif4.y = (dif2.y + dif3.y) * 0.5;
@@ -1064,11 +1064,11 @@ namespace WATU_TIN
                                 dif2.x = Math.Abs((double)box.Width);
                                 dif2.y = Math.Abs((double)box.Height);
                                 CPointD dif3;
-                                dif3.x = (double)(cntx + this.picpanel.Width);
+                                dif3.x = cntx + this.picpanel.Width;
                                 CPointD vmin;
-                                vmin.x = (double)cntx;
-                                dif3.y = (double)(cnty + this.picpanel.Height);
-                                vmin.y = (double)cnty;
+                                vmin.x = cntx;
+                                dif3.y = cnty + this.picpanel.Height;
+                                vmin.y = cnty;
                                 CPointD dif4;
                                 dif4.x = (dif3.x + vmin.x) * 0.5;
                                 dif4.y = (dif3.y + vmin.y) * 0.5;
@@ -1080,10 +1080,10 @@ namespace WATU_TIN
                                 // dragged box. The current view shrinks to the box size, which
                                 // zooms out.
                                 this.Gamen.CalScale(dif3, zmin, dif2, dif, 1);
-                                dif2.x = (double)(cntx + Math.Max(box.Left, box.Right));
-                                dif2.y = (double)(cnty + Math.Max(box.Top, box.Bottom));
-                                dif.x = (double)(cntx + Math.Min(box.Left, box.Right));
-                                dif.y = (double)(cnty + Math.Min(box.Top, box.Bottom));
+                                dif2.x = cntx + Math.Max(box.Left, box.Right);
+                                dif2.y = cnty + Math.Max(box.Top, box.Bottom);
+                                dif.x = cntx + Math.Min(box.Left, box.Right);
+                                dif.y = cnty + Math.Min(box.Top, box.Bottom);
                                 CPointD dif5;
                                 dif5.x = (dif2.x + dif.x) * 0.5;
                                 dif5.y = (dif2.y + dif.y) * 0.5;
@@ -1098,8 +1098,8 @@ namespace WATU_TIN
                         // SetZxy has re-centred the view on the drawing, so the scroll bars go
                         // back to the middle of WindArea. For example, WindArea 10000 and a panel
                         // width of 800 give 10000/2 − 800/2 = 4600.
-                        this.hScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - (double)this.picpanel.Width * 0.5);
-                        this.vScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - (double)this.picpanel.Height * 0.5);
+                        this.hScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - this.picpanel.Width * 0.5);
+                        this.vScrollBar1.Value = (int)(GlobalObjects.WindArea * 0.5 - this.picpanel.Height * 0.5);
                         // 21 returns to 20 and 11 returns to 10. The zoom mode stays armed for
                         // another box or click.
                         if (this.Disp_Sw[0] >= 20)
@@ -1123,8 +1123,8 @@ namespace WATU_TIN
             // pointer position relative to the panel.
             int x = e.X - this.picpanel.Location.X;
             int y = e.Y - this.picpanel.Location.Y;
-            double mx = (double)this.hScrollBar1.Value + (double)x;
-            double my = (double)this.vScrollBar1.Value + (double)y;
+            double mx = (double)this.hScrollBar1.Value + x;
+            double my = (double)this.vScrollBar1.Value + y;
             // This zooms about the pointer. The pointer position is converted to drawing
             // coordinates, the scale is changed, and the same drawing point is converted back. The
             // new scroll value keeps that drawing point under the pointer.
@@ -1136,11 +1136,11 @@ namespace WATU_TIN
             int delta = Math.Abs(e.Delta);
             if (e.Delta < 0)
             {
-                this.Gamen.SetScale(scale * Math.Pow(0.8, (double)(delta / 120)));
+                this.Gamen.SetScale(scale * Math.Pow(0.8, delta / 120));
             }
             else
             {
-                this.Gamen.SetScale(scale * Math.Pow(1.2, (double)(delta / 120)));
+                this.Gamen.SetScale(scale * Math.Pow(1.2, delta / 120));
             }
             this.Gamen.Cnv_K_to_G(ref mx, ref my);
             int sx = (int)mx - x;

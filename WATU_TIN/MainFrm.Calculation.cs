@@ -17,7 +17,7 @@ namespace WATU_TIN
 			// the captions exactly.
 			if (((Button)sender).Text == "土層編集")
 			{
-				Disp_Sw[0] = (Disp_Sw[1] = 0);
+				Disp_Sw[0] = Disp_Sw[1] = 0;
 				StatusMessage();
 				pictureBox1.Refresh();
 				using (Dialog4 dialog = new Dialog4())
@@ -31,7 +31,7 @@ namespace WATU_TIN
 			}
 			else if (((Button)sender).Text == "切土編集")
 			{
-				Disp_Sw[0] = (Disp_Sw[1] = 0);
+				Disp_Sw[0] = Disp_Sw[1] = 0;
 				StatusMessage();
 				pictureBox1.Refresh();
 				Dialog10 dialog = new Dialog10();
@@ -47,7 +47,7 @@ namespace WATU_TIN
 			{
 				Dialog5 dialog = new Dialog5();
 				dialog.Owner = this;
-				Disp_Sw[0] = (Disp_Sw[1] = 0);
+				Disp_Sw[0] = Disp_Sw[1] = 0;
 				StatusMessage();
 				pictureBox1.Refresh();
 				// One copy of each curve per soil block. d_ep, d_mvp and d_cvp must have at least
@@ -85,7 +85,7 @@ namespace WATU_TIN
 					}
 				}
 				dialog.cd_cvp = null;
-				dialog.cd_ep = (dialog.cd_mvp = null);
+				dialog.cd_ep = dialog.cd_mvp = null;
 				dialog.Dispose();
 			}
 		}
@@ -94,7 +94,7 @@ namespace WATU_TIN
 		{
 			if (((Button)sender).Text == "促進工法編集")
 			{
-				Disp_Sw[0] = (Disp_Sw[1] = 0);
+				Disp_Sw[0] = Disp_Sw[1] = 0;
 				StatusMessage();
 				pictureBox1.Refresh();
 				using (Dialog11 dialog = new Dialog11())
@@ -344,7 +344,7 @@ namespace WATU_TIN
 						errCount = 2;
 						errBlockNo[0] = i;
 						errBlockNo[1] = j;
-						errBlockType[0] = (errBlockType[1] = 0);
+						errBlockType[0] = errBlockType[1] = 0;
 						break;
 					}
 				}
@@ -371,7 +371,7 @@ namespace WATU_TIN
 							errCount = 2;
 							errBlockNo[0] = i;
 							errBlockNo[1] = j;
-							errBlockType[0] = (errBlockType[1] = 1);
+							errBlockType[0] = errBlockType[1] = 1;
 							break;
 						}
 					}
@@ -399,7 +399,7 @@ namespace WATU_TIN
 							errCount = 2;
 							errBlockNo[0] = i;
 							errBlockNo[1] = j;
-							errBlockType[0] = (errBlockType[1] = 2);
+							errBlockType[0] = errBlockType[1] = 2;
 							break;
 						}
 					}
@@ -551,7 +551,7 @@ namespace WATU_TIN
 				Sels_Pno[Sel_Pno] = 0;
 				Sel_Pno = -1;
 			}
-			Disp_Sw[0] = (Disp_Sw[1] = 0);
+			Disp_Sw[0] = Disp_Sw[1] = 0;
 			StatusMessage();
 			// CAL_ENT.EXE and its result files are named relative to the working directory, so it
 			// is switched to gSysPath for the run and restored at the end.

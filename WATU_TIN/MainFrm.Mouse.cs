@@ -669,7 +669,7 @@ namespace WATU_TIN
                                                                     }
                                                                 }
                                                                 // Sel_Bsw gets −1, and Sel_Bno gets the same value.
-                                                                this.Sel_Bno = (this.Sel_Bsw = -1);
+                                                                this.Sel_Bno = this.Sel_Bsw = -1;
                                                                 buf_ln = null;
                                                                 buf_pn = null;
                                                                 this.pictureBox1.Refresh();
@@ -851,7 +851,7 @@ namespace WATU_TIN
                                             this.Sels_OLno[i] = 0;
                                         }
                                     }
-                                    this.Sel_Bno = (this.Sel_Bsw = -1);
+                                    this.Sel_Bno = this.Sel_Bsw = -1;
                                     this.Disp_Sw[0]--;
                                     this.StatusMessage();
                                     this.pictureBox1.Refresh();
@@ -863,7 +863,7 @@ namespace WATU_TIN
                     // Full reset: keyboard focus leaves any control, every mode and selection goes
                     // back to 0 or −1, and the flags are cleared over each list's whole capacity.
                     this.ActiveControl = null;
-                    this.Disp_Sw[0] = (this.Disp_Sw[1] = 0);
+                    this.Disp_Sw[0] = this.Disp_Sw[1] = 0;
                     for (int i = 0; i < this.Sokuten.GetMaxCount(); i++)
                     {
                         this.Sels_Pno[i] = 0;
@@ -876,7 +876,7 @@ namespace WATU_TIN
                     {
                         this.Sels_OLno[i] = 0;
                     }
-                    this.Sel_Pno = (this.Sel_Lno = (this.Sel_Bno = (this.Sel_Bsw = -1)));
+                    this.Sel_Pno = this.Sel_Lno = this.Sel_Bno = this.Sel_Bsw = -1;
                     this.StatusMessage();
                     this.pictureBox1.Refresh();
                 }

@@ -160,21 +160,18 @@ namespace WATU_TIN
             {
                 openDialog.Dispose();
             }
+            else if (!this.DxfRead(openDialog.FileName))
+            {
+                openDialog.Dispose();
+            }
             else
             {
-                if (!this.DxfRead(openDialog.FileName))
-                {
-                    openDialog.Dispose();
-                }
-                else
-                {
-                    // An imported drawing has no project file of its own, so the path is set to 無題
-                    // and the next overwrite save asks for a name.
-                    this.Data_FilePath = "無題";
-                    this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－無題";
-                    this.DataInitial2();
-                    openDialog.Dispose();
-                }
+                // An imported drawing has no project file of its own, so the path is set to 無題
+                // and the next overwrite save asks for a name.
+                this.Data_FilePath = "無題";
+                this.Text = "圧密沈下計算 Ver" + GlobalObjects.AppVer + "－無題";
+                this.DataInitial2();
+                openDialog.Dispose();
             }
         }
 

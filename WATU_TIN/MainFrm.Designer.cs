@@ -669,7 +669,7 @@ namespace WATU_TIN
 			this.Tsb_01.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_01.Text = "計算位置";
 			this.Tsb_01.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_01.Click += new System.EventHandler(this.e_click);
+			this.Tsb_01.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_02
 			// 
@@ -681,7 +681,7 @@ namespace WATU_TIN
 			this.Tsb_02.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_02.Text = "境界点";
 			this.Tsb_02.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_02.Click += new System.EventHandler(this.e_click);
+			this.Tsb_02.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_03
 			// 
@@ -693,7 +693,7 @@ namespace WATU_TIN
 			this.Tsb_03.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_03.Text = "境界線";
 			this.Tsb_03.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_03.Click += new System.EventHandler(this.e_click);
+			this.Tsb_03.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_04
 			// 
@@ -705,7 +705,7 @@ namespace WATU_TIN
 			this.Tsb_04.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_04.Text = "ブロック";
 			this.Tsb_04.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_04.Click += new System.EventHandler(this.e_click);
+			this.Tsb_04.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_05
 			// 
@@ -717,7 +717,7 @@ namespace WATU_TIN
 			this.Tsb_05.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_05.Text = "上載荷重";
 			this.Tsb_05.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_05.Click += new System.EventHandler(this.e_click);
+			this.Tsb_05.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_06
 			// 
@@ -729,7 +729,7 @@ namespace WATU_TIN
 			this.Tsb_06.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_06.Text = "載荷工程";
 			this.Tsb_06.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_06.Click += new System.EventHandler(this.e_click);
+			this.Tsb_06.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// Tsb_07
 			// 
@@ -741,7 +741,7 @@ namespace WATU_TIN
 			this.Tsb_07.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_07.Text = "切り土";
 			this.Tsb_07.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_07.Click += new System.EventHandler(this.e_click);
+			this.Tsb_07.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// toolStripSeparator4
 			// 
@@ -758,7 +758,7 @@ namespace WATU_TIN
 			this.Tsb_08.Size = new System.Drawing.Size(70, 38);
 			this.Tsb_08.Text = "地中応力";
 			this.Tsb_08.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tsb_08.Click += new System.EventHandler(this.e_click);
+			this.Tsb_08.Click += new System.EventHandler(this.Tsb_Click);
 			// 
 			// hScrollBar1
 			// 

@@ -379,7 +379,7 @@ namespace WATU_TIN
             this.Tsb_07.PerformClick();
         }
 
-        private void e_click(object sender, EventArgs e)
+        private void Tsb_Click(object sender, EventArgs e)
         {
             // Shared handler for Tsb_01 to Tsb_08, and sender must be one of them because of the
             // casts below. A point selected in mode 0 is cleared before the tool switches.
@@ -570,7 +570,7 @@ namespace WATU_TIN
 
         /// <summary>
         /// Btn_01 to Btn_08 are reused by several tools, so each click handler decides its action
-        /// from the caption set in e_click.
+        /// from the caption set in Tsb_Click.
         /// </summary>
         private void Btn_01_Click(object sender, EventArgs e)
         {
